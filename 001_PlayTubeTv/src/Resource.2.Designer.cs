@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+namespace PlayTubeTv {
+	[System.CodeDom.Compiler.GeneratedCodeAttribute ("Xamarin.Android.Build.Tasks", "13.0.0.73")]
+	public partial class Resource {
+		public partial class Color {
+			
+			static Color () {
+				Android.Runtime.ResourceIdManager.UpdateIdValues ();
+			}
+			
+			private Color () {
+			}
+		}
+		
+	}
+}
+#pragma warning restore 1591

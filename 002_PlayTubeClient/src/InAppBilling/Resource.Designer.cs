@@ -1,0 +1,13 @@
+#pragma warning disable 1591
+
+namespace InAppBilling {
+	public partial class Resource {
+
+		public partial class Styleable {
+			
+			private Styleable() {
+			}
+		}
+	}
+}
+#pragma warning restore 1591
