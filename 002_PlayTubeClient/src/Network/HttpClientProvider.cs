@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Runtime.ExceptionServices;
-using Android.OS;
 using Newtonsoft.Json;
 using Polly;
 using PlayTubeClient;
@@ -14,12 +13,8 @@ using System.Net.Http.Headers;
 using System.Security.Authentication;
 using System.Threading;
 using System.Threading.Tasks;
-using Android.Content;
-using Android.Content.PM;
 using Diagnostics;
 using InAppBilling.AppCore;
-using PlayTubeClient.Activities.VideoPlayer;
-using PlayTubeClient.Classes.Library;
 using Console = System.Console;
 
 namespace Network

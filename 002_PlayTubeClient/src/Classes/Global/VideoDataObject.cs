@@ -1,8 +1,6 @@
 using System;
 using Newtonsoft.Json;
-using Android.OS;
 using Converter = PlayTubeClient.Serialization.Converters.OwnerUnionConverter;
-using Java.Lang;
 namespace PlayTubeClient.Classes.Global;
 
 /// <summary>

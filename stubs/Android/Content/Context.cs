@@ -1,0 +1,52 @@
+// Stand-in for Android.Content.Context and ISharedPreferences (Mono.Android). Shared preferences
+// persist as one file per name under the data folder (APP_DATA_DIR, else the user's local data folder).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace Android.Content
+{
+    public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 32768 }
+
+    public partial class Context : Java.Lang.Object
+    {
+        public static string DataDirectory =>
+            Environment.GetEnvironmentVariable("APP_DATA_DIR") is { Length: > 0 } dir
+                ? dir
+                : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PlayTubeTv");
+
+        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => new SharedPreferences(name);
+    }
+
+    public partial class ContextWrapper : Context { }
+
+    public partial interface ISharedPreferences
+    {
+        string GetString(string key, string defValue);
+    }
+
+    internal sealed class SharedPreferences : ISharedPreferences
+    {
+        private readonly string path;
+
+        internal SharedPreferences(string name)
+        {
+            path = Path.Combine(Context.DataDirectory, "shared_prefs", name + ".prefs");
+        }
+
+        internal Dictionary<string, string> Read() =>
+            File.Exists(path)
+                ? File.ReadAllLines(path).Select(l => l.Split('=', 2)).Where(p => p.Length == 2)
+                    .ToDictionary(p => Uri.UnescapeDataString(p[0]), p => Uri.UnescapeDataString(p[1]))
+                : new Dictionary<string, string>();
+
+        internal void Write(Dictionary<string, string> values)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path)!);
+            File.WriteAllLines(path, values.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value ?? "")));
+        }
+
+        public string GetString(string key, string defValue) => Read().TryGetValue(key, out var v) ? v : defValue;
+    }
+}
