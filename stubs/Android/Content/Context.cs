@@ -16,6 +16,12 @@ namespace Android.Content
                 ? dir
                 : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PlayTubeTv");
 
+        public virtual Android.Content.Res.Resources Resources => Android.Content.Res.Resources.System;
+
+        public string GetString(int resId) => Resources.GetString(resId);
+
+        public string GetText(int resId) => Resources.GetString(resId);
+
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => new SharedPreferences(name);
     }
 
