@@ -1,5 +1,6 @@
 // Stand-in for Android.Views.View and ViewGroup (Mono.Android): views keep their state (id, tag,
 // visibility, children) so a screen can be printed and clicked; nothing is drawn.
+using System;
 using System.Collections.Generic;
 using Android.Content;
 
@@ -20,6 +21,29 @@ namespace Android.Views
         public virtual ViewStates Visibility { get; set; } = ViewStates.Visible;
 
         public ViewGroup Parent { get; internal set; }
+
+        private IOnClickListener onClickListener;
+
+        public event EventHandler Click;
+
+        public void SetOnClickListener(IOnClickListener listener) => onClickListener = listener;
+
+        public bool HasOnClickListeners => onClickListener != null || Click != null;
+
+        /// <summary>Runs the click listeners, as a tap or the D-pad centre key does.</summary>
+        public virtual bool PerformClick()
+        {
+            if (!HasOnClickListeners)
+                return false;
+            onClickListener?.OnClick(this);
+            Click?.Invoke(this, EventArgs.Empty);
+            return true;
+        }
+
+        public partial interface IOnClickListener
+        {
+            void OnClick(View v);
+        }
     }
 
     public partial class ViewGroup : View
