@@ -42,6 +42,11 @@ namespace PlayTubeTv.Widget
 
         #endregion
 
+        /// <summary>The item index a section's content hands to OpenNavFromKey: 0 opens the menu.</summary>
+        public enum NavigationTag { Trending }
+
+        public enum Direction { Left }
+
         #region overrideMethod
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -20,7 +20,7 @@ using PlayTubeTv.Ui.Activities.Details;
 using PlayTubeTv.Ui.Activities.Tab;
 using PlayTubeTv.Ui.Presenters;
 using PlayTubeTv.Widget;
-using PlayTubeTv.Widget.NavigationTabManager;
+using static PlayTubeTv.Widget.NavigationTabManager;
 
 namespace PlayTubeTv.Ui.Activities.Tab.Fragments
 {
