@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 namespace PlayTubeTv {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute ("Xamarin.Android.Build.Tasks", "13.0.0.73")]
 	public partial class Resource {
 		public partial class Color {
 			

@@ -6,7 +6,7 @@ namespace PlayTubeTv {
 	/// <summary>Aapt-generated class containing resource identifiers.</summary>
 	public partial class Resource {
 		
-		public class String {
+		public partial class String {
 			
 			// aapt resource value: 0x7f1400a7
 			public const int abc_action_bar_home_description = 2131820711;

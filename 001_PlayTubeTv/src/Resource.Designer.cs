@@ -2,7 +2,6 @@
 
 namespace PlayTubeTv
 {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute ("Xamarin.Android.Build.Tasks", "13.0.0.73")]
 	public partial class Resource
 	{
 		public partial class Attribute
