@@ -154,7 +154,7 @@ namespace PlayTubeTv.Ui.Activities.Details
                                 SubscribeButton.SetTextColor(Color.ParseColor("#efefef"));
                                 List<Func<Task>> taskList = new List<Func<Task>> { () => RequestsAsync.Global.AddSubscribeToChannelAsync(UserData.Id, "") };
                                 PollyController.RunRetryPolicyFunction(taskList);
-                                Toast.MakeText(this, GetString(Resource.String.Lbl_Done_Subscribed), ToastLength.Short)?.Show();
+                                Toast.MakeText(this, GetString(Resource.String.Lbl_Subscribed_successfully), ToastLength.Short)?.Show();
                             }
                             else
                             {

@@ -505,7 +505,7 @@ namespace PlayTubeTv.Ui.Activities.Details
                         var currency = ListUtils.MySettingsList?.PaymentCurrency;
                         var (newCurrencyCode, newCurrency) = AppTools.GetCurrency(currency);
                         Console.WriteLine(newCurrencyCode);
-                        PlayButton.Text = GetText(Resource.String.Lbl_RentButton) + " " + newCurrency + VideoData.RentPrice;
+                        PlayButton.Text = GetText(Resource.String.Lbl_Rent) + " " + newCurrency + VideoData.RentPrice;
                         PlayButton.Tag = "RentVideo";
                         Toast.MakeText(this, GetString(Resource.String.Lbl_NotAvailable), ToastLength.Short)?.Show();
                     }
@@ -540,7 +540,7 @@ namespace PlayTubeTv.Ui.Activities.Details
                             break;
                         case VideoEnumTypes.GeoBlocked:
                             CanPlayVideo = false;
-                            Toast.MakeText(this, GetString(Resource.String.Lbl_GeoBlocked), ToastLength.Short)?.Show();
+                            Toast.MakeText(this, GetString(Resource.String.Lbl_GEORestricted), ToastLength.Short)?.Show();
                             break;
                         case VideoEnumTypes.Youtube:
                         case VideoEnumTypes.DailyMotion:

@@ -305,7 +305,7 @@ namespace PlayTubeTv.Ui.Activities.Player
 
                             FacebookPlayerView.SetAutoPlayerHeight(this);
                             FacebookPlayerEvent = new FacebookPlayerEvent(FacebookPlayerView, link22, "Normal");
-                            FacebookPlayerView.Initialize(GetText(Resource.String.Lbl_FacebookAppId), link22, FacebookPlayerEvent);
+                            FacebookPlayerView.Initialize(GetText(Resource.String.facebook_app_id), link22, FacebookPlayerEvent);
                             break;
                         case VideoEnumTypes.DailyMotion:
                         case VideoEnumTypes.Vimeo:

@@ -1265,7 +1265,7 @@ namespace PlayTubeTv.Ui.Activities.Player
         {
             try
             {
-                BtnSkipAds.Text = ActivityContext.GetString(Resource.String.Lbl_SkipIntro);
+                BtnSkipAds.Text = ActivityContext.GetString(Resource.String.Lbl_SkipAds);
             }
             catch (Exception exception)
             {

@@ -470,7 +470,7 @@ namespace PlayTubeTv.Ui.Activities.Tab
                             }
 
                             DoubleBackToExitPressedOnce = true;
-                            Toast.MakeText(this, GetString(Resource.String.Msg_press_again_exit), ToastLength.Long)?.Show();
+                            Toast.MakeText(this, GetString(Resource.String.press_again_exit), ToastLength.Long)?.Show();
                             // Clears the flag after 2000 ms. For example, presses 1.5 s apart
                             // exit, while presses 3 s apart only show the toast twice.
                             ExitHandler.PostDelayed(() => { DoubleBackToExitPressedOnce = false; }, 2000);

@@ -224,7 +224,7 @@ namespace PlayTubeTv.Ui.Activities.Library.Adapters
                 LibraryList.Add(new LibraryItem
                 {
                     SectionId = "2",
-                    SectionText = ActivityContext.GetString(Resource.String.Lbl_YourVideos),
+                    SectionText = ActivityContext.GetString(Resource.String.Lbl_YourVideo),
                     VideoCount = 0,
                     BackgroundImage = "blackdefault",
                     ItemType = ItemType.Library
@@ -273,7 +273,7 @@ namespace PlayTubeTv.Ui.Activities.Library.Adapters
                     LibraryList.Add(new LibraryItem
                     {
                         SectionId = "6",
-                        SectionText = ActivityContext.GetString(Resource.String.Lbl_Playlist),
+                        SectionText = ActivityContext.GetString(Resource.String.Lbl_PlayLists),
                         VideoCount = 0,
                         BackgroundImage = "blackdefault",
                         ItemType = ItemType.Section

@@ -75,7 +75,7 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
                 // The label reflects local state: it offers removal if the video is already in the
                 // watch-later list. The server request toggles either way.
                 var checkWatchLater = ListUtils.WatchLaterVideosList!.FirstOrDefault(q => q.Videos?.VideoAdClass.Id == VideoId);
-                var textWatch = checkWatchLater == null ? GetString(Resource.String.Lbl_WatchLater) : GetString(Resource.String.Lbl_Remove_Watch_Later);
+                var textWatch = checkWatchLater == null ? GetString(Resource.String.Lbl_WatchLater) : GetString(Resource.String.Lbl_RemoveFromWatchLater);
                 OptionsActivity.Instance.AddAction(Activity!, actions, ActionIdWatchLater, textWatch, "");
 
                 List<GuidedAction> playListVideoList = new List<GuidedAction>();
@@ -90,7 +90,7 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
                     playListVideoList.Add(builder.Build());
                 }
                 
-                OptionsActivity.Instance.AddActionWithSub(Activity!, actions, playListVideoList, ActionIdPlaylist, GetString(Resource.String.Lbl_Playlist), "");
+                OptionsActivity.Instance.AddActionWithSub(Activity!, actions, playListVideoList, ActionIdPlaylist, GetString(Resource.String.Lbl_PlayLists), "");
             }
             catch (Exception exception)
             {
@@ -181,11 +181,11 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
                                 // shows no toast, but the dialog still closes.
                                 if (result.SuccessType.Contains("Removed"))
                                 {
-                                    Toast.MakeText(Activity!, Activity!.GetText(Resource.String.Lbl_Removed_WatchLater), ToastLength.Short)?.Show();
+                                    Toast.MakeText(Activity!, Activity!.GetText(Resource.String.Lbl_RemovedFromWatchLater), ToastLength.Short)?.Show();
                                 }
                                 else if (result.SuccessType.Contains("Added"))
                                 {
-                                    Toast.MakeText(Activity!, Activity!.GetText(Resource.String.Lbl_Added_WatchLater), ToastLength.Short)?.Show();
+                                    Toast.MakeText(Activity!, Activity!.GetText(Resource.String.Lbl_AddedToWatchLater), ToastLength.Short)?.Show();
                                 }
                             }
 
@@ -200,7 +200,7 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
                     }
                     else
                     {
-                        Toast.MakeText(Activity!, Activity!.GetText(Resource.String.Lbl_connection_error), ToastLength.Long)?.Show();
+                        Toast.MakeText(Activity!, Activity!.GetText(Resource.String.Lbl_CheckYourInternetConnection), ToastLength.Long)?.Show();
                     }
                 }
             }

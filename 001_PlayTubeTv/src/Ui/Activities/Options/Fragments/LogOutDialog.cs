@@ -16,7 +16,7 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
             try
             {
                 base.OnCreateGuidance(savedInstanceState);
-                string title = Activity.GetText(Resource.String.Lbl_Do_You_Want_To_LogOut) + " " + AppSettings.ApplicationName;
+                string title = Activity.GetText(Resource.String.Lbl_Ask_logout) + " " + AppSettings.ApplicationName;
                 string breadcrumb = "";
                 string description = Activity.GetText(Resource.String.Lbl_Dialog_LogOut_Description);
                 var icon = Context.GetDrawable(Resource.Drawable.icon_logout); 

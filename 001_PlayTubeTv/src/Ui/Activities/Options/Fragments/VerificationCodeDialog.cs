@@ -61,7 +61,7 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
                 base.OnCreateActions(actions, savedInstanceState);
                 // Id 100 ties this input to the check in OnGuidedActionClicked; both must change
                 // together.
-                OptionsActivity.Instance.AddInputAction(Activity, actions, 100, Resources.GetString(Resource.String.Lbl_Verification_Code), "", Android.Text.InputTypes.ClassNumber | Android.Text.InputTypes.NumberFlagSigned);
+                OptionsActivity.Instance.AddInputAction(Activity, actions, 100, Resources.GetString(Resource.String.Lbl_Verification), "", Android.Text.InputTypes.ClassNumber | Android.Text.InputTypes.NumberFlagSigned);
             }
             catch (Exception exception)
             {

@@ -225,7 +225,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             }
             else
             {
-                Toast.MakeText(Context, GetString(Resource.String.No_Internet), ToastLength.Short)?.Show();
+                Toast.MakeText(Context, GetString(Resource.String.Lbl_CheckYourInternetConnection), ToastLength.Short)?.Show();
             }
         }
 
@@ -421,7 +421,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             }
             else
             {
-                Toast.MakeText(Context, GetString(Resource.String.No_Internet), ToastLength.Short)?.Show();
+                Toast.MakeText(Context, GetString(Resource.String.Lbl_CheckYourInternetConnection), ToastLength.Short)?.Show();
                 // Without a connection nothing is requested, not even stock videos.
                 Activity?.RunOnUiThread(ShowEmptyPage);
             }
@@ -505,7 +505,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                 ArrayObjectAdapter adapter = new ArrayObjectAdapter(MPresenter);
                 adapter.AddAll(0, stockVideos);
 
-                MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_Featured)), adapter));
+                MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_FeaturedVideo)), adapter));
             }
             catch (Exception exception)
             {
@@ -524,7 +524,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                     ArrayObjectAdapter adapter = new ArrayObjectAdapter(MPresenter);
                     adapter.AddAll(0, stockVideos);
 
-                    MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_Top_Videos)), adapter));
+                    MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_TopVideo)), adapter));
                 }
             }
             catch (Exception exception)
@@ -543,7 +543,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                     ArrayObjectAdapter adapter = new ArrayObjectAdapter(MPresenter);
                     adapter.AddAll(0, stockVideos);
 
-                    MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_Latest_Videos)), adapter));
+                    MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_LatestVideo)), adapter));
                 }
             }
             catch (Exception exception)
@@ -562,7 +562,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                     ArrayObjectAdapter adapter = new ArrayObjectAdapter(MPresenter);
                     adapter.AddAll(0, stockVideos);
 
-                    MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_Favourite)), adapter));
+                    MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_FavoriteVideo)), adapter));
                 }
             }
             catch (Exception exception)
@@ -581,7 +581,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                     ArrayObjectAdapter adapter = new ArrayObjectAdapter(MPresenter);
                     adapter.AddAll(0, stockVideos);
 
-                    MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_stock_videos)), adapter));
+                    MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_StockVideo)), adapter));
                 }
             }
             catch (Exception exception)

@@ -201,7 +201,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                     }
 
                     //Main >> Set data
-                    string date = Methods.FunString.FormatPriceValue(Convert.ToInt32(video.Views)) + " " + GetText(Resource.String.Lbl_views) + "  • " + CategoriesController.GetCategoryName(video) + "  •  " + video.TimeAgo;
+                    string date = Methods.FunString.FormatPriceValue(Convert.ToInt32(video.Views)) + " " + GetText(Resource.String.Lbl_Views) + "  • " + CategoriesController.GetCategoryName(video) + "  •  " + video.TimeAgo;
                     // Reaches the header through the activity's static instance, so the activity
                     // must exist and have created its header first.
                     TabbedMainActivity.Instance.MainTitleFragment.SetData(video.Title, video.Description, date, video.Thumbnail);

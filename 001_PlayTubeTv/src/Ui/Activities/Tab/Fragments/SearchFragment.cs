@@ -324,7 +324,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             // The row holds the whole accumulated VideoList, not only this response. Each submit
             // that returns results therefore appends another row after the clear.
             suggestionsRow.AddAll(0, VideoList);
-            MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_Result) + " " + SearchKey), suggestionsRow));
+            MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_SearchResults) + " " + SearchKey), suggestionsRow));
         }
     }
 }
