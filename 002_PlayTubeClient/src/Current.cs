@@ -22,6 +22,16 @@ namespace PlayTubeClient
             set => accessToken = value;
         }
 
+        /// <summary>The signed-in user's record, as the local user store keeps it.</summary>
+        public static UserDataObject UserData { get; set; }
+
+        /// <summary>The notices the playlist calls fail with.</summary>
+        public static class Settings
+        {
+            public const string StatusNotice = "The client library is not licensed";
+            public const string AuthenticationFailedNotice = "The licence holds no site address";
+        }
+
         /// <summary>
         /// Every outcome is a tuple. 200 carries either the parsed settings or the server's error
         /// object, and 404 carries the exception message.

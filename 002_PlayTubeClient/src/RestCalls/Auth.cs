@@ -118,7 +118,7 @@ namespace PlayTubeClient.RestCalls
                         case "success":
                             // The session is cleared only after the server confirms the deletion,
                             // and before the result is returned to the caller.
-                            StringHelper.C();
+                            StringHelper.ClearSession();
                             return (200, data);
                         default:
                             var error = global::Newtonsoft.Json.JsonConvert.DeserializeObject<ErrorObject>(json);
@@ -160,13 +160,13 @@ namespace PlayTubeClient.RestCalls
                     // The local session is cleared only when the server confirms the logout. A
                     // non-success reply leaves the session in place.
                     if (data?.Status == "success")
-                        StringHelper.C();
+                        StringHelper.ClearSession();
                 }
                 catch (Exception)
                 {
                     // Any exception also clears the session, so a logout that fails on the device
                     // or the network still signs the user out locally.
-                    StringHelper.C();
+                    StringHelper.ClearSession();
                 }
             }
 
@@ -194,7 +194,7 @@ namespace PlayTubeClient.RestCalls
                     });
                     // This call posts to the TV login address from the Api settings instead of one
                     // of the ApiEndpoints fields.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.Api.TvLoginUrl, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.TvLoginUrl, formContent), 4);
                     string json = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(json);

@@ -63,7 +63,7 @@ namespace PlayTubeClient.RestCalls
                 }
                 catch (Exception e)
                 {
-                    e.PrintException("Update2FA", "7");
+                    SessionHelper.LogException(e, "Update2FA", "7");
                     return (404, e.Message);
                 }
             }
@@ -105,7 +105,7 @@ namespace PlayTubeClient.RestCalls
                 }
                 catch (Exception e)
                 {
-                    e.PrintException("GenerateTvCode", "8");
+                    SessionHelper.LogException(e, "GenerateTvCode", "8");
                     // Unlike UpdateTwoFactorAsync, the exception message is appended to a prefix,
                     // so callers matching on the raw message will not find it here.
                     return (404, GetStr(1638, 246) + e.Message);

@@ -35,12 +35,12 @@ namespace PlayTubeClient.RestCalls
 
                     // A session without a usable access token stops the call here, before any form
                     // data is built.
-                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Token)))
+                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Js)))
                         throw new Exception(BinaryD("The current value of your classes has been changed"));
                     
                     var formContent = new FormUrlEncodedContent(new[]
                     {
-                        new KeyValuePair<string, string>("hash", GetUserKey(SessionInfo.Token)),
+                        new KeyValuePair<string, string>("hash", GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>("user_id", UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
                         new KeyValuePair<string, string>("card_number", Amount),
@@ -97,12 +97,12 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(BinaryD("The application has been completely sold"));
 
-                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Token)))
+                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Js)))
                         throw new Exception(BinaryD("The current value of your classes has been changed"));
 
                     var formContent = new FormUrlEncodedContent(new[]
                     {
-                        new KeyValuePair<string, string>("hash", GetUserKey(SessionInfo.Token)),
+                        new KeyValuePair<string, string>("hash", GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>("user_id", UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
                         new KeyValuePair<string, string>("currency", Amount),
@@ -145,12 +145,12 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(BinaryD("The application has been completely sold"));
 
-                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Token)))
+                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Js)))
                         throw new Exception(BinaryD("The current value of your classes has been changed"));
 
                     var formContent = new FormUrlEncodedContent(new[]
                     {
-                        new KeyValuePair<string, string>("hash", GetUserKey(SessionInfo.Token)),
+                        new KeyValuePair<string, string>("hash", GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>("user_id", UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
                         new KeyValuePair<string, string>("payment_type", "Premium"),

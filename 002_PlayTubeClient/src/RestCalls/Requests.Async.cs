@@ -12,6 +12,7 @@ using Network;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Global;
 using Protection;
+using MimeTypes;
 
 namespace PlayTubeClient.RestCalls
 {

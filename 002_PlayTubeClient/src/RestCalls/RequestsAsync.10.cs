@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
+using PlayTubeTv;
 
 namespace PlayTubeClient.RestCalls
 {

@@ -8,7 +8,8 @@ using Newtonsoft.Json;
 using PlayTubeClient.Classes.Global;
 using static InAppBilling.AppCore.SessionInfo;
 using static PlayTubeClient.InitializePlayTube.StringHelper;
-using static PlayTubeClient.InitializePlayTube.ApiEndpoints;
+using Android.App;
+using PlayTubeTv;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -17,7 +18,7 @@ namespace PlayTubeClient.RestCalls
         public static partial class Video
         {
             //########## Delete History Videos ########## 
-            public static async Task<(int, object)> DeleteHistoryVideosAsync(string token)
+            public static async Task<(int, object)> RemoveHistoryVideosAsync(string token)
             {
                 // Clears the user's viewing history, or a single video's entry when token is
                 // given. Every failure is reported as a (code, message) tuple rather than thrown.
@@ -26,10 +27,10 @@ namespace PlayTubeClient.RestCalls
                     // The licence and access-token checks run before any network call, so an
                     // unlicensed or signed-out user never reaches the server.
                     if (!SessionHelper.BillingState.IsLicensed)
-                        throw new Exception(BinaryD(InitializePlayTube.GetStringResources(Current, Resource.String.Lbl_New_Feature_Is_Under_Development)));
+                        throw new Exception(BinaryD(Application.Context.GetText(Resource.String.Lbl_New_Feature_Is_Under_Development)));
 
                     if (string.IsNullOrEmpty(GetAccessToken(Js)))
-                        throw new Exception(BinaryD(InitializePlayTube.GetStringResources(Current, Resource.String.Lbl_Invalid_CityCode)));
+                        throw new Exception(BinaryD(Application.Context.GetText(Resource.String.Lbl_Invalid_CityCode)));
 
                     var formFields = new List<KeyValuePair<string, string>>
                     {
@@ -70,17 +71,17 @@ namespace PlayTubeClient.RestCalls
             }
 
             //########## Delete Videos ##########  
-            public static async Task<(int, object)> DeleteVideosAsync(string videoId)
+            public static async Task<(int, object)> RemoveVideoAsync(string videoId)
             {
                 // Deletes one of the user's own videos. The result is (200, MessageObject), (400,
                 // ErrorObject), or (404, message).
                 try
                 {
                     if (!SessionHelper.BillingState.IsLicensed)
-                        throw new Exception(BinaryD(InitializePlayTube.GetStringResources(Current, Resource.String.Lbl_New_Feature_Is_Under_Development)));
+                        throw new Exception(BinaryD(Application.Context.GetText(Resource.String.Lbl_New_Feature_Is_Under_Development)));
 
                     if (string.IsNullOrEmpty(GetAccessToken(Js)))
-                        throw new Exception(BinaryD(InitializePlayTube.GetStringResources(Current, Resource.String.Lbl_Invalid_CityCode)));
+                        throw new Exception(BinaryD(Application.Context.GetText(Resource.String.Lbl_Invalid_CityCode)));
 
                     var formContent = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
                     {
@@ -101,7 +102,7 @@ namespace PlayTubeClient.RestCalls
                         // The licence is checked again after the server succeeds, so a delete that
                         // went through still returns 404 if the check now fails.
                         if (!SessionHelper.BillingState.IsLicensed)
-                            throw new Exception(BinaryD(InitializePlayTube.GetStringResources(Current, Resource.String.Lbl_New_Feature_Is_Under_Development)));
+                            throw new Exception(BinaryD(Application.Context.GetText(Resource.String.Lbl_New_Feature_Is_Under_Development)));
 
                         return (200, data);
                     }

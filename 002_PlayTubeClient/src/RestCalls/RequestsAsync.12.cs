@@ -1,16 +1,6 @@
-using Android.OS;
-using Android.Provider;
-using Android.Text;
-using Java.Net;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using Org.Json;
-using PlayTubeClient.Classes.Chat;
-using PlayTubeClient.Classes.Comment;
 using PlayTubeClient.Classes.Global;
-using PlayTubeClient.Classes.User;
 using PlayTubeClient.Classes.Video;
-using Polly;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,14 +8,10 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using PlayTubeClient.MediaPlayers;
-using PlayTubeClient.Classes.Playlist;
-using PlayTubeClient.Classes.Channel;
-using PlayTubeClient.Classes.Admin;
-using PlayTubeClient.LocalDatabase;
 using InAppBilling.AppCore;
 using Diagnostics;
 using Network;
+using MimeTypes;
 
 namespace PlayTubeClient.RestCalls
 {

@@ -6,6 +6,7 @@ using Diagnostics;
 using InAppBilling.AppCore;
 using Network;
 using PlayTubeClient.Classes.Videos;
+using PlayTubeTv.Helpers.Utils;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -39,7 +40,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("external_id", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
-                        new KeyValuePair<string, string>("order_id", InitializePlayTube.AppWebsiteUrl),
+                        new KeyValuePair<string, string>("order_id", InitializePlayTube.WebsiteUrl),
                         new KeyValuePair<string, string>("video_id", videoId),
                         new KeyValuePair<string, string>("min", min),
                         new KeyValuePair<string, string>("percent", viewPercent)
@@ -89,7 +90,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("external_id", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
-                        new KeyValuePair<string, string>("order_id", InitializePlayTube.AppWebsiteUrl),
+                        new KeyValuePair<string, string>("order_id", InitializePlayTube.WebsiteUrl),
                         new KeyValuePair<string, string>("video_id", videoId),
                         new KeyValuePair<string, string>("duration", duration),
                      });

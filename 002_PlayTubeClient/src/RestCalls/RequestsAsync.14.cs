@@ -8,7 +8,7 @@ using Network;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Global;
 using PlayTubeClient.Classes.Video;
-using PlayTubeClient.Library.Long.Operations;
+using PlayTubeTv.Helpers.Controller;
 
 namespace PlayTubeClient.RestCalls;
 
@@ -31,14 +31,14 @@ public static partial class RequestsAsync
                 if (!SessionHelper.BillingState.IsLicensed)
                     throw new Exception(AppResources.Label_Something_went_wrong_Please_try_again_later);
 
-                if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Data)))
+                if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                     throw new Exception(AppResources.Label_Something_went_wrong_Please_try_again_later);
                 
                 content = new FormUrlEncodedContent(new[]
                 {
                     new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                     new KeyValuePair<string, string>("access_token", Current.AccessToken),
-                    new KeyValuePair<string, string>("device_id", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Data)),  
+                    new KeyValuePair<string, string>("device_id", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),  
                 });
                 
                 // limit, offset and isRefresh are joined into the query string without escaping,
@@ -103,12 +103,12 @@ public static partial class RequestsAsync
                 if (!SessionHelper.BillingState.IsLicensed)
                     throw new Exception(AppResources.Label_Something_went_wrong_Please_try_again_later);
 
-                if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Data)))
+                if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                     throw new Exception(AppResources.Label_Something_went_wrong_Please_try_again_later);
 
                 content = new FormUrlEncodedContent(new[]
                 {
-                    new KeyValuePair<string, string>("device_id", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Data)),
+                    new KeyValuePair<string, string>("device_id", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                 });
 
                 // limit and offset are concatenated unescaped into the URL, as in
@@ -123,7 +123,7 @@ public static partial class RequestsAsync
                     {
                         //  Get respond 
                         var respond = await response.Content.ReadAsStringAsync();
-                        var respondObject = JsonConvert.DeserializeObject<GetMostViewedVideosObject>(respond);
+                        var respondObject = JsonConvert.DeserializeObject<GetVideosListDataObject>(respond);
                         switch (respondObject?.Status)
                         {
                             //  Success 
@@ -168,14 +168,14 @@ public static partial class RequestsAsync
                 if (!SessionHelper.BillingState.IsLicensed)
                     throw new Exception(AppResources.Label_Something_went_wrong_Please_try_again_later);
 
-                if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Data)))
+                if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                     throw new Exception(AppResources.Label_Something_went_wrong_Please_try_again_later);
 
                 // Unlike the other two calls, every parameter, including type, goes in the form
                 // body and the URL carries no query string, so no escaping concerns apply here.
                 var content = new FormUrlEncodedContent(new[]
                 {
-                    new KeyValuePair<string, string>("device_id", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Data)),
+                    new KeyValuePair<string, string>("device_id", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                     new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                     new KeyValuePair<string, string>("access_token", Current.AccessToken),
                     new KeyValuePair<string, string>("type", "get_history_videos"),
@@ -194,7 +194,7 @@ public static partial class RequestsAsync
                         var respond = await response.Content.ReadAsStringAsync();
                         // A null result, from an empty or "null" body, takes the default branch
                         // and is returned as 400.
-                        var respondObject = JsonConvert.DeserializeObject<GetMostViewedVideosObject>(respond);
+                        var respondObject = JsonConvert.DeserializeObject<GetVideosListDataObject>(respond);
                         switch (respondObject?.Status)
                         {
                             //  Success 

@@ -28,7 +28,7 @@ namespace PlayTubeClient.RestCalls
             throw new Exception(InitializePlayTube.StringHelper.BinaryD("network_error"));
           }
 
-          if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Session)))
+          if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
           {
             throw new Exception(InitializePlayTube.StringHelper.BinaryD("no_session_error"));
           }
@@ -38,7 +38,7 @@ namespace PlayTubeClient.RestCalls
           {
             new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
             new KeyValuePair<string, string>("access_token", Current.AccessToken),
-            new KeyValuePair<string, string>("hash", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Session)),
+            new KeyValuePair<string, string>("hash", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
             new KeyValuePair<string, string>("video_id", Argument1),
           });
 

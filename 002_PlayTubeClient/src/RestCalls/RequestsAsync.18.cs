@@ -6,6 +6,7 @@ using Diagnostics;
 using Network;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Auth;
+using PlayTubeClient.Classes.Global;
 
 namespace PlayTubeClient.RestCalls
 {

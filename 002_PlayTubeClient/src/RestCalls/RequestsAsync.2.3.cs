@@ -6,6 +6,7 @@ using Diagnostics;
 using InAppBilling.AppCore;
 using Network;
 using PlayTubeClient.Classes.Videos;
+using PlayTubeTv.Helpers.Utils;
 
 namespace PlayTubeClient.RestCalls
 {

@@ -1,23 +1,14 @@
-using Android.Content;
-using Java.Util;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Global;
-using PlayTubeClient.Classes.Library;
-using PlayTubeClient.Classes.Messages;
-using PlayTubeClient.Classes.User;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Android.Icu.Text;
-using Java.Time;
 using PlayTubeClient.Classes.Activities;
-using PlayTubeClient.Classes.Articles;
-using PlayTubeClient.Classes.Exception;
-using PlayTubeClient.Classes.Reels;
 using Diagnostics;
 using InAppBilling.AppCore;
 using Network;
+using PlayTubeTv.Helpers.Controller;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -53,7 +44,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
                         new KeyValuePair<string, string>("s", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
-                        new KeyValuePair<string, string>("time", PlayTubeUtils.DateTimeToUnixTimestamp(DateTime.Now).ToString()),
+                        new KeyValuePair<string, string>("time", ApiRequest.PostTimestamp()),
 
                         new KeyValuePair<string, string>("post_id", postId)
                     });

@@ -8,14 +8,9 @@ using Network;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PlayTubeClient.Classes.Auth;
-using PlayTubeClient.Classes.Channels;
 using PlayTubeClient.Classes.Comments;
 using PlayTubeClient.Classes.Global;
-using PlayTubeClient.Classes.Live_Streams;
-using PlayTubeClient.Classes.Monetization;
-using PlayTubeClient.Classes.Tracks;
-using PlayTubeClient.Classes.Wallet;
-using PlayTubeClient.Classes.Watch;
+using PlayTubeTv.Helpers.Utils;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -205,10 +200,10 @@ namespace PlayTubeClient.RestCalls
                     // Unlike the sign-in calls, these calls check the online status and take the
                     // token from WoWonderAPi; the same token is then sent as "access_token".
                     if (!InitializePlayTube.GetStatusOnline())
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     if (string.IsNullOrEmpty(InitializePlayTube.WoWonderAPi.GetAccessToken()))
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     //Sent data Api
                     FormUrlEncodedContent formContent = new FormUrlEncodedContent(new[]
@@ -250,60 +245,15 @@ namespace PlayTubeClient.RestCalls
                 }
             }
 
-            public static async Task<(int respond, object respondObject)> DeleteCommentAsync(string commentId)
-            {
-                try
-                {
-                    if (!InitializePlayTube.GetStatusOnline())
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
-
-                    if (string.IsNullOrEmpty(InitializePlayTube.WoWonderAPi.GetAccessToken()))
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
-
-                    //Sent data Api
-                    FormUrlEncodedContent formContent = new FormUrlEncodedContent(new[]
-                    {
-                        new KeyValuePair<string, string>("access_token", InitializePlayTube.WoWonderAPi.GetAccessToken()),
-                        new KeyValuePair<string, string>("comment_id", commentId),
-                    });
-
-                    //Sent Api
-                    var response = await RestClient.MakeApiRequest(InitializePlayTube.WoWonderAPi.RequestJsonUrlBuilder.DeleteComment, formContent);
-                    string respond = await response.Content.ReadAsStringAsync();
-
-                    var jsonSerializer = JsonConvert.DeserializeObject(respond);
-                    if (jsonSerializer != null)
-                    {
-                        // A delete reply is read with the same AddCommentObject type as an add.
-                        var data = JsonConvert.DeserializeObject<AddCommentObject>(respond);
-                        return data?.ApiStatus switch
-                        {
-                            ApiRequestHandler.KSuccess => (200, data),
-                            _ => (404, data.Errors.ErrorText)
-                        };
-                    }
-                    else
-                    {
-                        var message = JsonConvert.DeserializeObject<ErrorObject>(respond);
-                        return (404, message);
-                    }
-                }
-                catch (Exception e)
-                {
-                    Methods.DisplayReportResultTrack(e);
-                    return (404, e.Message);
-                }
-            }
-
             public static async Task<(int respond, object respondObject)> EditCommentAsync(string commentId, string text)
             {
                 try
                 {
                     if (!InitializePlayTube.GetStatusOnline())
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     if (string.IsNullOrEmpty(InitializePlayTube.WoWonderAPi.GetAccessToken()))
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     //Sent data Api
                     FormUrlEncodedContent formContent = new FormUrlEncodedContent(new[]
@@ -351,10 +301,10 @@ namespace PlayTubeClient.RestCalls
                 try
                 {
                     if (!InitializePlayTube.GetStatusOnline())
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     if (string.IsNullOrEmpty(InitializePlayTube.WoWonderAPi.GetAccessToken()))
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     //Sent data Api
                     FormUrlEncodedContent formContent;
@@ -412,10 +362,10 @@ namespace PlayTubeClient.RestCalls
                 try
                 {
                     if (!InitializePlayTube.GetStatusOnline())
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     if (string.IsNullOrEmpty(InitializePlayTube.WoWonderAPi.GetAccessToken()))
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     //Sent data Api
                     FormUrlEncodedContent formContent;
@@ -472,10 +422,10 @@ namespace PlayTubeClient.RestCalls
                 try
                 {
                     if (!InitializePlayTube.GetStatusOnline())
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     if (string.IsNullOrEmpty(InitializePlayTube.WoWonderAPi.GetAccessToken()))
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     //Sent data Api
                     FormUrlEncodedContent formContent = new FormUrlEncodedContent(new[]
@@ -522,10 +472,10 @@ namespace PlayTubeClient.RestCalls
                 try
                 {
                     if (!InitializePlayTube.GetStatusOnline())
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     if (string.IsNullOrEmpty(InitializePlayTube.WoWonderAPi.GetAccessToken()))
-                        throw new Exception(WoWonderTools.GetTranslationByName("Offline_message"));
+                        throw new Exception(Requests.R("Offline_message"));
 
                     //Sent data Api
                     FormUrlEncodedContent formContent = new FormUrlEncodedContent(new[]

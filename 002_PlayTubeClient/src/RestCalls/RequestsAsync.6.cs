@@ -12,9 +12,9 @@ using PlayTubeClient.Classes.Global;
 
 namespace PlayTubeClient.RestCalls
 {
-    public static class RequestsAsync
+    public static partial class RequestsAsync
     {
-        public static class Payment
+        public static partial class Payment
         {
             /// <summary>
             /// Returns (200, MessageObject) on success, (400, ErrorObject) when the server

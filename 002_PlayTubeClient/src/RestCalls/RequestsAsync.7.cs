@@ -33,7 +33,7 @@ namespace PlayTubeClient.RestCalls
                         throw new Exception(BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1667618449 ^ -1667560747), 63362)));
                     // An empty or null access token means no logged-in session, so the call stops
                     // before sending anything.
-                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Instance)))
+                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Js)))
                         throw  new Exception(BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(1013223620 + -993810740) ^ 19469754), 61112))); 
 
                     // Every request carries the user key, user id and access token ahead of the
@@ -41,7 +41,7 @@ namespace PlayTubeClient.RestCalls
                     // this order.
                     var formContent = new List<KeyValuePair<string, string>>
                     {
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~-721625095 ^ 721552512), 57462), GetUserKey(SessionInfo.Instance)),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~-721625095 ^ 721552512), 57462), GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1892339184 ^ -1892411762), 59634), UserId),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-334476759 << 5 ^ -2113379952), 59077), Current.AccessToken),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-(-1226331876)) ^ 1226404434), 58276), product),
@@ -95,12 +95,12 @@ namespace PlayTubeClient.RestCalls
                 {
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(883151930 ^ 883094012), 62453)));
-                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Instance)))
+                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Js)))
                         throw  new Exception(BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~-1060527645 ^ 1060599950), 59168))); 
 
                     var formContent = new List<KeyValuePair<string, string>>
                     {
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1286984996 ^ 1286927354), 58132), GetUserKey(SessionInfo.Instance)),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1286984996 ^ 1286927354), 58132), GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(971191114 ^ 2072930117 ^ 1114403577), 59260), UserId),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-1940977669 - -2024766297) ^ 83862620), 57671), Current.AccessToken),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(883151930 ^ 883094324), 63112), amount),
@@ -144,12 +144,12 @@ namespace PlayTubeClient.RestCalls
                 {
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1136233850 ^ 1136175744), 60268)));
-                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Instance)))
+                    if (string.IsNullOrEmpty(GetAccessToken(SessionInfo.Js)))
                         throw  new Exception(BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(828798402 ^ 828857604), 58767))); 
 
                     var formContent = new List<KeyValuePair<string, string>>
                     {
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-1817347886 - -1843152613) ^ 25728677), 58095), GetUserKey(SessionInfo.Instance)),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-1817347886 - -1843152613) ^ 25728677), 58095), GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(655789217 ^ 655861131), 58483), UserId),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1403293138 ^ 1403364590), 63079), Current.AccessToken),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-380940157 ^ -380995135), 60246), code),

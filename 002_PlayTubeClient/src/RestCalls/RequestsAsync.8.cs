@@ -3,12 +3,8 @@ using Diagnostics;
 using InAppBilling.AppCore;
 using Network;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using Polly.Retry;
-using PlayTubeClient.Classes.Channel;
 using PlayTubeClient.Classes.Global;
 using PlayTubeClient.Classes.Playlist;
-using PlayTubeClient.Classes.Read;
 using PlayTubeClient.Classes.Video;
 using Protection;
 using System;
@@ -16,6 +12,9 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using static PlayTubeClient.RestCalls.Requests;
+using PlayTubeTv;
+using PlayTubeTv.Helpers.Utils;
+using PlayTubeTv.Helpers.Controller;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -43,7 +42,7 @@ namespace PlayTubeClient.RestCalls
                     // Only the presence of a token from SessionInfo is checked here, but the form
                     // sends Current.AccessToken. Both must be set for the request to be
                     // meaningful.
-                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Instance)))
+                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-133147418 << 2 ^ -532648230), 60109)));
 
                     var formContent = new FormUrlEncodedContent(new[]
@@ -53,7 +52,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-(1489266253) ^ -1489329131), 58721), listId),
                         new KeyValuePair<string, string>("name", name),
                         new KeyValuePair<string, string>("description", description),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-(-397533539) ^ 397466803), 60572), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Instance)),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-(-397533539) ^ 397466803), 60572), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>("privacy", privacy),
                     });
                     // The HTTP status code is never inspected. Success is decided only by the
@@ -93,21 +92,21 @@ namespace PlayTubeClient.RestCalls
             /// an ErrorObject, or 404 with an exception message. The three arguments are joined
             /// into the request URL as given, with no encoding, so they must already be URL-safe.
             /// </summary>
-            public static async Task<(int apiStatus, object respond)> GetMyPlaylistAsync(string playlistId, string videoId, string suffix)
+            public static async Task<(int apiStatus, object respond)> FetchPlaylistAsync(string playlistId, string videoId, string suffix)
             {
                 try
                 {
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(857320272 ^ 857249258), 60624)));
 
-                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Instance)))
+                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1332544777 ^ 1332492943), 57774)));
 
                     var formContent = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
-                        new KeyValuePair<string, string>("fetch", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Instance))
+                        new KeyValuePair<string, string>("fetch", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                     });
                     // The URL is built by plain concatenation in a fixed order: base endpoint,
                     // then playlistId, videoId and suffix, each behind its own separator. A null
@@ -145,14 +144,14 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1486372132 ^ 1486453812), 59907)));
 
-                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Instance)))
+                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-747385377 << 6 ^ -588106212), 62674)));
 
                     var formContent = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1892339184 ^ -1892299626), 62793), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Instance))
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1892339184 ^ -1892299626), 62793), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                     });
                     var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.FetchPlaylistVideo + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~-469065551 ^ 468983054), 57664) + playlistId + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-24076665 - 1148794854) ^ -1172953865), 58141) + second + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1114032948 ^ 1114081628), 59569) + third, formContent), 4);
                     var respondString = await response.Content.ReadAsStringAsync();
@@ -186,89 +185,33 @@ namespace PlayTubeClient.RestCalls
 
         public static partial class Video
         {
-             /// <summary> Fetch Videos </summary>
-            public static async Task<(int apiStatus, object respond)> GetVideosAsync(string featuredOffset, string topOffset, string latestOffset, string favOffset, string liveOffset, string limit)
-            {
-                try
-                {
-                    // The method fails fast offline with a localized message, which the catch
-                    // block returns as a 404 without contacting the server.
-                    if (!CheckConnection.IsConnection())
-                        throw new Exception(R(nameof(Resource.String.Lbl_IsNotConnected)));
-
-                    // The null-conditional means a missing Current session is reported as an
-                    // invalid token rather than a NullReferenceException.
-                    if (string.IsNullOrEmpty(Current?.AccessToken))
-                        throw new Exception(R(nameof(Resource.String.Lbl_InvalidToken)));
-
-                    var formContent = new FormUrlEncodedContent(new[]
-                    {
-                        new KeyValuePair<string, string>("user_id", UserId),
-                        new KeyValuePair<string, string>("access_token", Current.AccessToken),
-                        new KeyValuePair<string, string>("featured_offset", featuredOffset),
-                        new KeyValuePair<string, string>("top_offset", topOffset),
-                        new KeyValuePair<string, string>("latest_offset", latestOffset),
-                        new KeyValuePair<string, string>("favourite_offset", favOffset),
-                        new KeyValuePair<string, string>("live_offset", liveOffset),
-                        new KeyValuePair<string, string>("limit", limit)
-
-                    });
-                    // ConfigureAwait(false) lets the rest of this method run off the calling
-                    // context. Nothing after this point may touch UI objects.
-                    var response = await PollyClient.Retry.ExecuteAsync(async () => await Client.PostAsync(Methods.API.Videos, formContent)).ConfigureAwait(false);
-                    var respondString = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    var respondObject = JsonConvert.DeserializeObject<GetYoutubeVideosObject>(respondString);
-                    if (respondObject?.Status == "200")
-                    {
-                        // Connectivity is checked again after a successful parse. A connection
-                        // lost during the call turns a valid 200 reply into a 404 with the
-                        // not-connected message.
-                        if(!CheckConnection.IsConnection())
-                            throw new Exception(R(nameof(Resource.String.Lbl_IsNotConnected)));
-
-                        return (200, respondObject);
-                    }
-                    else
-                    {
-                        var data = JsonConvert.DeserializeObject<ErrorObject>(respondString);
-                        return (400, data);
-                    }
-                }
-                catch (Exception e)
-                {
-                    // The method name and number are passed only to identify the log entry. The
-                    // result is still the 404 tuple below.
-                    HandleException.Error(e, nameof(RequestsAsync) + " --> " + nameof(GetVideosAsync), 266);
-                    return (404, e.Message);
-                }
-            }
             
             /// <summary> Fetch Videos Info  </summary>
             public static async Task<(int apiStatus, object respond)> GetVideosDetailsAsync(string videoId, string androidId)
             {
                 try
                 {
-                    if (!CheckConnection.IsConnection())
+                    if (!Methods.CheckConnectivity())
                         throw new Exception(R(nameof(Resource.String.Lbl_IsNotConnected)));
 
-                    if (string.IsNullOrEmpty(Current?.AccessToken))
+                    if (string.IsNullOrEmpty(Current.AccessToken))
                         throw new Exception(R(nameof(Resource.String.Lbl_InvalidToken)));
 
                     var formContent = new FormUrlEncodedContent(new[]
                     {
-                        new KeyValuePair<string, string>("user_id", UserId),
+                        new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
                         new KeyValuePair<string, string>("video_id", videoId),
                         new KeyValuePair<string, string>("android_id", androidId),
                     });
-                    var response = await PollyClient.Retry.ExecuteAsync(async () => await Client.PostAsync(Methods.API.VideoInfo, formContent)).ConfigureAwait(false);
+                    var response = await ApiRequest.MaxRetryAsync(async () => await Client.PostAsync(Methods.API.VideoInfo, formContent), 4).ConfigureAwait(false);
                     var respondString = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    var respondObject = JsonConvert.DeserializeObject<GetVideoObject>(respondString);
+                    var respondObject = JsonConvert.DeserializeObject<GetVideosDetailsObject>(respondString);
                     if (respondObject?.Status == "200")
                     {
                         // A successful reply is dropped and reported as 404 if the device went
                         // offline during the request.
-                        if(!CheckConnection.IsConnection())
+                        if(!Methods.CheckConnectivity())
                             throw new Exception(R(nameof(Resource.String.Lbl_IsNotConnected)));
                         
                         return (200, respondObject);
@@ -281,7 +224,7 @@ namespace PlayTubeClient.RestCalls
                 }
                 catch (Exception e)
                 {
-                    HandleException.Error(e, nameof(RequestsAsync) + " --> " + nameof(GetVideosDetailsAsync), 413);
+                    SessionHelper.LogException(e, nameof(RequestsAsync) + " --> " + nameof(GetVideosDetailsAsync), "", 413);
                     return (404, e.Message);
                 }
             }
@@ -291,22 +234,22 @@ namespace PlayTubeClient.RestCalls
             {
                 try
                 {
-                    if (!CheckConnection.IsConnection())
+                    if (!Methods.CheckConnectivity())
                         throw new Exception(R(nameof(Resource.String.Lbl_IsNotConnected)));
 
-                    if (string.IsNullOrEmpty(Current?.AccessToken))
+                    if (string.IsNullOrEmpty(Current.AccessToken))
                         throw new Exception(R(nameof(Resource.String.Lbl_InvalidToken)));
 
                     var formContent = new FormUrlEncodedContent(new[]
                     {
-                        new KeyValuePair<string, string>("user_id", UserId),
+                        new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
                         new KeyValuePair<string, string>("offset", offset),
                         new KeyValuePair<string, string>("limit", limit)
                     });
-                    var response = await PollyClient.Retry.ExecuteAsync(async () => await Client.PostAsync(Methods.API.Trending, formContent)).ConfigureAwait(false);
+                    var response = await ApiRequest.MaxRetryAsync(async () => await Client.PostAsync(Methods.API.Trending, formContent), 4).ConfigureAwait(false);
                     var respondString = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    var respondObject = JsonConvert.DeserializeObject<TrendingObject>(respondString);
+                    var respondObject = JsonConvert.DeserializeObject<GetVideosListDataObject>(respondString);
                     if (respondObject?.Status == "200")
                     {
                         return (200, respondObject);
@@ -319,7 +262,7 @@ namespace PlayTubeClient.RestCalls
                 }
                 catch (Exception e)
                 {
-                    HandleException.Error(e, nameof(RequestsAsync) + " --> " + nameof(GetTrendingVideosAsync), 240);
+                    SessionHelper.LogException(e, nameof(RequestsAsync) + " --> " + nameof(GetTrendingVideosAsync), "", 240);
                     return (404, e.Message);
                 }
             }
@@ -329,10 +272,10 @@ namespace PlayTubeClient.RestCalls
             {
                 try
                 {
-                    if (!CheckConnection.IsConnection())
+                    if (!Methods.CheckConnectivity())
                         throw new Exception(R(nameof(Resource.String.Lbl_IsNotConnected)));
 
-                    if (string.IsNullOrEmpty(Current?.AccessToken))
+                    if (string.IsNullOrEmpty(Current.AccessToken))
                         throw new Exception(R(nameof(Resource.String.Lbl_InvalidToken)));
 
                     var formContent = new FormUrlEncodedContent(new[]
@@ -344,7 +287,7 @@ namespace PlayTubeClient.RestCalls
                     // RemoveWhiteSpace is applied to the channel before it joins the path, so
                     // spaces in the value never reach the URL. Any other characters are appended
                     // unencoded.
-                    var response = await PollyClient.Retry.ExecuteAsync(async () => await Client.PostAsync(Methods.API.Subscriptions + RemoveWhiteSpace(channel), formContent)).ConfigureAwait(false);
+                    var response = await ApiRequest.MaxRetryAsync(async () => await Client.PostAsync(Methods.API.Subscriptions + RemoveWhiteSpace(channel), formContent), 4).ConfigureAwait(false);
                     var respondString = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     // Both subscription and channel replies are parsed into the same
                     // GetYoutubeVideosObject shape.
@@ -353,7 +296,7 @@ namespace PlayTubeClient.RestCalls
                     {
                         // Connectivity is rechecked here, so losing the network after a valid
                         // reply returns a 404.
-                        if(!CheckConnection.IsConnection())
+                        if(!Methods.CheckConnectivity())
                             throw new Exception(R(nameof(Resource.String.Lbl_IsNotConnected)));
                         
                         return (200, respondObject);
@@ -366,7 +309,7 @@ namespace PlayTubeClient.RestCalls
                 }
                 catch (Exception e)
                 {
-                    HandleException.Error(e, nameof(RequestsAsync) + " --> " + nameof(GetSubscriptionsVideosOrChannelAsync), 205);
+                    SessionHelper.LogException(e, nameof(RequestsAsync) + " --> " + nameof(GetSubscriptionsVideosOrChannelAsync), "", 205);
                     return (404, e.Message);
                 }
             }

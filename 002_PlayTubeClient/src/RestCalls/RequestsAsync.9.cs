@@ -1,23 +1,14 @@
 using Android.App;
-using Android.OS;
-using Android.Provider;
-using Android.Runtime;
-using Android.Views;
-using Android.Widget;
-using Java.IO;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using PlayTubeClient.Classes.Global;
 using PlayTubeClient.Classes.Video;
+using PlayTubeClient.Classes.Videos;
 using PlayTubeClient.Fragments;
-using Polly;
+using PlayTubeTv;
+using PlayTubeTv.Helpers.Utils;
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using File = System.IO.File;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -40,21 +31,20 @@ namespace PlayTubeClient.RestCalls
                     return await Task.Factory.StartNew(() => (400, Application.Context.GetString(Resource.String.Lbl_CheckYourInternetConnection)));
 
                 // Each method in this class follows the same pattern: check connectivity, call the
-                // API with the current user id and language, report anything that is not the
+                // request that does the job, report anything that is not the
                 // expected typed 200, then return the pair as received.
                 try
                 {
-                    // The user id is read with a null-conditional, so a signed-out session passes
-                    // null to the API rather than throwing here. Whatever the service does with a
-                    // null id decides the result.
-                    var (apiStatus, respond) = await Client.WoWonderApi.Search_VideosAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, keyword, "", limit, offset, "", date);
+                    // The request itself sends the signed-in user id; a refused licence comes back
+                    // from it as 404 with its message.
+                    var (apiStatus, respond) = await SearchVideosAsync("", keyword, limit, offset);
                     switch (apiStatus)
                     {
                         // The status alone is not enough here. A 200 whose payload is not a
-                        // SearchObject falls to the default branch and is reported like an error,
+                        // GetVideosListDataObject falls to the default branch and is reported like an error,
                         // but the caller still gets the raw 200 and payload back.
-                        case 200 when respond is SearchObject result:
-                            // Only a 200 that carries a SearchObject is serialized into
+                        case 200 when respond is GetVideosListDataObject result:
+                            // Only a 200 that carries a GetVideosListDataObject is serialized into
                             // GlobalClass.JsonSettings, so that field keeps the last successful
                             // search and is never cleared by a failed one. Any other call that
                             // writes the same field will overwrite it.
@@ -97,13 +87,13 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.GetVideosByCategoryAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, categoryId, subCategoryId, limit, offset);
+                    var (apiStatus, respond) = await FetchVideosByCategoryAsync(categoryId, subCategoryId, offset, limit);
                     switch (apiStatus)
                     {
                         // The matched result is not used. The case exists only to keep a
                         // well-typed 200 out of the default reporting branch. The same holds for
                         // the other typed cases in this class.
-                        case 200 when respond is GetVideosByCategoryObject result:
+                        case 200 when respond is GetVideosListDataObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -133,13 +123,13 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.GetVideosByChannelAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, channelId, limit, offset);
+                    var (apiStatus, respond) = await FetchVideosByChannelAsync(channelId, offset, limit);
                     switch (apiStatus)
                     {
                         // The channel listing is expected to come back in the same
-                        // GetVideosByCategoryObject shape as the category listing. A 200 in any
+                        // GetVideosListDataObject shape as the category listing. A 200 in any
                         // other shape is reported as an error.
-                        case 200 when respond is GetVideosByCategoryObject result:
+                        case 200 when respond is GetVideosListDataObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -169,10 +159,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.AddLikeDislikeVideosAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, videoId, likeType);
+                    var (apiStatus, respond) = await GetAllMembershipsAsync(videoId, likeType);
                     switch (apiStatus)
                     {
-                        case 200 when respond is AddLike_DislikeVideoObject result:
+                        case 200 when respond is string result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -202,10 +192,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.ReportVideoAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, videoId, text);
+                    var (apiStatus, respond) = await Activities.ReportActivity(videoId, text);
                     switch (apiStatus)
                     {
-                        case 200 when respond is Message result:
+                        case 200 when respond is MessageObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -228,17 +218,17 @@ namespace PlayTubeClient.RestCalls
             //Get  History Video list
             public static async Task<(int apiStatus, object respond)> GetHistoryVideosAsync(string limit, string offset)
             {
-                // History uses the same SearchObject shape as search, but unlike search it does
+                // History uses the same GetVideosListDataObject shape as search, but unlike search it does
                 // not update GlobalClass.JsonSettings.
                 if (!Methods.CheckConnectivity())
                     return await Task.Factory.StartNew(() => (400, Application.Context.GetString(Resource.String.Lbl_CheckYourInternetConnection)));
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.GetHistoryVideosAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, limit, offset);
+                    var (apiStatus, respond) = await FetchHistoryVideosAsync(limit, offset);
                     switch (apiStatus)
                     {
-                        case 200 when respond is SearchObject result:
+                        case 200 when respond is GetVideosListDataObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -264,10 +254,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.DeleteHistoryVideosAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, id);
+                    var (apiStatus, respond) = await RemoveHistoryVideosAsync(id);
                     switch (apiStatus)
                     {
-                        case 200 when respond is Message result:
+                        case 200 when respond is MessageObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -290,17 +280,17 @@ namespace PlayTubeClient.RestCalls
             //Get Liked Video list
             public static async Task<(int apiStatus, object respond)> GetLikedVideosAsync(string limit, string offset)
             {
-                // Liked videos come back as a SearchObject, just like history and watch-later. A
+                // Liked videos come back as a GetVideosListDataObject, just like history. A
                 // different shape is reported as an error.
                 if (!Methods.CheckConnectivity())
                     return await Task.Factory.StartNew(() => (400, Application.Context.GetString(Resource.String.Lbl_CheckYourInternetConnection)));
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.GetLikedVideosAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, limit, offset);
+                    var (apiStatus, respond) = await FetchLikedVideosAsync(limit, offset);
                     switch (apiStatus)
                     {
-                        case 200 when respond is SearchObject result:
+                        case 200 when respond is GetVideosListDataObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -331,10 +321,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.PopularChannelsAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, limit, lastCount, channelsIds, type, sortTime);
+                    var (apiStatus, respond) = await GetPopularChannels("", AppSettings.Lang, "", limit, lastCount);
                     switch (apiStatus)
                     {
-                        case 200 when respond is PopularChannelsObject result:
+                        case 200 when respond is GetPopularChannelsObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -363,10 +353,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.PaidVideosAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, limit, trId, type);
+                    var (apiStatus, respond) = await Client.WoWonderApi.PaidVideosAsync(limit, trId, type);
                     switch (apiStatus)
                     {
-                        case 200 when respond is PaidVideosObject result:
+                        case 200 when respond is GetVideosListObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -397,10 +387,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.EditVideoAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, id, settings, path);
+                    var (apiStatus, respond) = await EditVideo(id, settings, path);
                     switch (apiStatus)
                     {
-                        case 200 when respond is EditVideoObject result:
+                        case 200 when respond is MessageObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -430,10 +420,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.GetAdsAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, limit, offset);
+                    var (apiStatus, respond) = await Client.WoWonderApi.GetAdsAsync(limit, offset);
                     switch (apiStatus)
                     {
-                        case 200 when respond is GetAdsObject result:
+                        case 200 when respond is GetAdsVideosListObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -455,17 +445,17 @@ namespace PlayTubeClient.RestCalls
             //Get Watch Later Videos
             public static async Task<(int apiStatus, object respond)> WatchLaterVideosAsync(string limit = "10", string offset = "0")
             {
-                // The watch-later list expects a SearchObject. A 200 in any other shape goes
+                // The watch-later list expects a WatchLaterVideosListObject. A 200 in any other shape goes
                 // through the error report.
                 if (!Methods.CheckConnectivity())
                     return await Task.Factory.StartNew(() => (400, Application.Context.GetString(Resource.String.Lbl_CheckYourInternetConnection)));
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.WatchLaterVideosAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, limit, offset);
+                    var (apiStatus, respond) = await GetWatchLaterVideosAsync(limit, offset);
                     switch (apiStatus)
                     {
-                        case 200 when respond is SearchObject result:
+                        case 200 when respond is WatchLaterVideosListObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -491,10 +481,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.AddToWatchLaterVideosAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, videoId);
+                    var (apiStatus, respond) = await VideoAddViewMoreTimeAsync(videoId);
                     switch (apiStatus)
                     {
-                        case 200 when respond is Message result:
+                        case 200 when respond is MessageCodeObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -521,10 +511,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.ReportCopyRightVideosAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, videoId, text);
+                    var (apiStatus, respond) = await Client.WoWonderApi.ReportCopyRightVideosAsync(videoId, text);
                     switch (apiStatus)
                     {
-                        case 200 when respond is Message result:
+                        case 200 when respond is MessageObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -554,10 +544,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.RentVideoAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, videoId);
+                    var (apiStatus, respond) = await Payment.PurchaseAsync("rent", videoId);
                     switch (apiStatus)
                     {
-                        case 200 when respond is RentVideosObject result:
+                        case 200 when respond is MessageObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -586,10 +576,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.GetStockVideosAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, limit, offset, keyword, minPrice, maxPrice, license);
+                    var (apiStatus, respond) = await Client.WoWonderApi.GetStockVideosAsync(limit, offset, keyword, minPrice, maxPrice, license);
                     switch (apiStatus)
                     {
-                        case 200 when respond is StockVideosObject result:
+                        case 200 when respond is GetVideosListObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -619,7 +609,7 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.GetMoviesAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, limit, offset, keyword, country, category, rating, release);
+                    var (apiStatus, respond) = await FetchMoviesAsync(limit, offset, keyword, country, category, rating, release);
                     switch (apiStatus)
                     {
                         case 200 when respond is MoviesObject result:
@@ -645,17 +635,17 @@ namespace PlayTubeClient.RestCalls
             //Delete User Video From Dashboard
             public static async Task<(int apiStatus, object respond)> DeleteVideosAsync(string id)
             {
-                // A successful delete is expected to return DeleteMyVideosObject. Removing the
+                // A successful delete is expected to return MessageObject. Removing the
                 // item from any local list is left to the caller.
                 if (!Methods.CheckConnectivity())
                     return await Task.Factory.StartNew(() => (400, Application.Context.GetString(Resource.String.Lbl_CheckYourInternetConnection)));
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.DeleteVideosAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, id);
+                    var (apiStatus, respond) = await RemoveVideoAsync(id);
                     switch (apiStatus)
                     {
-                        case 200 when respond is DeleteMyVideosObject result:
+                        case 200 when respond is MessageObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -686,10 +676,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.GetNotInterestedAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, limit, offset, videoId);
+                    var (apiStatus, respond) = await Client.WoWonderApi.GetNotInterestedAsync(limit, offset, videoId);
                     switch (apiStatus)
                     {
-                        case 200 when respond is NotInterestedObject result:
+                        case 200 when respond is GetVideosListObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -716,10 +706,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.AddDeleteNotInterestedAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, videoId, requestAction);
+                    var (apiStatus, respond) = await GetVideosInfo(requestAction, videoId);
                     switch (apiStatus)
                     {
-                        case 200 when respond is Message result:
+                        case 200 when respond is MessageObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -750,10 +740,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.SetVideoTimeAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, videoId, time);
+                    var (apiStatus, respond) = await AddResponseV2Async(videoId, time);
                     switch (apiStatus)
                     {
-                        case 200 when respond is Message result:
+                        case 200 when respond is ParseObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -784,10 +774,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.GetUserShortsAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, profileId, offset, limit);
+                    var (apiStatus, respond) = await Client.WoWonderApi.GetUserShortsAsync(profileId, offset, limit);
                     switch (apiStatus)
                     {
-                        case 200 when respond is ShortsObject result:
+                        case 200 when respond is GetVideosListObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);
@@ -813,10 +803,10 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await Client.WoWonderApi.GetShortsAsync(AppTools.GetUserDetails()?.UserId, AppSettings.Lang, offset, limit);
+                    var (apiStatus, respond) = await Client.WoWonderApi.GetShortsAsync(offset, limit);
                     switch (apiStatus)
                     {
-                        case 200 when respond is ShortsObject result:
+                        case 200 when respond is GetVideosListObject result:
                             break;
                         default:
                             Methods.DisplayReportResult((Activity)null!, respond);

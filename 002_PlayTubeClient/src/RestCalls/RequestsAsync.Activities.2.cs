@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using PlayTubeClient.Assistants;
 using Newtonsoft.Json;
 using System.Net.Http;
 using PlayTubeClient.Classes.Activities;

@@ -12,6 +12,8 @@ using Network;
 using Protection;
 using static PlayTubeClient.InitializePlayTube;
 using static Newtonsoft.Json.JsonConvert;
+using InAppBilling.AppCore;
+using PlayTubeTv.Helpers.Controller;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -34,7 +36,7 @@ namespace PlayTubeClient.RestCalls
                     var formUrl = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
-                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(InitializePlayTube.PicturePath)),
+                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(nameof(profileId).ToLower(), profileId),
                         new KeyValuePair<string, string>(nameof(limit).ToLower(), limit),
                         new KeyValuePair<string, string>(nameof(offset).ToLower(), offset),
@@ -69,43 +71,7 @@ namespace PlayTubeClient.RestCalls
                     // Every exception ends up here, including network, timeout and JSON parse
                     // failures, and each is reported as 404 with its message as the payload.
                     // Callers cannot tell a transport failure from a missing resource.
-                    PlayTubeCrashAnalytics.Instance.RecordException(e);
-                    return (ApiStatusCodes.API_STATUS_404_Not_Found, e.Message);
-                }
-            }
-
-            /// <summary> Async > Api/setting -> Like Activity Request </summary>
-            /// <param name="id"> Activities Id. </param>
-            /// <returns>Task (int, object)</returns>
-            public static async Task<(int apiStatus, object respond)> LikeActivityAsync(string id)
-            {
-                try
-                {
-                    var client = ApiRequest.GetRestClient();
-                    var formUrl = new FormUrlEncodedContent(new[]
-                    {
-                        new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
-                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(InitializePlayTube.PicturePath)),
-                        new KeyValuePair<string, string>(nameof(id).ToLower(), id),
-
-                    });
-                    // The only differences from DisLikeActivityAsync are the endpoint and the
-                    // shared "id" field. Both return a MessageIdObject on success.
-                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(Technical.LikeActivity, formUrl), 4);
-                    // The body is read here and then read again for the error parse below, so two
-                    // reads of the same content happen on the failure path.
-                    var respond = DeserializeObject<MessageIdObject>(await response.Content.ReadAsStringAsync());
-                    if (respond?.Status == ApiStatusCodes.API_STATUS_200_OK)
-                        return (ApiStatusCodes.API_STATUS_200_OK, respond);
-
-                    // This second read relies on the response content still being readable after
-                    // the first ReadAsStringAsync.
-                    var error = DeserializeObject<ErrorObject>(await response.Content.ReadAsStringAsync());
-                    return (ApiStatusCodes.API_STATUS_400_Bad_Request, error);
-                }
-                catch (Exception e)
-                {
-                    PlayTubeCrashAnalytics.Instance.RecordException(e);
+                    SessionHelper.LogException(e);
                     return (ApiStatusCodes.API_STATUS_404_Not_Found, e.Message);
                 }
             }
@@ -121,7 +87,7 @@ namespace PlayTubeClient.RestCalls
                     var formUrl = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
-                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(InitializePlayTube.PicturePath)),
+                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(nameof(id).ToLower(), id),
 
                     });
@@ -129,7 +95,7 @@ namespace PlayTubeClient.RestCalls
                     // LikeActivityAsync, only against Technical.DisLikeActivity.
                     var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(Technical.DisLikeActivity, formUrl) ,4);
                     var respond = DeserializeObject<MessageIdObject>(await response.Content.ReadAsStringAsync());
-                    if (respond?.Status == ApiStatusCodes.API_STATUS_200_OK)
+                    if (respond?.Status == ApiStatusCodes.API_STATUS_200_OK.ToString())
                         return (ApiStatusCodes.API_STATUS_200_OK, respond);
 
                     // As in LikeActivityAsync, the body is read a second time to build the error
@@ -139,7 +105,7 @@ namespace PlayTubeClient.RestCalls
                 }
                 catch (Exception e)
                 {
-                    PlayTubeCrashAnalytics.Instance.RecordException(e);
+                    SessionHelper.LogException(e);
                     return (ApiStatusCodes.API_STATUS_404_Not_Found, e.Message);
                 }
             }
@@ -157,7 +123,7 @@ namespace PlayTubeClient.RestCalls
                     var formUrl = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
-                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(InitializePlayTube.PicturePath)),
+                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(nameof(commentId).ToLower(), commentId),
                         new KeyValuePair<string, string>(nameof(limit).ToLower(), limit),
                         new KeyValuePair<string, string>(nameof(offset).ToLower(), offset),
@@ -177,7 +143,7 @@ namespace PlayTubeClient.RestCalls
                 }
                 catch (Exception e)
                 {
-                    PlayTubeCrashAnalytics.Instance.RecordException(e);
+                    SessionHelper.LogException(e);
                     return (ApiStatusCodes.API_STATUS_404_Not_Found, e.Message);
                 }
             }
@@ -195,7 +161,7 @@ namespace PlayTubeClient.RestCalls
                     var formUrl = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
-                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(InitializePlayTube.PicturePath)),
+                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(nameof(activityId).ToLower(), activityId),
                         new KeyValuePair<string, string>(nameof(limit).ToLower(), limit),
                         new KeyValuePair<string, string>(nameof(offset).ToLower(), offset),
@@ -214,7 +180,7 @@ namespace PlayTubeClient.RestCalls
                 }
                 catch (Exception e)
                 {
-                    PlayTubeCrashAnalytics.Instance.RecordException(e);
+                    SessionHelper.LogException(e);
                     return (ApiStatusCodes.API_STATUS_404_Not_Found, e.Message);
                 }
             }
@@ -234,7 +200,7 @@ namespace PlayTubeClient.RestCalls
                     var formUrl = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
-                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(InitializePlayTube.PicturePath)),
+                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(nameof(commentId).ToLower(), commentId),
                         new KeyValuePair<string, string>(nameof(newText).ToLower(), newText),
                     });
@@ -243,7 +209,7 @@ namespace PlayTubeClient.RestCalls
                     var respond = DeserializeObject<MessageIdObject>(await response.Content.ReadAsStringAsync());
                     // The explicit null test is equivalent to the ?. check used elsewhere. A null
                     // parse leads to the error branch.
-                    if (respond != null && respond.Status == ApiStatusCodes.API_STATUS_200_OK)
+                    if (respond != null && respond.Status == ApiStatusCodes.API_STATUS_200_OK.ToString())
                         return (ApiStatusCodes.API_STATUS_200_OK, respond);
 
                     var error = DeserializeObject<ErrorObject>(await response.Content.ReadAsStringAsync());
@@ -251,7 +217,7 @@ namespace PlayTubeClient.RestCalls
                 }
                 catch (Exception e)
                 {
-                    PlayTubeCrashAnalytics.Instance.RecordException(e);
+                    SessionHelper.LogException(e);
                     return (ApiStatusCodes.API_STATUS_404_Not_Found, e.Message);
                 }
             }
@@ -269,13 +235,13 @@ namespace PlayTubeClient.RestCalls
                     var formUrl = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
-                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(InitializePlayTube.PicturePath)),
+                        new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(nameof(commentId).ToLower(), commentId),
                     });
                     var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(Technical.DeleteCommentActivity, formUrl), 4);
 
                     var respond = DeserializeObject<MessageIdObject>(await response.Content.ReadAsStringAsync());
-                    if (respond != null && respond.Status == ApiStatusCodes.API_STATUS_200_OK)
+                    if (respond != null && respond.Status == ApiStatusCodes.API_STATUS_200_OK.ToString())
                         return (ApiStatusCodes.API_STATUS_200_OK, respond);
 
                     var error = DeserializeObject<ErrorObject>(await response.Content.ReadAsStringAsync());
@@ -283,7 +249,7 @@ namespace PlayTubeClient.RestCalls
                 }
                 catch (Exception e)
                 {
-                    PlayTubeCrashAnalytics.Instance.RecordException(e);
+                    SessionHelper.LogException(e);
                     return (ApiStatusCodes.API_STATUS_404_Not_Found, e.Message);
                 }
             }
@@ -304,14 +270,14 @@ namespace PlayTubeClient.RestCalls
 
                     // A null or empty token extracted from the session data is treated the same as
                     // an unlicensed state.
-                    if (string.IsNullOrEmpty(StringHelper.GetAccessToken(InAppBilling.AppCore.SessionInfo.Data)))
+                    if (string.IsNullOrEmpty(StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(StringHelper.BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1136233850 ^ 1136260030), 63305)));
 
                     var formUrl = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1136264007 ^ 1136295013), 57469), Current.AccessToken),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1332544777 ^ 1332574753), 58094), StringHelper.GetUserKey(InAppBilling.AppCore.SessionInfo.Data)),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1332544777 ^ 1332574753), 58094), StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(19412880 ^ 19417296), 62742), StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1226331876 ^ 1226320296), 63117)),
                         new KeyValuePair<string, string>(nameof(activityId).ToLower(), activityId),
                         new KeyValuePair<string, string>(nameof(text).ToLower(), text),
@@ -354,7 +320,7 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(StringHelper.BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-334476759 << 5 ^ -2113288884), 57734)));
 
-                    if (string.IsNullOrEmpty(StringHelper.GetAccessToken(InAppBilling.AppCore.SessionInfo.Data)))
+                    if (string.IsNullOrEmpty(StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(StringHelper.BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-2060540139 << 6 ^ 1269384312), 60621)));
 
                     // The payload adds "commentid" to the fields sent when adding a comment, so
@@ -363,7 +329,7 @@ namespace PlayTubeClient.RestCalls
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1403293138 ^ 1403259972), 60110), Current.AccessToken),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(971191114 ^ 2072930117 ^ 1114494355), 58843), StringHelper.GetUserKey(InAppBilling.AppCore.SessionInfo.Data)),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(971191114 ^ 2072930117 ^ 1114494355), 58843), StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1980405184 ^ -1980371980), 59538), StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-334476759 << 5 ^ -2113288992), 59715)),
                         new KeyValuePair<string, string>(nameof(activityId).ToLower(), activityId),
                         new KeyValuePair<string, string>(nameof(commentId).ToLower(), commentId),

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Articles;
-using PlayTubeClient.Classes.Exception;
 using PlayTubeClient.Classes.Global;
 using System;
 using System.Collections.Generic;
@@ -9,6 +8,7 @@ using System.Net.Http;
 using Diagnostics;
 using InAppBilling.AppCore;
 using Network;
+using PlayTubeTv.Helpers.Controller;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -16,45 +16,6 @@ namespace PlayTubeClient.RestCalls
     {
         public static partial class Articles
         {
-		    /// <summary>
-		    /// Get the Articles.
-		    /// </summary>
-            #region GetArticle
-            public static async Task<(int apiStatus, object result)> GetArticleAsync(string articleId)
-	        {
-		        // Unlike the add-comment call, this method has no licence or token check and no
-		        // catch, so network and JSON exceptions reach the caller instead of coming back as
-		        // a 404 tuple.
-		        var formContent = new FormUrlEncodedContent(new[]
-	            {
-		            new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
-		            new KeyValuePair<string, string>("access_token", Current.AccessToken),
-		            new KeyValuePair<string, string>("s", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
-                    new KeyValuePair<string, string>("time", PlayTubeUtils.DateTimeToUnixTimestamp(DateTime.Now).ToString()),
-                    
-		            new KeyValuePair<string, string>("article_id", articleId)
-	            });
-
-		        // The URL is the main API base plus a relative constant, so MainApiUrl must end
-		        // where the constant expects or the path will join wrongly.
-		        var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.MainApiUrl + RequestUrlConstants.ApiV5ArticleInfo, formContent), 4);
-		        var result = await respond.Content.ReadAsStringAsync();
-
-				// Success is decided only by the Status field matching the true string; the HTTP
-				// status code of the response is never read.
-				var dataObject = JsonConvert.DeserializeObject<ArticleObject>(result);
-				switch (dataObject?.Status)
-				{
-					case WoWonder.ValidationHosts.TrueString:
-						return (200, dataObject);
-					default:
-						var error = JsonConvert.DeserializeObject<ErrorObject>(result);
-						return (400, error); 
-				}
-	        }
-
-		    #endregion
-
 		    /// <summary>
 		    /// Get the Articles.
 		    /// </summary>
@@ -69,14 +30,14 @@ namespace PlayTubeClient.RestCalls
 				    new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
 				    new KeyValuePair<string, string>("access_token", Current.AccessToken),
 				    new KeyValuePair<string, string>("s", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
-                    new KeyValuePair<string, string>("time", PlayTubeUtils.DateTimeToUnixTimestamp(DateTime.Now).ToString()),
+                    new KeyValuePair<string, string>("time", ApiRequest.PostTimestamp()),
                     new KeyValuePair<string, string>("limit", limit),
 				    new KeyValuePair<string, string>("offset", offset),
 				    new KeyValuePair<string, string>("category_id", categoryId),
 				    new KeyValuePair<string, string>("keyword", keyword),
 			    });
 
-			    var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.MainApiUrl + RequestUrlConstants.ApiV5GetArticles, formContent), 4);
+			    var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + RequestUrlConstants.ApiV5GetArticles, formContent), 4);
 			    var result = await respond.Content.ReadAsStringAsync(); //Convert to string
 
                 // Both this list call and the single-article call parse into ArticleObject, so
@@ -122,13 +83,13 @@ namespace PlayTubeClient.RestCalls
 				    new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
 				    new KeyValuePair<string, string>("access_token", Current.AccessToken),
 				    new KeyValuePair<string, string>("s", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
-                    new KeyValuePair<string, string>("time", PlayTubeUtils.DateTimeToUnixTimestamp(DateTime.Now).ToString()),
+                    new KeyValuePair<string, string>("time", ApiRequest.PostTimestamp()),
                     new KeyValuePair<string, string>("limit", limit),
 				    new KeyValuePair<string, string>("offset", offset),
 				    new KeyValuePair<string, string>("post_id", postId),
 			    });
 
-			    var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.MainApiUrl + RequestUrlConstants.ApiV5ArticleGetComments, formContent), 4);
+			    var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + RequestUrlConstants.ApiV5ArticleGetComments, formContent), 4);
 			    var result = await respond.Content.ReadAsStringAsync(); //Convert to string
 
                 // Comment lists parse into ArticleCommentObject, while add, reply and reaction
@@ -169,7 +130,7 @@ namespace PlayTubeClient.RestCalls
 				    {
 					    new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
 					    new KeyValuePair<string, string>("access_token", Current.AccessToken),
-					    new KeyValuePair<string, string>("time", PlayTubeUtils.DateTimeToUnixTimestamp(DateTime.Now).ToString()),
+					    new KeyValuePair<string, string>("time", ApiRequest.PostTimestamp()),
 					    new KeyValuePair<string, string>("post_id", postId),
 					    new KeyValuePair<string, string>("text", text),
 					    new KeyValuePair<string, string>("s", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
@@ -216,13 +177,13 @@ namespace PlayTubeClient.RestCalls
 				    new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
 				    new KeyValuePair<string, string>("access_token", Current.AccessToken),
 				    new KeyValuePair<string, string>("s", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
-                    new KeyValuePair<string, string>("time", PlayTubeUtils.DateTimeToUnixTimestamp(DateTime.Now).ToString()),
+                    new KeyValuePair<string, string>("time", ApiRequest.PostTimestamp()),
                     new KeyValuePair<string, string>("post_id", postId),
 				    new KeyValuePair<string, string>("comment_id", commentId),
 				    new KeyValuePair<string, string>("text", text),
 			    });
 
-                var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.MainApiUrl + RequestUrlConstants.ApiV5ArticleAddReply, formContent), 4);
+                var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + RequestUrlConstants.ApiV5ArticleAddReply, formContent), 4);
                 var result = await respond.Content.ReadAsStringAsync(); //Convert to string
 
                 var dataObject = JsonConvert.DeserializeObject<MessageIdObject>(result);
@@ -234,44 +195,6 @@ namespace PlayTubeClient.RestCalls
                         var error = JsonConvert.DeserializeObject<ErrorObject>(result);
                         return (400, error);
                 }
-            }
-
-		    #endregion
-
-
-		    /// <summary>
-		    /// Add new Article like or dislike.
-		    /// </summary>
-		    #region AddLikeDislike
-
-		    public static async Task<(int apiStatus, object result)> AddLikeDislikeAsync(string postId, string likeType)
-		    {
-			    // likeType is forwarded unchanged, so the server alone decides which values count
-			    // as a like or a dislike.
-			    var formContent = new FormUrlEncodedContent(new[]
-			    {
-				    new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
-				    new KeyValuePair<string, string>("access_token", Current.AccessToken),
-				    new KeyValuePair<string, string>("s", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
-                    new KeyValuePair<string, string>("time", PlayTubeUtils.DateTimeToUnixTimestamp(DateTime.Now).ToString()),
-                    new KeyValuePair<string, string>("post_id", postId),
-				    new KeyValuePair<string, string>("like_type", likeType),
-			    });
-
-			    var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.MainApiUrl + RequestUrlConstants.ApiV5ArticleReactions, formContent), 4);
-			    var result = await respond.Content.ReadAsStringAsync(); //Convert to string
-
-				// Any reply without the true status, including a null one, comes back as 400 with
-				// the parsed error body.
-				var dataObject = JsonConvert.DeserializeObject<MessageIdObject>(result);
-				switch (dataObject?.Status)
-				{
-					case WoWonder.ValidationHosts.TrueString:
-						return (200, dataObject);
-					default:
-						var error = JsonConvert.DeserializeObject<ErrorObject>(result);
-						return (400, error);
-				}
             }
 
 		    #endregion

@@ -6,6 +6,8 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Authorization;
 using PlayTubeClient.Classes.Global;
+using PlayTubeClient.Classes.Auth;
+using PlayTubeTv.Helpers.Utils;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -32,7 +34,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("device_id", deviceId)
                     });
 
-                    var response = await MiddleWares.CrossPlatformMiddleWare((PlayTubeClient.Classes.Global.Methods.AuthFormsMethods.LoginUser, formData));
+                    var response = await MiddleWares.CrossPlatformMiddleWare((Methods.AuthFormsMethods.LoginUser, formData));
                     string jsonString = await response.Content.ReadAsStringAsync();
                     var respondWithJsonStructure = JsonConvert.DeserializeObject<LoginObject>(jsonString);
                     // Unlike the article calls, these auth objects hold Status as a number, so the
@@ -72,10 +74,10 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("device_id", deviceId)
                     });
 
-                    var response = await MiddleWares.CrossPlatformMiddleWare((PlayTubeClient.Classes.Global.Methods.AuthFormsMethods.SendTwoFactor, formData));
+                    var response = await MiddleWares.CrossPlatformMiddleWare((Methods.AuthFormsMethods.SendTwoFactor, formData));
                     var jsonString = await response.Content.ReadAsStringAsync();
-                    var respondWithJsonStructure = JsonConvert.DeserializeObject<TwoFactorObject>(jsonString);
-                    if (respondWithJsonStructure?.Status == 200)
+                    var respondWithJsonStructure = JsonConvert.DeserializeObject<AuthTwoFactorObject>(jsonString);
+                    if (respondWithJsonStructure?.Status == "200")
                     {
                         return (200, respondWithJsonStructure);
                     }
@@ -106,7 +108,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("device_id", deviceId)
                     });
 
-                    var response = await MiddleWares.CrossPlatformMiddleWare((PlayTubeClient.Classes.Global.Methods.AuthFormsMethods.SocialLoginUser, formData));
+                    var response = await MiddleWares.CrossPlatformMiddleWare((Methods.AuthFormsMethods.SocialLoginUser, formData));
                     var jsonString = await response.Content.ReadAsStringAsync();
                     var respondWithJsonStructure = JsonConvert.DeserializeObject<LoginObject>(jsonString);
                     if (respondWithJsonStructure?.Status == 200)
@@ -146,7 +148,7 @@ namespace PlayTubeClient.RestCalls
                     });
 
 
-                    var response = await MiddleWares.CrossPlatformMiddleWare((PlayTubeClient.Classes.Global.Methods.AuthFormsMethods.RegisterUser, formData));
+                    var response = await MiddleWares.CrossPlatformMiddleWare((Methods.AuthFormsMethods.RegisterUser, formData));
                     string jsonString = await response.Content.ReadAsStringAsync();
                     var respondWithJsonStructure = JsonConvert.DeserializeObject<LoginObject>(jsonString);
                     if (respondWithJsonStructure?.Status == 200)
@@ -177,7 +179,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("email", email)
                     });
 
-                    var response = await MiddleWares.CrossPlatformMiddleWare((PlayTubeClient.Classes.Global.Methods.AuthFormsMethods.RequestResetPassword, formData));
+                    var response = await MiddleWares.CrossPlatformMiddleWare((Methods.AuthFormsMethods.RequestResetPassword, formData));
                     string jsonString = await response.Content.ReadAsStringAsync();
                     var respondWithJsonStructure = JsonConvert.DeserializeObject<ForgetPasswordObject>(jsonString);
                     if (respondWithJsonStructure?.Status == 200)

@@ -10,7 +10,6 @@ using Newtonsoft.Json;
 using PlayTubeClient.Classes.Comment;
 using PlayTubeClient.Classes.Global;
 using Protection;
-using ValueType = PlayTubeClient.Classes.Comment.ValueType;
 
 namespace PlayTubeClient.RestCalls
 {

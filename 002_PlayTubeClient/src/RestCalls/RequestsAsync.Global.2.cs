@@ -8,7 +8,6 @@ using InAppBilling.AppCore;
 using Network;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Global;
-using PlayTubeClient.Global;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -50,7 +49,7 @@ namespace PlayTubeClient.RestCalls
                     // the full relative path, and the base URL must end where that path can
                     // follow. The HTTP status of the reply is never checked; only the JSON status
                     // decides success.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.WebsiteUrl + request, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + request, formContent), 4);
                     var result = await response.Content.ReadAsStringAsync();
 
                     var respond = JsonConvert.DeserializeObject<MessageObject>(result);

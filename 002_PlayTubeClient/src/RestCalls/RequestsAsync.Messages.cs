@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using PlayTubeClient.Classes;
 using PlayTubeClient.Classes.Global;
 using PlayTubeClient.Classes.Messages;
 using System;
@@ -7,7 +6,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using InAppBilling.AppCore;
-using PlayTubeClient.SQLiteClasses;
 using static PlayTubeClient.InitializePlayTube;
 
 namespace PlayTubeClient.RestCalls

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using PlayTubeClient.Classes;
 using PlayTubeClient.Classes.Global;
 using System;
 using System.Collections.Generic;

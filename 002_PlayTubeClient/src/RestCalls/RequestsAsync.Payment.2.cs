@@ -8,6 +8,7 @@ using InAppBilling.AppCore;
 using Network;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Global;
+using PlayTubeTv.Helpers.Utils;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -19,7 +20,7 @@ namespace PlayTubeClient.RestCalls
         /// the exception message when anything throws. These codes are chosen by the client; the
         /// HTTP status of the response is never read.
         /// </summary>
-        public static class Payment
+        public static partial class Payment
         {
             /// <summary>
             /// this api required to Initialize Cash Free
@@ -406,7 +407,7 @@ namespace PlayTubeClient.RestCalls
             /// <summary>
             /// this API required to Initialize SecurionPay
             /// </summary>
-            public static async Task<(int respondCode, object respond)> InitializeSecurionPayAsync(string request, string price)
+            public static async Task<(int respondCode, object respond)> InitializeSecurionPayRequestAsync(string request, string price)
             {
                 try
                 {

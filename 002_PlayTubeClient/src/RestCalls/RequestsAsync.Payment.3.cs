@@ -8,6 +8,8 @@ using Network;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Global;
 using PlayTubeClient.Classes.Payment;
+using PlayTubeTv;
+using PlayTubeTv.Helpers.Utils;
 
 
 namespace PlayTubeClient.RestCalls
@@ -31,7 +33,7 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new System.Exception(InitializePlayTube.StringHelper.BinaryD("license_error"));
 
-                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Data)))
+                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new System.Exception(InitializePlayTube.StringHelper.BinaryD("key_error"));
 
                     var formContent = new List<KeyValuePair<string, string>>
@@ -51,9 +53,9 @@ namespace PlayTubeClient.RestCalls
                     // field.
                     var url = Environment switch
                     {
-                        "post" => InitializePlayTube.ApiEndpoints.WebsiteUrl + "/aj/payment/bank_transfer?post_id=",
-                        "wallet" => InitializePlayTube.ApiEndpoints.BaseUrl + "/aj/payment/bank_transfer?add_funds=1",
-                        _ => InitializePlayTube.ApiEndpoints.WebsiteUrl + "/aj/payment/bank_transfer?go_pro=1"
+                        "post" => InitializePlayTube.WebsiteUrl + "/aj/payment/bank_transfer?post_id=",
+                        "wallet" => InitializePlayTube.WebsiteUrl + "/aj/payment/bank_transfer?add_funds=1",
+                        _ => InitializePlayTube.WebsiteUrl + "/aj/payment/bank_transfer?go_pro=1"
                     };
 
                     // The POST task is created here and handed to RetryAsync with a count of 4;
@@ -100,7 +102,7 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new System.Exception(InitializePlayTube.StringHelper.BinaryD("license_error"));
 
-                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Data)))
+                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new System.Exception(InitializePlayTube.StringHelper.BinaryD("key_error"));
 
                     // An empty SecretKey is reported as "select a payment type", meaning no
@@ -110,7 +112,7 @@ namespace PlayTubeClient.RestCalls
 
                     var formContent = new List<KeyValuePair<string, string>>
                     {
-                        new KeyValuePair<string, string>("key", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Data)), 
+                        new KeyValuePair<string, string>("key", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)), 
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId), 
                         new KeyValuePair<string, string>("access_token", Current.AccessToken), 
                         new KeyValuePair<string, string>("plan_id", "3"), 
@@ -167,9 +169,9 @@ namespace PlayTubeClient.RestCalls
                         // BaseUrl and "wallet" uses WebsiteUrl.
                         var url = Environment switch
                         {
-                            "wallet" => InitializePlayTube.ApiEndpoints.WebsiteUrl + "/aj/payment/cashfree?add_funds=1",
-                            "post" => InitializePlayTube.ApiEndpoints.BaseUrl + "/aj/payment/cashfree?post_id=",
-                            _ => InitializePlayTube.ApiEndpoints.WebsiteUrl + "/aj/payment/cashfree?go_pro=1"
+                            "wallet" => InitializePlayTube.WebsiteUrl + "/aj/payment/cashfree?add_funds=1",
+                            "post" => InitializePlayTube.WebsiteUrl + "/aj/payment/cashfree?post_id=",
+                            _ => InitializePlayTube.WebsiteUrl + "/aj/payment/cashfree?go_pro=1"
                         };
 
                         var respond3 = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(url, content2), 4);

@@ -29,12 +29,12 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD($"{Constant.TextClass} $License is not valid"));
 
-                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Instance)))
+                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD($"{Constant.TextClass} $AccessToken can't be null"));
 
                     var formContent = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
                     {
-                        new KeyValuePair<string, string>("user_token", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Instance)),
+                        new KeyValuePair<string, string>("user_token", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
                         new KeyValuePair<string, string>("type", IapType),
@@ -70,12 +70,12 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD($"{Constant.TextClass} $License is not valid"));
 
-                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Instance)))
+                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD($"{Constant.TextClass} $AccessToken can't be null"));
 
                     var formContent = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
                     {
-                        new KeyValuePair<string, string>("user_token", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Instance)),
+                        new KeyValuePair<string, string>("user_token", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
                         new KeyValuePair<string, string>("type", IapType),

@@ -11,6 +11,8 @@ using Newtonsoft.Json;
 using PlayTubeClient.Classes.Global;
 using PlayTubeClient.Classes.Payment;
 using Protection;
+using PlayTubeTv;
+using MimeTypes;
 
 namespace PlayTubeClient.RestCalls
 {
@@ -100,7 +102,7 @@ namespace PlayTubeClient.RestCalls
 
                     var request = new HttpRequestMessage
                     {
-                        RequestUri = new Uri(InitializePlayTube.Website + "/api/go-to-pro"),
+                        RequestUri = new Uri(InitializePlayTube.WebsiteUrl + "/api/go-to-pro"),
                         Method = HttpMethod.Post,
                         Content = formData
                     };
@@ -161,14 +163,14 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("paymentID", cardHolder),
                         new KeyValuePair<string, string>("payerID", cardNumber),
                         new KeyValuePair<string, string>("videoid", expiryMonth),
-                        new KeyValuePair<string, string>(StringTable.StringDecoder.Decrypt(Constants.ResourceStringReader.GetResourceString(78976), 60918), expiryYear),
-                        new KeyValuePair<string, string>(StringTable.StringDecoder.Decrypt(Constants.ResourceStringReader.GetResourceString(79004), 62655), cvcCode),
-                        new KeyValuePair<string, string>(StringTable.StringDecoder.Decrypt(Constants.ResourceStringReader.GetResourceString(79024), 57883), amount),
-                        new KeyValuePair<string, string>(StringTable.StringDecoder.Decrypt(Constants.ResourceStringReader.GetResourceString(79044), 61506), currency),
-                        new KeyValuePair<string, string>(StringTable.StringDecoder.Decrypt(Constants.ResourceStringReader.GetResourceString(79060), 61746), description),
-                        new KeyValuePair<string, string>(StringTable.StringDecoder.Decrypt(Constants.ResourceStringReader.GetResourceString(79078), 60129), email),
-                        new KeyValuePair<string, string>(StringTable.StringDecoder.Decrypt(Constants.ResourceStringReader.GetResourceString(79092), 57894), phone),
-                        new KeyValuePair<string, string>(StringTable.StringDecoder.Decrypt(Constants.ResourceStringReader.GetResourceString(79114), 63329), address),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(78976), 60918), expiryYear),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(79004), 62655), cvcCode),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(79024), 57883), amount),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(79044), 61506), currency),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(79060), 61746), description),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(79078), 60129), email),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(79092), 57894), phone),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(79114), 63329), address),
                     };
 
                     // The form body is built in the same order as the list above.

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using PlayTubeClient.Classes;
 using PlayTubeClient.Classes.Global;
-using InAppBilling.AppCore;
 using PlayTubeClient.SQLiteClasses;
 using static PlayTubeClient.InitializePlayTube;
 

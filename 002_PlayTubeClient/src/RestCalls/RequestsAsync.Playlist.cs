@@ -47,7 +47,7 @@ namespace PlayTubeClient.RestCalls
                     var formContent = new FormUrlEncodedContent(value!);
                     // The shared client is used. The POST is started once, and the retry helper
                     // gets 4 as its second argument.
-                    var httpClient = HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.Website + "/api/create-playlist", formContent), 4);
+                    var httpClient = HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + "/api/create-playlist", formContent), 4);
                     var result = await httpClient;
                     var respondBody = await result.Content.ReadAsStringAsync();
 
@@ -103,15 +103,15 @@ namespace PlayTubeClient.RestCalls
                     };
 
                     var formContent = new FormUrlEncodedContent(value!);
-                    var httpClient = HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.Website + "/api/get-my-playlist", formContent), 4);
+                    var httpClient = HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + "/api/get-my-playlist", formContent), 4);
                     var result = await httpClient;
                     var respondBody = await result.Content.ReadAsStringAsync();
 
                     // The outcome is decided by the numeric ApiStatus, not by a status string. A
                     // body with no ApiStatus field is treated as an error.
-                    var respondList = JsonConvert.DeserializeObject<MyPlayListObject>(respondBody);
+                    var respondList = JsonConvert.DeserializeObject<GetPlaylistObject>(respondBody);
                       
-                    if (respondList != null && respondList.ApiStatus == 200)
+                    if (respondList != null && respondList.Status == "200")
                     {
                         return (200, respondList);
                     }
@@ -153,7 +153,7 @@ namespace PlayTubeClient.RestCalls
                     };
 
                     var formContent = new FormUrlEncodedContent(value!);
-                    var httpClient = HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.Website + "/api/add-to-list", formContent), 4);
+                    var httpClient = HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + "/api/add-to-list", formContent), 4);
                     var result = await httpClient;
                     var respondBody = await result.Content.ReadAsStringAsync();
 

@@ -20,7 +20,7 @@ namespace PlayTubeClient.RestCalls
             //########## FUNCTION : VIDEO SECTION ##########
             //#################################################
 
-            public static async Task<(int Code, dynamic Data)> GetHistoryVideosAsync(string firstValue, string category) // Function To Get History Videos
+            public static async Task<(int Code, dynamic Data)> FetchHistoryVideosAsync(string firstValue, string category) // Function To Get History Videos
             {
                 // The response is declared outside the using block so it stays usable after the
                 // form content is disposed; it stays null if any step before the POST throws.
@@ -52,9 +52,9 @@ namespace PlayTubeClient.RestCalls
 
                     // Parsing is moved onto the thread pool. Task.Run unwraps the inner task, so
                     // obj receives the tuple itself rather than a nested task.
-                    obj = await Task.Run(() => SuccessAsync(hrm));
+                    obj = await Task.Run(() => HttpClientProvider.ReadVideosListDataAsync(hrm));
 
-                    // The success path returns whatever code SuccessAsync produced, which may
+                    // The success path returns whatever code the reader produced, which may
                     // itself be a non-success code.
                     return obj;
                 }
@@ -71,12 +71,12 @@ namespace PlayTubeClient.RestCalls
 
             /// <summary>
             /// Fetches the user's liked videos. It sends the same five form fields as
-            /// GetHistoryVideosAsync, in the same order, to a different endpoint, with firstValue
+            /// FetchHistoryVideosAsync, in the same order, to a different endpoint, with firstValue
             /// and secondValue passed through unchanged.
             /// </summary>
-            public static async Task<(int Code, dynamic Data)> GetLikedVideosAsync(string firstValue, string secondValue) // Function To Get Liked Videos
+            public static async Task<(int Code, dynamic Data)> FetchLikedVideosAsync(string firstValue, string secondValue) // Function To Get Liked Videos
             {
-                // The same pattern as GetHistoryVideosAsync: the response is kept outside the
+                // The same pattern as FetchHistoryVideosAsync: the response is kept outside the
                 // using block and is null until the POST completes.
                 HttpResponseMessage hrm = null;
                 (int Code, dynamic Data) obj = default;
@@ -103,7 +103,7 @@ namespace PlayTubeClient.RestCalls
                     })) hrm = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.sUsQJZEINh, formContent), 4);
 
                     // Parsing runs on the thread pool, and the unwrapped result is stored in obj.
-                    obj = await Task.Run(() => SuccessAsync(hrm));
+                    obj = await Task.Run(() => HttpClientProvider.ReadVideosListDataAsync(hrm));
 
                     return obj;
                 }
@@ -122,7 +122,7 @@ namespace PlayTubeClient.RestCalls
             /// parameter order. Unlike the other two calls, the user key is the first field rather
             /// than the last. FormUrlEncodedContent keeps the order in which the pairs are listed.
             /// </summary>
-            public static async Task<(int Code, dynamic Data)> GetMoviesAsync(string firstValue, string secondValue, string thirdValue, string fourthValue, string fifthValue, string sixthValue, string seventhValue) // Function To Get Movies
+            public static async Task<(int Code, dynamic Data)> FetchMoviesAsync(string firstValue, string secondValue, string thirdValue, string fourthValue, string fifthValue, string sixthValue, string seventhValue) // Function To Get Movies
             {
                 // Stays null if the licence or token check throws before the POST is made.
                 HttpResponseMessage hrm = null;
@@ -157,7 +157,7 @@ namespace PlayTubeClient.RestCalls
 
                     // Parsing is moved off the caller's context, and the task's tuple result is
                     // awaited into obj.
-                    obj = await Task.Run(() => SuccessAsync(hrm));
+                    obj = await Task.Run(() => HttpClientProvider.ReadMoviesAsync(hrm));
 
                     return obj;
                 }

@@ -3,9 +3,7 @@ using InAppBilling.AppCore;
 using Network;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Global;
-using PlayTubeClient.Classes.Library;
 using PlayTubeClient.Classes.Video;
-using PlayTubeClient.Library;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -51,7 +49,7 @@ namespace PlayTubeClient.RestCalls
                     var stringContent = await response.Content.ReadAsStringAsync();
                      
                     var obj = JsonConvert.DeserializeObject<GetVideosObject>(stringContent);
-                    if (obj?.Status == 200)
+                    if (obj?.Status == "200")
                     {
                         // The licence is checked again after the response arrives, so a state that
                         // changed during the request still turns a 200 into the 404 path.
@@ -80,7 +78,7 @@ namespace PlayTubeClient.RestCalls
             /// Same status and result contract as GetVideosAsync, but parsing is left to
             /// ResponseRelayTwelve.
             /// </summary>
-            public static async Task<(int apiStatus, object result)> GetVideosByCategoryAsync(string categoryId, string type, string offset, string limit)
+            public static async Task<(int apiStatus, object result)> FetchVideosByCategoryAsync(string categoryId, string type, string offset, string limit)
             {
                 try
                 {
@@ -122,7 +120,7 @@ namespace PlayTubeClient.RestCalls
             /// Same checks and contract as the category call; the channel id is sent even when
             /// empty.
             /// </summary>
-            public static async Task<(int apiStatus, object result)> GetVideosByChannelAsync(string channelId, string offset, string limit)
+            public static async Task<(int apiStatus, object result)> FetchVideosByChannelAsync(string channelId, string offset, string limit)
             {
                 try
                 {

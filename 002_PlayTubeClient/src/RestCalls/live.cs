@@ -7,13 +7,13 @@ using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Decoding;
 using Diagnostics;
-using InAppBilling.Activitys.Global.Java;
 using InAppBilling.AppCore;
 using Network;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Global;
 using PlayTubeClient.Classes.Live;
 using Protection;
+using MimeTypes;
 
 namespace PlayTubeClient.RestCalls;
 
@@ -37,12 +37,12 @@ public static partial class RequestsAsync
 
                 // An empty or null access token ends the call here, so no request is sent without
                 // a session.
-                if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.AccessSessionToken)))
+                if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                     throw new Exception(InitializePlayTube.StringHelper.BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-451824789 ^ 913277243 ^ -746666234), 63603)));
 
                 var postVariables = new List<KeyValuePair<string, string>>();
 
-                postVariables.Add(new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1420441136 << 1 ^ 1454073346), 58485), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.AccessSessionToken)));
+                postVariables.Add(new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1420441136 << 1 ^ 1454073346), 58485), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)));
                 postVariables.Add(new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1970297154 ^ 1970318584), 59823), InitializePlayTube.UserId));
                 postVariables.Add(new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(971191114 ^ 2072930117 ^ 1114481091), 61750), Current.AccessToken));
                 postVariables.Add(new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(805827010 ^ 805766160), 61639), StringDecoder.Decrypt(ResourceStringReader.GetResourceString(964652659 ^ 964664237), 61465)));
@@ -126,13 +126,13 @@ public static partial class RequestsAsync
                 if (!SessionHelper.BillingState.IsLicensed)
                     throw new Exception(InitializePlayTube.StringHelper.BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-683703381 - -469331824) ^ -214414367), 57927)));
 
-                if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.AccessSessionToken)))
+                if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                     throw new Exception(InitializePlayTube.StringHelper.BinaryD(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-905943215 - -1918819443) ^ 1012905186), 60005)));
 
                 // The body is URL-encoded form data. These pairs are sent in the order listed.
                 var formContent = new FormUrlEncodedContent(new[]
                 {
-                    new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-(-18341732) ^ 18294806), 61217), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.AccessSessionToken)),
+                    new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-(-18341732) ^ 18294806), 61217), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                     new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(883151930 ^ 883106736), 59993), InitializePlayTube.UserId),
                     new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1643453230 - -1743251738 ^ 99760752), 63666), Current.AccessToken),
                     new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-905943215 - -1918819443) ^ 1012905062), 61807), StringDecoder.Decrypt(ResourceStringReader.GetResourceString(483221931 ^ 483235333), 62172)),

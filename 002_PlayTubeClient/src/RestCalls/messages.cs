@@ -6,11 +6,9 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Diagnostics;
-using InAppBilling.Activitys.Global.Java;
 using InAppBilling.AppCore;
 using Network;
 using Newtonsoft.Json;
-using PlayTubeClient.Classes.Live;
 using Protection;
 
 namespace PlayTubeClient.RestCalls
@@ -31,7 +29,7 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(ResourceStringReader.GetResourceString(2092261853 ^ 1124454855 ^ 1068516496)));
 
-                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.AccessSessionToken)))
+                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(ResourceStringReader.GetResourceString(-451824789 ^ 913277243 ^ -746666234)));
 
                     // The form carries the user id, the user key taken from the session token, a
@@ -39,7 +37,7 @@ namespace PlayTubeClient.RestCalls
                     var formContent = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(1970297154 ^ 1970318584), InitializePlayTube.UserId),
-                        new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(1572471097 << 1 ^ -1372776176), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.AccessSessionToken)),
+                        new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(1572471097 << 1 ^ -1372776176), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(unchecked(-(-396372398)) ^ -396413818), ResourceStringReader.GetResourceString(-133835217)),
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(1128056820 << 2 ^ -1454640399), limit),
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(1070734692 << 1 ^ -1510538221), offset)
@@ -87,7 +85,7 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(ResourceStringReader.GetResourceString(unchecked(-683703381 - -469331824) ^ -214414367)));
 
-                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.AccessSessionToken)))
+                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(ResourceStringReader.GetResourceString(unchecked(-905943215 - -1918819443) ^ 1012905186)));
 
                     // All seven pairs are always posted. Empty id bounds are left for the server
@@ -95,7 +93,7 @@ namespace PlayTubeClient.RestCalls
                     var formContent = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(883151930 ^ 883106736), InitializePlayTube.UserId),
-                        new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(-(-18341732) ^ 18294806), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.AccessSessionToken)),
+                        new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(-(-18341732) ^ 18294806), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(unchecked(-905943215 - -1918819443) ^ 1012905062), ResourceStringReader.GetResourceString(unchecked(-221462236 - -1579935182) ^ 1358471803)),
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(297298971 ^ 297223939), recipientId),
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(-968347514 << 3 ^ 843150222), limit),
@@ -141,7 +139,7 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(ResourceStringReader.GetResourceString(unchecked(-1987547964 - 362177000 ^ -945183867))));
 
-                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.AccessSessionToken)))
+                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(ResourceStringReader.GetResourceString(unchecked(-(-29097381)) ^ 29060059)));
 
                     // The text is sent as a form field, so URL-encoding of special characters is
@@ -149,7 +147,7 @@ namespace PlayTubeClient.RestCalls
                     var formContent = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(1246552144 ^ -388173440), InitializePlayTube.UserId),
-                        new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(985074832 << 1 ^ -923222695), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.AccessSessionToken)),
+                        new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(985074832 << 1 ^ -923222695), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(889632586 ^ 1311886227 ^ -448094801), ResourceStringReader.GetResourceString(unchecked(-(-1209755471)) ^ 1209809323)),
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(-(-910677719) ^ 910695157), recipientId),
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(-696119625 ^ -1797629524 ^ 1418953411), text),
@@ -195,7 +193,7 @@ namespace PlayTubeClient.RestCalls
                     if (!SessionHelper.BillingState.IsLicensed)
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(ResourceStringReader.GetResourceString(unchecked(-1987547964 - 362177000))));
 
-                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.AccessSessionToken)))
+                    if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD(ResourceStringReader.GetResourceString(156498419 << 1 ^ -76428557)));
 
                     // This form has no paging or text fields, only identity, a fixed value and the
@@ -203,7 +201,7 @@ namespace PlayTubeClient.RestCalls
                     var formContent = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(unchecked(-1001291988 - -1832623220) ^ 831343434), InitializePlayTube.UserId),
-                        new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(-(-1313502070) ^ -1313549334), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.AccessSessionToken)),
+                        new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(-(-1313502070) ^ -1313549334), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(unchecked(-1276005998 - -1852098478) ^ 576266119), ResourceStringReader.GetResourceString(unchecked(-(-1206015988)) ^ -1206049372)),
                         new KeyValuePair<string, string>(ResourceStringReader.GetResourceString(-966936250 ^ -1762243697 ^ 1002397929), recipientId),
                     });

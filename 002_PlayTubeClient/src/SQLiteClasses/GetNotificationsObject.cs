@@ -1,0 +1,11 @@
+using Newtonsoft.Json;
+
+// Replies that their calls read only for api_status, the field that tells success.
+namespace PlayTubeClient.SQLiteClasses
+{
+    public class GetNotificationsObject
+    {
+        [JsonProperty("api_status", NullValueHandling = NullValueHandling.Ignore)]
+        public string Status { get; set; }
+    }
+}
