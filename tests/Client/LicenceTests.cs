@@ -29,6 +29,17 @@ namespace Tests.Client
         }
 
         [Fact]
+        public async Task DdRefusesLicenceDataWithoutAKeyAndLeavesTheSession()
+        {
+            SessionInfo.Js = "";
+            SessionInfo.Ps = "";
+
+            Assert.Equal((null, false), await new SessionInfo().Dd("licence-data-without-key", "com.playtube.tv"));
+            Assert.Equal("", SessionInfo.Js);
+            Assert.Equal("", SessionInfo.Ps);
+        }
+
+        [Fact]
         public void RestoreBillingStateWithNoStoredLicenceClearsTheSessionAndThrows()
         {
             SessionInfo.Js = "https://example.invalid|key";

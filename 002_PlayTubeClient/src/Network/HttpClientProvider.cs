@@ -162,9 +162,9 @@ namespace Network
                     }
                 }
 
-                // Reached only after the reader hits end of stream, so this reads from an
-                // exhausted reader.
-                var respondList = JsonSerializer.CreateDefault().Deserialize<ErrorObject>(json);
+                // Reached only after the reader hits end of stream, so the error object is read
+                // from the reply's content again.
+                var respondList = JsonConvert.DeserializeObject<ErrorObject>(await request.Content.ReadAsStringAsync());
                 return (400, respondList);
             }
             catch (Exception e)
@@ -204,7 +204,7 @@ namespace Network
                     }
                 }
 
-                var respondList = JsonSerializer.CreateDefault().Deserialize<ErrorObject>(json);
+                var respondList = JsonConvert.DeserializeObject<ErrorObject>(await request.Content.ReadAsStringAsync());
                 return (400, respondList);
             }
             catch (Exception e)
@@ -244,7 +244,7 @@ namespace Network
                     }
                 }
 
-                var respondList = JsonSerializer.CreateDefault().Deserialize<ErrorObject>(json);
+                var respondList = JsonConvert.DeserializeObject<ErrorObject>(await request.Content.ReadAsStringAsync());
                 return (400, respondList);
             }
             catch (Exception e)
@@ -285,7 +285,7 @@ namespace Network
                     }
                 }
 
-                var respondList = JsonSerializer.CreateDefault().Deserialize<ErrorObject>(json);
+                var respondList = JsonConvert.DeserializeObject<ErrorObject>(await request.Content.ReadAsStringAsync());
                 return (400, respondList);
             }
             catch (Exception e)
