@@ -4,13 +4,18 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Android.Graphics.Drawables;
 
 namespace Android.Content
 {
     public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 32768 }
 
+    public enum TrimMemory { RunningModerate = 5, RunningLow = 10, RunningCritical = 15, UiHidden = 20, Background = 40, Moderate = 60, Complete = 80 }
+
     public partial class Context : Java.Lang.Object
     {
+        public const string LayoutInflaterService = "layout_inflater";
+
         public static string DataDirectory =>
             Environment.GetEnvironmentVariable("APP_DATA_DIR") is { Length: > 0 } dir
                 ? dir
@@ -21,6 +26,14 @@ namespace Android.Content
         public string GetString(int resId) => Resources.GetString(resId);
 
         public string GetText(int resId) => Resources.GetString(resId);
+
+        public Drawable GetDrawable(int id) => new Drawable { ResourceId = id };
+
+        public virtual Java.Lang.Object GetSystemService(string name) =>
+            name == LayoutInflaterService ? Android.Views.LayoutInflater.From(this) : null;
+
+        /// <summary>Hands the intent to the host's loop, which starts the activity it names.</summary>
+        public virtual void StartActivity(Intent intent) => Android.App.ActivityThread.StartActivity(intent);
 
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => new SharedPreferences(name);
     }
