@@ -35,7 +35,8 @@ namespace Android.App
 
         public bool IsDestroyed { get; internal set; }
 
-        public View CurrentFocus => focused;
+        /// <summary>The focused view, while it is still in this activity's tree.</summary>
+        public View CurrentFocus => focused?.AttachedTo == this && focused.IsShown ? focused : null;
 
         public virtual LayoutInflater LayoutInflater => inflater ??= new LayoutInflater(this);
 
@@ -69,7 +70,7 @@ namespace Android.App
 
         public virtual bool DispatchKeyEvent(KeyEvent e)
         {
-            if (focused != null && focused.DispatchKeyEvent(e))
+            if (CurrentFocus?.DispatchKeyEvent(e) == true)
                 return true;
             return e.Action == KeyEventActions.Down ? OnKeyDown(e.KeyCode, e) : OnKeyUp(e.KeyCode, e);
         }

@@ -134,7 +134,7 @@ namespace Android.App
         {
             if (code is not (Keycode.DpadDown or Keycode.DpadUp or Keycode.DpadLeft or Keycode.DpadRight))
                 return false;
-            var from = activity.focused;
+            var from = activity.CurrentFocus;
             var nextId = from == null ? View.NoId : code switch
             {
                 Keycode.DpadDown => from.NextFocusDownId,
@@ -158,7 +158,7 @@ namespace Android.App
 
         /// <summary>Types text into the focused input, else into the first shown view that takes text.</summary>
         public static bool Text(string value) =>
-            Top is { } activity && (activity.focused?.EnterText(value) == true || Views().Any(v => v.IsShown && v.EnterText(value)));
+            Top is { } activity && (activity.CurrentFocus?.EnterText(value) == true || Views().Any(v => v.IsShown && v.EnterText(value)));
 
         /// <summary>The top activity's view tree, one view a line, indented: type, #id name, "text", state.</summary>
         public static string Screen()

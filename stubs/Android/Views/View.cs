@@ -141,14 +141,17 @@ namespace Android.Views
         }
 
         /// <summary>The activity whose window holds this view (or whose context made it).</summary>
-        internal Android.App.Activity Owner
+        internal Android.App.Activity Owner => AttachedTo ?? Context as Android.App.Activity;
+
+        /// <summary>The activity whose window holds this view, or null while it hangs in none.</summary>
+        internal Android.App.Activity AttachedTo
         {
             get
             {
                 var root = this;
                 while (root.Parent != null)
                     root = root.Parent;
-                return root.OwnerActivity ?? Context as Android.App.Activity;
+                return root.OwnerActivity;
             }
         }
 
