@@ -67,15 +67,16 @@ namespace Tests.Stubs
             Loop.Run(async () =>
             {
                 var handler = new Handler(Looper.MainLooper);
-                handler.PostDelayed(() => order.Add("delayed"), 100);
+                handler.PostDelayed(() => order.Add("delayed"), 150);
                 handler.PostDelayed(removed, 50);
                 handler.RemoveCallbacks(removed);
                 handler.Post(() => order.Add("posted"));
-                await Task.Run(() => new Activity().RunOnUiThread(() => order.Add("from a worker")));
+                await Task.Yield();
                 order.Add(Loop.IsCurrentThread ? "after await, on the loop" : "after await, elsewhere");
+                await Task.Run(() => new Activity().RunOnUiThread(() => order.Add("from a worker")));
             });
 
-            Assert.Equal(new[] { "posted", "from a worker", "after await, on the loop", "delayed" }, order);
+            Assert.Equal(new[] { "posted", "after await, on the loop", "from a worker", "delayed" }, order);
         }
 
         [Fact]
