@@ -170,6 +170,8 @@ namespace Android.App
                 foreach (var child in activity.Content.Children)
                     Print(text, child, 1);
             }
+            else
+                text.AppendLine("(no activity)");
             if (AlertDialog.Last is { IsShowing: true } dialog)
                 text.AppendLine("AlertDialog \"" + dialog.Title + ": " + dialog.Message + "\" [" + dialog.PositiveText + "]");
             return text.ToString();
