@@ -67,14 +67,17 @@ namespace Tests.Stubs
             Loop.Run(async () =>
             {
                 var handler = new Handler(Looper.MainLooper);
-                handler.PostDelayed(() => order.Add("delayed"), 150);
                 handler.PostDelayed(removed, 50);
                 handler.RemoveCallbacks(removed);
                 handler.Post(() => order.Add("posted"));
                 await Task.Yield();
                 order.Add(Loop.IsCurrentThread ? "after await, on the loop" : "after await, elsewhere");
-                await Task.Run(() => new Activity().RunOnUiThread(() => order.Add("from a worker")));
-            });
+                await Task.Run(() => new Activity().RunOnUiThread(() =>
+                {
+                    order.Add("from a worker");
+                    handler.PostDelayed(() => order.Add("delayed"), 100);
+                }));
+            }, quietMillis: 1000);
 
             Assert.Equal(new[] { "posted", "after await, on the loop", "from a worker", "delayed" }, order);
         }
