@@ -33,11 +33,12 @@ namespace AndroidX.Leanback.App
         {
             if (query == null)
                 return;
-            pendingQuery = query;
-            pendingSubmit = submit;
             if (searchBox == null)
+            {
+                pendingQuery = query;
+                pendingSubmit = submit;
                 return;
-            pendingQuery = null;
+            }
             searchBox.Text = query;
             if (submit)
                 provider?.OnQueryTextSubmit(query);
@@ -54,8 +55,9 @@ namespace AndroidX.Leanback.App
             }));
             layout.AddView(searchBox);
             layout.AddView(results.OnCreateView(inflater, layout, savedInstanceState));
-            if (pendingQuery != null)
-                SetSearchQuery(pendingQuery, pendingSubmit);
+            var query = pendingQuery;
+            pendingQuery = null;
+            SetSearchQuery(query, pendingSubmit);
             return layout;
         }
 

@@ -1,6 +1,8 @@
 // Stand-in for AndroidX.Leanback.Widget.ItemBridgeAdapter (Xamarin.AndroidX.Leanback): shows an
 // ObjectAdapter's items in a grid view through their presenters and reports clicks (PerformClick
-// on an item view) and selection (focus on an item view) for each item.
+// on an item view) and selection (focus on an item view) for each item. Beside it, two pieces the
+// Leanback and ExoPlayer views share: the app's resource ids by name (as library layouts refer to
+// them) and the end of a text edit on Enter.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
