@@ -11,7 +11,6 @@ using Android.Widget;
 using AndroidX.Leanback.App;
 using AndroidX.Leanback.Widget;
 using Bumptech.Glide;
-using Bumptech.Glide.Load.Resource.Bitmap;
 using Bumptech.Glide.Request;
 using Bumptech.Glide.Request.Target;
 using Java.Net;

@@ -22,10 +22,8 @@ using PlayTubeTv.Helpers.Models.Classes;
 using PlayTubeTv.Helpers.Utils;
 using PlayTubeTv.Ui.Activities.Details;
 using PlayTubeTv.Ui.Activities.Library.Adapters;
-using PlayTubeTv.Ui.Activities.Settings;
 using PlayTubeTv.Ui.Activities.Tab.Fragments;
 using PlayTubeTv.Ui.Activities.Video.Adapters;
-using PlayTubeTv.Ui.Views;
 using Exception = System.Exception;
 using String = System.String;
 

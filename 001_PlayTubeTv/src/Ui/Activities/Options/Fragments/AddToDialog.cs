@@ -18,8 +18,6 @@ using PlayTubeTv.Helpers.Controller;
 using PlayTubeTv.Helpers.Models;
 using PlayTubeTv.Helpers.Utils;
 using PlayTubeTv.Ui.Activities.Base;
-using PlayTubeTv.Ui.Activities.Main.Adapters;
-using Xamarin.Essentials;
 using AndroidHUD;
 using Exception = System.Exception;
 

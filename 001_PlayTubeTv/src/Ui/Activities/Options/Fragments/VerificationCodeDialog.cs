@@ -4,7 +4,7 @@ using System.Linq;
 using AndroidHUD;
 using AndroidX.Leanback.Widget;
 using PlayTubeClient.Classes.Auth;
-using PlayTubeClient.RestCalls.RequestsAsync;
+using PlayTubeClient.RestCalls;
 using PlayTubeTv.Helpers.Models;
 using PlayTubeTv.Helpers.Utils;
 using PlayTubeTv.SQLite;

@@ -13,7 +13,7 @@ using AndroidX.Leanback.Widget;
 using Newtonsoft.Json;
 using PlayTubeClient.Classes.Global;
 using PlayTubeClient.Classes.Video;
-using PlayTubeClient.RestCalls.RequestsAsync;
+using PlayTubeClient.RestCalls;
 using PlayTubeTv.Helpers.Controller;
 using PlayTubeTv.Helpers.Utils;
 using PlayTubeTv.Ui.Activities.Details;
