@@ -4,6 +4,7 @@
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Widget;
+using Bumptech.Glide.Load;
 using Bumptech.Glide.Request;
 using Bumptech.Glide.Request.Target;
 
@@ -52,6 +53,10 @@ namespace Bumptech.Glide.Request
     {
         public RequestOptions() { }
 
+        public RequestOptions CenterCrop() => this;
+
+        public RequestOptions CircleCrop() => this;
+
         public RequestOptions Error(int resourceId) => this;
 
         public RequestOptions FitCenter() => this;
@@ -59,6 +64,25 @@ namespace Bumptech.Glide.Request
         public RequestOptions Override(int width, int height) => this;
 
         public RequestOptions Placeholder(int resourceId) => this;
+
+        public RequestOptions Transform(params ITransformation[] transformations) => this;
+    }
+}
+
+namespace Bumptech.Glide.Load
+{
+    public partial interface ITransformation { }
+}
+
+namespace Bumptech.Glide.Load.Resource.Bitmap
+{
+    public abstract partial class BitmapTransformation : Java.Lang.Object, ITransformation { }
+
+    public partial class CenterCrop : BitmapTransformation { }
+
+    public partial class RoundedCorners : BitmapTransformation
+    {
+        public RoundedCorners(int roundingRadius) { }
     }
 }
 
