@@ -5,5 +5,12 @@ namespace PlayTubeTv
     {
         /// <summary>The language of the site's answers.</summary>
         public static string Lang = "en";
+        public static string AdAppOpenKey = "";
+        public static string AdRewardVideoKey = "";
+        public static string AdInterstitialKey = "";
+        public static string AdRewardedInterstitialKey = "";
+        public static string AdsFbBannerKey = "";
+        public static string AdColonyAppId = "";
+        public static string AdColonyBannerZoneId = "";
     }
 }
