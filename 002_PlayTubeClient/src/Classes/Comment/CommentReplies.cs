@@ -17,6 +17,9 @@ namespace PlayTubeClient.Classes.Comment
     {
         [JsonProperty("id", NullValueHandling = NullValueHandling.Ignore)]
         public string Id { get; set; }
+
+        [JsonProperty("text", NullValueHandling = NullValueHandling.Ignore)]
+        public string Text { get; set; }
     }
 
     // Replies that their calls read only for api_status, the field that tells success.
