@@ -183,9 +183,6 @@ namespace PlayTubeTv {
 			// aapt resource value: 0x7f0a0010
 			public const int contentGridView = 2131361808;
 			
-			// aapt resource value: 0x7f0a0011
-			public const int contentText = 2131361809;
-			
 			// aapt resource value: 0x7f0a0012
 			public const int controlLayout = 2131361810;
 			
@@ -347,9 +344,6 @@ namespace PlayTubeTv {
 			
 			// aapt resource value: 0x7f0a0047
 			public const int Titlefragment = 2131361863;
-			
-			// aapt resource value: 0x7f0a0048
-			public const int Titletext = 2131361864;
 			
 			// aapt resource value: 0x7f0a0049
 			public const int titleTypeGrid = 2131361865;

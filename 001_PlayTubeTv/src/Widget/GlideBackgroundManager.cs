@@ -56,7 +56,7 @@ namespace PlayTubeTv.Widget
                 // set.
                 MBackgroundManager.Attach(activity.Window);
 
-                Metrics = Resources.System.DisplayMetrics;
+                Metrics = Android.Content.Res.Resources.System.DisplayMetrics;
             }
             catch (Exception exception)
             {

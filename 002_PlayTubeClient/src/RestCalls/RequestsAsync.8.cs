@@ -289,8 +289,8 @@ namespace PlayTubeClient.RestCalls
                     // unencoded.
                     var response = await ApiRequest.MaxRetryAsync(async () => await Client.PostAsync(Methods.API.Subscriptions + RemoveWhiteSpace(channel), formContent), 4).ConfigureAwait(false);
                     var respondString = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    // Both subscription and channel replies are parsed into the same
-                    // GetYoutubeVideosObject shape.
+                    // The status is read from the GetYoutubeVideosObject shape; the reply itself is
+                    // the channel list for "1" and the video list otherwise.
                     var respondObject = JsonConvert.DeserializeObject<GetYoutubeVideosObject>(respondString);
                     if (respondObject?.Status == "200")
                     {
@@ -299,7 +299,7 @@ namespace PlayTubeClient.RestCalls
                         if(!Methods.CheckConnectivity())
                             throw new Exception(R(nameof(Resource.String.Lbl_IsNotConnected)));
                         
-                        return (200, respondObject);
+                        return (200, channel == "1" ? JsonConvert.DeserializeObject<GetSubscriptionsChannelObject>(respondString) : JsonConvert.DeserializeObject<GetVideosListDataObject>(respondString));
                     }
                     else
                     {

@@ -4,6 +4,7 @@ using Network;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PlayTubeClient.Classes.Global;
+using PlayTubeClient.Classes.Playlist;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -87,9 +88,8 @@ namespace PlayTubeClient.RestCalls
                     var statusCode = JObject.Parse(respond)["api_status"]?.ToString();
                     if (statusCode == "200")
                     {
-                        // Success returns the data node as raw JSON text, left for the caller to
-                        // deserialize; a missing node yields null.
-                        var content = JObject.Parse(respond)["data"]?.ToString();
+                        // Success returns the playlist's videos read from the data node.
+                        var content = JsonConvert.DeserializeObject<GetVideoPlaylistObject>(respond);
                         return (200, content);
                     }
 

@@ -35,6 +35,27 @@ namespace Android.Content
         /// <summary>Hands the intent to the host's loop, which starts the activity it names.</summary>
         public virtual void StartActivity(Intent intent) => Android.App.ActivityThread.StartActivity(intent);
 
+        /// <summary>The app's private files folder, under the data folder.</summary>
+        public virtual Java.IO.File FilesDir
+        {
+            get
+            {
+                var dir = Path.Combine(DataDirectory, "files");
+                Directory.CreateDirectory(dir);
+                return new Java.IO.File(dir);
+            }
+        }
+
+        /// <summary>The package named by the app's manifest (Properties/AndroidManifest.xml beside its assembly).</summary>
+        public virtual string PackageName
+        {
+            get
+            {
+                var manifest = Path.Combine(Android.Content.Res.Resources.AppDirectory, "Properties", "AndroidManifest.xml");
+                return File.Exists(manifest) ? (string)System.Xml.Linq.XDocument.Load(manifest).Root?.Attribute("package") : null;
+            }
+        }
+
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => new SharedPreferences(name);
     }
 

@@ -28,6 +28,9 @@ namespace AndroidX.Leanback.App
 
         public void SetOnItemViewSelectedListener(IOnItemViewSelectedListener listener) => results.OnItemViewSelectedListener = listener;
 
+        /// <summary>Takes the first spoken result of a speech recognizer's reply as the query.</summary>
+        public void SetSearchQuery(Android.Content.Intent data, bool submit) => SetSearchQuery(data?.GetStringExtra("android.speech.extra.RESULTS"), submit);
+
         /// <summary>Puts the query in the search box (a change of query), and submits it if asked.</summary>
         public void SetSearchQuery(string query, bool submit)
         {

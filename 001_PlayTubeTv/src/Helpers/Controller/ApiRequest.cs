@@ -1,10 +1,21 @@
 using System;
+using System.Collections.ObjectModel;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
 using Network;
 using PlayTubeClient;
 using PlayTubeClient.Classes.Global;
+using PlayTubeClient.Classes.Playlist;
+using PlayTubeClient.Classes.Video;
+using PlayTubeClient.RestCalls;
+using PlayTubeTv.Helpers.Models;
+using PlayTubeTv.Helpers.Utils;
+using PlayTubeTv.SQLite;
+using PlayTubeTv.Ui.Activities.Auth;
 using Polly;
 
 namespace PlayTubeTv.Helpers.Controller
@@ -55,6 +66,113 @@ namespace PlayTubeTv.Helpers.Controller
         public static string PostTimestamp()
         {
             return DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
+        }
+
+        /// <summary>
+        /// The channel of userId from the site; the signed-in user's own channel is also kept in
+        /// ListUtils.MyChannelList. Null when the site does not answer it.
+        /// </summary>
+        public static async Task<UserDataObject> GetChannelData(Activity activity, string userId)
+        {
+            if (!Methods.CheckConnectivity())
+                return null;
+
+            var (apiStatus, respond) = await RequestsAsync.Global.GetChannelInfoAsync(userId);
+            if (apiStatus != 200 || respond is not GetChannelInfoObject { DataResult: { } channel })
+            {
+                Methods.DisplayReportResult(activity, respond);
+                return null;
+            }
+
+            if (userId == UserDetails.UserId)
+                ListUtils.MyChannelList = new ObservableCollection<UserDataObject> { channel };
+            return channel;
+        }
+
+        /// <summary>Refreshes ListUtils.WatchLaterVideosList from the site.</summary>
+        public static async Task WatchLaterVideosApi(Activity activity)
+        {
+            if (!Methods.CheckConnectivity())
+                return;
+
+            var (apiStatus, respond) = await RequestsAsync.Video.WatchLaterVideosAsync("50");
+            if (apiStatus == 200 && respond is WatchLaterVideosListObject { Data: { } list })
+                ListUtils.WatchLaterVideosList = new ObservableCollection<DataWatchLaterVideos>(list);
+            else
+                Methods.DisplayReportResult(activity, respond);
+        }
+
+        /// <summary>Refreshes ListUtils.PlayListVideoObjectList with the signed-in user's playlists.</summary>
+        public static async Task PlayListsVideosApi(Activity activity, string offset)
+        {
+            if (!Methods.CheckConnectivity())
+                return;
+
+            var (apiStatus, respond) = await RequestsAsync.Playlist.GetMyPlaylistAsync(UserDetails.UserId, offset, "50");
+            if (apiStatus == 200 && respond is GetPlaylistObject { AllPlaylist: { } list })
+                ListUtils.PlayListVideoObjectList = new ObservableCollection<PlayListVideoObject>(list);
+            else
+                Methods.DisplayReportResult(activity, respond);
+        }
+
+        /// <summary>
+        /// Refreshes the site settings: kept in ListUtils.MySettingsList and the database, and the
+        /// categories list is rebuilt from them.
+        /// </summary>
+        public static async Task GetSettings_Api(Activity activity)
+        {
+            if (!Methods.CheckConnectivity())
+                return;
+
+            var (apiStatus, respond) = await Current.GetSettingsAsync();
+            if (apiStatus == 200 && respond is GetSettingsObject { Data.SiteSettings: { } settings })
+            {
+                ListUtils.MySettingsList = settings;
+                CategoriesController.SetListCategories(settings);
+                new SqLiteDatabase().InsertOrUpdateSettings(settings);
+            }
+            else
+                Methods.DisplayReportResult(activity, respond);
+        }
+
+        /// <summary>Refreshes ListUtils.AdsVideoList, the pre-roll ads the player picks from.</summary>
+        public static async Task AdsVideosApi(Activity activity, string offset)
+        {
+            if (!Methods.CheckConnectivity())
+                return;
+
+            var (apiStatus, respond) = await RequestsAsync.Video.GetAdsAsync("20", offset);
+            if (apiStatus == 200 && respond is GetAdsVideosListObject { Data: { } list })
+                ListUtils.AdsVideoList = new ObservableCollection<VideoAdDataObject>(list);
+            else
+                Methods.DisplayReportResult(activity, respond);
+        }
+
+        /// <summary>
+        /// Signs out: the site is told, the session, the saved login and the user's lists are
+        /// forgotten, and the sign-in screen replaces every open screen.
+        /// </summary>
+        public static void Logout(Activity activity)
+        {
+            try
+            {
+                _ = RequestsAsync.Auth.UserLogoutAsync();
+
+                new SqLiteDatabase().DeleteLogin_Credentials();
+                ListUtils.ClearAllList();
+                Current.AccessToken = "";
+                InitializePlayTube.UserId = "";
+                UserDetails.AccessToken = UserDetails.UserId = UserDetails.Cookie = UserDetails.Status = "";
+                UserDetails.Username = UserDetails.Password = UserDetails.Email = "";
+                UserDetails.IsLogin = false;
+
+                activity.StartActivity(new Intent(activity, typeof(FirstActivity)));
+                activity.FinishAffinity();
+            }
+            catch (Exception e)
+            {
+                Methods.DisplayReportResultTrack(e);
+            }
         }
     }
 }

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using Newtonsoft.Json;
+using PlayTubeClient.Classes.Global;
 
 // Replies that their calls read only for api_status, the field that tells success.
 namespace PlayTubeClient.Classes.Video
@@ -13,5 +15,8 @@ namespace PlayTubeClient.Classes.Video
     {
         [JsonProperty("api_status", NullValueHandling = NullValueHandling.Ignore)]
         public string Status { get; set; }
+
+        [JsonProperty("data", NullValueHandling = NullValueHandling.Ignore)]
+        public List<VideoAdDataObject> Data { get; set; }
     }
 }

@@ -87,7 +87,7 @@ namespace PlayTubeTv.Ui.Activities.Details
                 SetupRelatedMovieListRow();
 
                 // Add Banner_Ads
-                ShowBannerAds();
+                ShowBannerAds(MainLayout);
 
                 // Add Rewarded Video Ad
                 AdsGoogle.Ad_RewardedVideo(this);

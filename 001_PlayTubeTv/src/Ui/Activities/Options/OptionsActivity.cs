@@ -71,7 +71,7 @@ namespace PlayTubeTv.Ui.Activities.Options
         /// Each helper appends one built action to the list. If building fails, the error is
         /// reported and the action is left out.
         /// </summary>
-        public void AddAction (Activity activity, IList<GuidedAction> actions, int id, string title, string desc)
+        public void AddAction (Activity activity, IList<GuidedAction> actions, int id, string title, string desc = "")
         {
             try
             {

@@ -150,7 +150,7 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
         /// Copies the session into the client and UserDetails, then persists one login row, reusing
         /// the first cached row when one exists.
         /// </summary>
-        private void SetDataLogin(AuthTwoFactor auth)
+        internal static void SetDataLogin(AuthTwoFactor auth)
         {
             try
             {

@@ -211,7 +211,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             if (Methods.CheckConnectivity())
             {
                 var countList = VideoList.Count;
-                var (apiStatus, respond) = await RequestsAsync.Video.GetTrendingVideosAsync(offset);
+                var (apiStatus, respond) = await RequestsAsync.Video.GetTrendingVideosAsync(offset, "20");
                 if (apiStatus == 200)
                 {
                     result = respond as GetVideosListDataObject;

@@ -184,12 +184,12 @@ namespace PlayTubeTv.Ui.Activities.Video.Adapters
                     CardView.SetBackgroundColor(new Color(ContextCompat.GetColor(context, Resource.Color.defaultInfoRowsBackgroundColor)));
                     CardView.SetInfoAreaBackgroundColor(ContextCompat.GetColor(context, Resource.Color.defaultInfoRowsBackgroundColor));
 
-                    TitleText = CardView.FindViewById<TextView>(Resource.Id.Titletext);
+                    TitleText = CardView.FindViewById<TextView>(Resource.Id.title_text);
                     TitleText.SetTextColor(Color.White);
                     TitleText.SetLines(2);
                     TitleText.SetTextSize(Android.Util.ComplexUnitType.Sp, 12);
 
-                    ContentText = CardView.FindViewById<TextView>(Resource.Id.contentText);
+                    ContentText = CardView.FindViewById<TextView>(Resource.Id.content_text);
                     ContentText.SetTextColor(Color.ParseColor("#efefef"));
                     ContentText.SetTextSize(Android.Util.ComplexUnitType.Sp, 10);
 
