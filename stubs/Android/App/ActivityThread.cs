@@ -95,8 +95,10 @@ namespace Android.App
         }
 
         /// <summary>The first shown view of the top activity whose id name or text is the target.</summary>
-        public static View Find(string target) =>
-            Views().FirstOrDefault(v => v.IsShown && (LayoutInflater.IdName(v.Id) == target
+        public static View Find(string target) => FindAll(target).FirstOrDefault();
+
+        private static IEnumerable<View> FindAll(string target) =>
+            Views().Where(v => v.IsShown && (LayoutInflater.IdName(v.Id) == target
                 || string.Equals(v.ScreenText?.Trim(), target, StringComparison.OrdinalIgnoreCase)));
 
         /// <summary>Clicks the shown dialog's button or the view Find gives (focusing it; the click goes up to
@@ -108,12 +110,14 @@ namespace Android.App
                 dialog.ClickPositive();
                 return true;
             }
-            var view = Find(target);
-            if (view != null && view.CanTakeFocus)
-                view.TakeFocus();
-            for (; view != null; view = view.Parent)
-                if (view.Enabled && view.PerformClick())
-                    return true;
+            foreach (var match in FindAll(target).ToList())
+            {
+                if (match.CanTakeFocus)
+                    match.TakeFocus();
+                for (var view = match; view != null; view = view.Parent)
+                    if (view.Enabled && view.PerformClick())
+                        return true;
+            }
             return false;
         }
 

@@ -86,7 +86,7 @@ namespace AndroidX.Leanback.Widget
     }
 
     /// <summary>The search bar's text input: what is typed into it goes to the search fragment.</summary>
-    public partial class SearchEditText : TextView
+    public partial class SearchEditText : EditText
     {
         internal Action<string> TextChanged;
 
@@ -104,7 +104,7 @@ namespace AndroidX.Leanback.Widget
     }
 
     /// <summary>A guided action's editable text: what is typed into it becomes the action's description.</summary>
-    public partial class GuidedActionEditText : TextView
+    public partial class GuidedActionEditText : EditText
     {
         internal Action<string> TextChanged;
 
