@@ -58,7 +58,7 @@ namespace PlayTubeTv.Helpers.Utils
         /// <summary>Reports an exception that a catch kept from the caller.</summary>
         public static void DisplayReportResultTrack(Exception exception)
         {
-            Console.WriteLine(exception);
+            Console.WriteLine(exception.GetType().Name + ": " + exception.Message);
         }
 
         /// <summary>
