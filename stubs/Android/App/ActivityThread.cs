@@ -160,9 +160,19 @@ namespace Android.App
             return true;
         }
 
-        /// <summary>Types text into the focused input, else into the first shown view that takes text.</summary>
-        public static bool Text(string value) =>
-            Top is { } activity && (activity.CurrentFocus?.EnterText(value) == true || Views().Any(v => v.IsShown && v.EnterText(value)));
+        /// <summary>Types text into the focused input, else into the first shown view that takes text, which
+        /// then has the focus, as a tap on it gives.</summary>
+        public static bool Text(string value)
+        {
+            if (Top is not { } activity)
+                return false;
+            if (activity.CurrentFocus?.EnterText(value) == true)
+                return true;
+            var input = Views().FirstOrDefault(v => v.IsShown && v.EnterText(value));
+            if (input != null && input.CanTakeFocus)
+                input.TakeFocus();
+            return input != null;
+        }
 
         /// <summary>The top activity's view tree, one view a line, indented: type, #id name, "text", state.</summary>
         public static string Screen()
