@@ -47,7 +47,13 @@ namespace Tests.Support
             Loop.Run(app.OnCreate);
             Start<LauncherActivity>();
             // The launcher routes from a worker thread, which may start late on a busy machine.
-            for (var wait = 0; wait < 50 && Top is LauncherActivity; wait++)
+            WaitFor(() => Top is not LauncherActivity);
+        }
+
+        /// <summary>Runs the main loop until the condition holds, for ten seconds at the most.</summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            for (var wait = 0; wait < 100 && !condition(); wait++)
                 Loop.RunUntilIdle(100);
         }
 

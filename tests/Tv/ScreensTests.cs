@@ -42,6 +42,7 @@ namespace Tests.Tv
             Assert.Equal("Sea & sky", details.FindViewById<TextView>(R.Id.title).Text);
             Assert.Equal("1.2K Views", details.FindViewById<TextView>(R.Id.infoViews).Text);
             Assert.Contains("[toast] " + RequestsAsync.Video.GetVideosDetailsAsync("v1", "").Result.Item2, app.Output);
+            Assert.Contains("[toast] " + RequestsAsync.Comments.GetVideoCommentsAsync("1", "20", "0").Result.Item2, app.Output);
             app.Click("button");
             Assert.IsType<PlaybackActivity>(app.Top);
         }
