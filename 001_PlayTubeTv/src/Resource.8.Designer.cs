@@ -512,9 +512,6 @@ namespace PlayTubeTv {
 			// aapt resource value: 0x7f110232
 			public const int Lbl_Please_select_a_payment_type = 2131821106;
 			
-			// aapt resource value: 0x7f110233
-			public const int Lbl_Something_went_wrong = 2131821107;
-			
 			// aapt resource value: 0x7f110234
 			public const int Lbl_Successfully_added = 2131821108;
 			

@@ -27,10 +27,10 @@ namespace PlayTubeClient.RestCalls
                 try
                 {
                     if (!SessionHelper.BillingState.IsLicensed)
-                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_Something_went_wrong)));
+                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
 
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
-                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_Something_went_wrong)));
+                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
 
                     // The flag picks the action name, so true sends "is_disliked" and false sends
                     // "is_liked".
@@ -56,7 +56,7 @@ namespace PlayTubeClient.RestCalls
                         // The licence is checked again after the network wait, so a success reply
                         // is still refused if the licence state changed during the request.
                         if (!SessionHelper.BillingState.IsLicensed)
-                            throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_Something_went_wrong)));
+                            throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
                         return (Api_status: 200, Respond: userInfoData);
                     }
                      
@@ -83,10 +83,10 @@ namespace PlayTubeClient.RestCalls
                 try
                 {
                     if (!SessionHelper.BillingState.IsLicensed)
-                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_Something_went_wrong)));
+                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
 
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
-                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_Something_went_wrong)));
+                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
 
                     var formContent = new FormUrlEncodedContent(new[] {
                         new KeyValuePair<string, string>("license_key", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
@@ -102,7 +102,7 @@ namespace PlayTubeClient.RestCalls
                     if (userInfoData?.Status == "200")
                     {
                         if (!SessionHelper.BillingState.IsLicensed)
-                            throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_Something_went_wrong)));
+                            throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
                         return (Api_status: 200, Respond: userInfoData);
                     }
                     else
@@ -128,10 +128,10 @@ namespace PlayTubeClient.RestCalls
                 try
                 {
                     if (!SessionHelper.BillingState.IsLicensed)
-                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_Something_went_wrong)));
+                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
 
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
-                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_Something_went_wrong)));
+                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
 
                     var formContent = new FormUrlEncodedContent(new[] {
                         new KeyValuePair<string, string>("video_id", videoId), 
@@ -150,7 +150,7 @@ namespace PlayTubeClient.RestCalls
                     if (userInfoData == "200")
                     {
                         if (!SessionHelper.BillingState.IsLicensed)
-                            throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_Something_went_wrong)));
+                            throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
                         // The raw json is returned, not the dictionary, so callers parse the reply
                         // themselves.
                         return (Api_status: 200, Respond: json);
