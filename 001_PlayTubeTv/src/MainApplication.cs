@@ -3,7 +3,6 @@ using Android.App;
 using Android.Runtime;
 using PlayTubeClient;
 using PlayTubeTv.Helpers.Controller;
-using PlayTubeTv.Helpers.Models;
 using PlayTubeTv.Helpers.Utils;
 using PlayTubeTv.SQLite;
 
@@ -52,8 +51,9 @@ namespace PlayTubeTv
         }
 
         /// <summary>
-        /// The deferred start-up work, run by the main screen on a worker thread: the cached site
-        /// settings and their categories, so the screens have them before the site answers.
+        /// The deferred start-up work, run by the main screen on a worker thread: the categories of
+        /// the cached site settings (the main screen puts the settings themselves in ListUtils),
+        /// so the screens have them before the site answers.
         /// </summary>
         public void SecondRunExcite()
         {
@@ -63,7 +63,6 @@ namespace PlayTubeTv
                 if (settings == null)
                     return;
 
-                ListUtils.MySettingsList ??= settings;
                 CategoriesController.SetListCategories(settings);
             }
             catch (Exception e)

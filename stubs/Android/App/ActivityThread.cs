@@ -94,15 +94,13 @@ namespace Android.App
                         yield return v;
         }
 
-        /// <summary>The first shown view of the top activity whose id name or text is the target.</summary>
-        public static View Find(string target) => FindAll(target).FirstOrDefault();
-
+        /// <summary>The shown views of the top activity whose id name or text is the target, in tree order.</summary>
         private static IEnumerable<View> FindAll(string target) =>
             Views().Where(v => v.IsShown && (LayoutInflater.IdName(v.Id) == target
                 || string.Equals(v.ScreenText?.Trim(), target, StringComparison.OrdinalIgnoreCase)));
 
-        /// <summary>Clicks the shown dialog's button or the view Find gives (focusing it; the click goes up to
-        /// the first parent that takes it, as a tap does).</summary>
+        /// <summary>Clicks the shown dialog's button, or the first matching view that takes the click (focusing
+        /// it; the click goes up to the first parent that takes it, as a tap does).</summary>
         public static bool Click(string target)
         {
             if (AlertDialog.Last is { IsShowing: true } dialog && string.Equals(dialog.PositiveText, target, StringComparison.OrdinalIgnoreCase))

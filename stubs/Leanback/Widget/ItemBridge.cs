@@ -5,7 +5,6 @@
 // them) and the end of a text edit on Enter.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using Android.Views;
 
 namespace AndroidX.Leanback.Widget
@@ -74,20 +73,9 @@ namespace AndroidX.Leanback.Widget
     /// <summary>The app's resource ids by name (its Resource designer), as library layouts use them.</summary>
     internal static class AppResource
     {
-        private static readonly Dictionary<string, int> found = new();
-
         internal static int Id(string name) => Find("Id", name);
 
-        internal static int Find(string kind, string name)
-        {
-            if (found.TryGetValue(kind + "/" + name, out var id))
-                return id;
-            var field = Android.Content.Res.Resources.ResourceClass(kind)?.GetField(name, BindingFlags.Public | BindingFlags.Static);
-            id = field == null ? 0 : field.IsLiteral ? (int)field.GetRawConstantValue()! : (int)field.GetValue(null)!;
-            if (id != 0)
-                found[kind + "/" + name] = id;
-            return id;
-        }
+        internal static int Find(string kind, string name) => Android.Content.Res.Resources.IdOf(kind, name) ?? 0;
     }
 
     /// <summary>Ends an edit on Enter or the D-pad centre, as an input's IME action does.</summary>
