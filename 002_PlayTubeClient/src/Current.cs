@@ -57,7 +57,7 @@ namespace PlayTubeClient
 
                 // The request goes to Api.Segment01 through the shared client, with 4 passed to
                 // RetryAsync.
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.Api.Segment01, values), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.Api.Segment01, values), 4);
                 var json = await response.Content.ReadAsStringAsync();
 
                 var responseData = JsonConvert.DeserializeObject<GetSettingsObject>(json);

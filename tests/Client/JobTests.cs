@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
@@ -55,6 +56,17 @@ namespace Tests.Client
 
             Assert.Equal(expected, status);
             Assert.Equal(text, answer as string ?? ((ErrorObject)answer).errors.ErrorText);
+        }
+
+        [Fact]
+        public async Task RetrySendsTheRequestAgainWhileItsStatusIsRetryable()
+        {
+            var sent = 0;
+
+            var reply = await HttpClientProvider.RetryAsync(() => Task.FromResult(new HttpResponseMessage(++sent < 3 ? HttpStatusCode.ServiceUnavailable : HttpStatusCode.OK)), 4);
+
+            Assert.Equal(3, sent);
+            Assert.Equal(HttpStatusCode.OK, reply.StatusCode);
         }
 
         [Theory]

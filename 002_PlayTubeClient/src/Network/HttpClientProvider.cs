@@ -96,9 +96,10 @@ namespace Network
          
         /// <summary>
         /// Retries only when the response status is in statusCodes. Any other status, including
-        /// success, is returned as it is.
+        /// success, is returned as it is. Each attempt calls send again, so the request is sent
+        /// anew.
         /// </summary>
-        internal static async Task<HttpResponseMessage> RetryAsync(Task<HttpResponseMessage> sendTask, int sendMaxRetries = 4)
+        internal static async Task<HttpResponseMessage> RetryAsync(Func<Task<HttpResponseMessage>> send, int sendMaxRetries = 4)
         {
             var statusCodes = new[]
             {
@@ -120,7 +121,7 @@ namespace Network
                     SessionHelper.LogException(s.Exception);
                 });
 
-            return await policyRequests.ExecuteAsync(() => sendTask);
+            return await policyRequests.ExecuteAsync(send);
         }
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace PlayTubeClient.RestCalls
                     });
                     // The request is passed to RetryAsync with a count of 4. The form content is
                     // created once and reused for every attempt.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.dsxQy5NmlQ, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.dsxQy5NmlQ, formContent), 4);
                     var json = await response.Content.ReadAsStringAsync();
 
                     // ReSharper disable once PossibleNullReferenceException 
@@ -108,7 +108,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("current_password", currentPassword),
                         new KeyValuePair<string, string>("server_key", StringHelper.GetUserKey(SessionInfo.Js))
                     });
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.pZuQQTnfFM, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.pZuQQTnfFM, formContent), 4);
                     var json = await response.Content.ReadAsStringAsync();
 
                     // ReSharper disable once PossibleNullReferenceException
@@ -152,7 +152,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("access_token", global::PlayTubeClient.Current.AccessToken),
                         new KeyValuePair<string, string>("server_key", StringHelper.GetUserKey(SessionInfo.Js))
                     });
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.jZU4MxrWE, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.jZU4MxrWE, formContent), 4);
                     string json = await response.Content.ReadAsStringAsync();
                     
                     // ReSharper disable once PossibleNullReferenceException
@@ -194,7 +194,7 @@ namespace PlayTubeClient.RestCalls
                     });
                     // This call posts to the TV login address from the Api settings instead of one
                     // of the ApiEndpoints fields.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.TvLoginUrl, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.TvLoginUrl, formContent), 4);
                     string json = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(json);
@@ -237,7 +237,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("email", email),
                         new KeyValuePair<string, string>("server_key", StringHelper.GetUserKey(SessionInfo.Js))
                     });
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.jZU4MxrWE, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.Url("/api/v1.0/?type=reset_password"), formContent), 4);
                     string json = await response.Content.ReadAsStringAsync();
 
                     // The status is read straight from the raw JSON before picking a model, so a

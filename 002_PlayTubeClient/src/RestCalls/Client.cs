@@ -61,7 +61,7 @@ namespace PlayTubeClient.Fragments
                         new KeyValuePair<string, string>("server_key", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                     }.Concat(fields.Select(f => new KeyValuePair<string, string>(f.Key, f.Value))));
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(url, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(url, formContent), 4);
                     return await read(response);
                 }
                 catch (Exception e)

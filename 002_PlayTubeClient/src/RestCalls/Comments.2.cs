@@ -52,7 +52,7 @@ public static partial class RequestsAsync
 
                 // The post goes through RetryAsync with a count of 4, so a failing request can be
                 // sent more than once before an exception reaches the catch below.
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiUrl, data), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiUrl, data), 4);
                 var json = await response.Content.ReadAsStringAsync();
                 var result = JsonConvert.DeserializeObject<GetCommentsObject>(json);
                 // A reply that does not parse as GetCommentsObject gives a null result. The
@@ -109,7 +109,7 @@ public static partial class RequestsAsync
                     new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1406558858 ^ 1296602450 ^ -513685822), 59515), gifUrl),
                 });
 
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiUrl, data), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiUrl, data), 4);
                 var json = await response.Content.ReadAsStringAsync();
                 var result = JsonConvert.DeserializeObject<AddReplyObject>(json);
                 if (result?.Status == StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-353667143 - -2141904314) ^ 1788255105), 60312))

@@ -40,10 +40,9 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(GetStr(436, 222), id)
                     });
                      
-                    // The POST task is created before RetryAsync receives it, so the retry count
-                    // of 4 applies to whatever RetryAsync does with an already-started task;
-                    // changing this to a factory changes retry behaviour.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.SettingsTfaAjax, formContent), 4);
+                    // RetryAsync starts the POST and sends it again on a retryable status, up to
+                    // the retry count of 4.
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.SettingsTfaAjax, formContent), 4);
                     var result = await response.Content.ReadAsStringAsync();
 
                     // A reply that is not valid JSON throws here and ends in the catch, so callers
@@ -89,7 +88,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(GetStr(3335, 239), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                     }.ToList().Select(a => new KeyValuePair<string, string>(a.Key, a.Value)));
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.GenerateCode, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.GenerateCode, formContent), 4);
                     var result = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageCodeObject>(result);

@@ -60,7 +60,7 @@ public static partial class RequestsAsync
                     new KeyValuePair<string, string>("server_key", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                 }.Concat(settings));
 
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=update_user_data"), formContent), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=update_user_data"), formContent), 4);
                 var json = await response.Content.ReadAsStringAsync();
 
                 var data = JsonConvert.DeserializeObject<MessageObject>(json);
@@ -96,7 +96,7 @@ public static partial class RequestsAsync
                     new KeyValuePair<string, string>("type", type)
                 });
 
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=subscribe_channel"), formContent), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=subscribe_channel"), formContent), 4);
                 var json = await response.Content.ReadAsStringAsync();
 
                 var data = JsonConvert.DeserializeObject<SubscribeToChannelObject>(json);
@@ -137,7 +137,7 @@ public static partial class RequestsAsync
                 file.Headers.ContentType = new MediaTypeHeaderValue(MimeTypeMap.GetMimeType(Path.GetExtension(pathImage)));
                 formData.Add(file, "identity", Path.GetFileName(pathImage));
 
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=verification"), formData), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=verification"), formData), 4);
                 var json = await response.Content.ReadAsStringAsync();
 
                 var data = JsonConvert.DeserializeObject<MessageObject>(json);

@@ -49,7 +49,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The request goes through the shared client and RetryAsync with a count of 4.
                     // The exact retry rules belong to RetryAsync.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.InitializePaymentUrl, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.InitializePaymentUrl, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     // A body that is empty or "null" deserializes to null, and the ?. check then
@@ -109,7 +109,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("payment_token", Currency),
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.InitializePaymentUrl, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.InitializePaymentUrl, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<InitializeYooMoneyObject>(respond);
@@ -159,7 +159,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1344506921 ^ -2130821132 ^ 790843509), 62634), Email),
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.MonetizationUrl, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.MonetizationUrl, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(respond);

@@ -48,7 +48,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The HTTP status code is never read. Success is decided only by the "status"
                     // field in the JSON body.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.MessagesUrl, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.MessagesUrl, formContent), 4);
                     var respondBody = await response.Content.ReadAsStringAsync();
 
                     // An empty body deserializes to null here. Parsing the error below then also
@@ -99,7 +99,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("fetch", StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1114032948 ^ 1113995134), 61265))
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.MessagesUrl, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.MessagesUrl, formContent), 4);
                     var respondBody = await response.Content.ReadAsStringAsync();
 
                     // This method checks for an empty body before parsing, so an empty reply gives
@@ -161,7 +161,7 @@ namespace PlayTubeClient.RestCalls
                     // appended to formList after this line is not sent.
                     var formContent = new FormUrlEncodedContent(formList);
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.MessagesUrl, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.MessagesUrl, formContent), 4);
                     var respondBody = await response.Content.ReadAsStringAsync();
 
                     // Unlike GetMessageAsync there is no empty-body check, so an empty reply can

@@ -51,9 +51,9 @@ namespace PlayTubeClient.RestCalls
 
                     var content = new FormUrlEncodedContent(post);
 
-                    // PostAsync has already started the request when its task is handed to
-                    // RetryAsync. The 4 is passed as RetryAsync's second argument.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.TextRequestUrl, content), 4);
+                    // RetryAsync starts the request and sends it again on a retryable status. The 4
+                    // is passed as RetryAsync's second argument.
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.TextRequestUrl, content), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     //Convert Data Response to JSON 
@@ -110,11 +110,10 @@ namespace PlayTubeClient.RestCalls
 
                     // A missing or unreadable file throws here, before any request is built, and
                     // so returns 404.
-                    FileStream fileStream = File.OpenRead(filepath);
-                    // This keeps the text after the last backslash. For "C:\img\a.png" the result
-                    // is "a.png". A path with no backslash, such as "/sdcard/a.png", is kept
-                    // whole.
-                    var fileName = filepath.Split('\\').Last();
+                    using FileStream fileStream = File.OpenRead(filepath);
+                    // This keeps the text after the last slash or backslash. For "C:\img\a.png"
+                    // or "/sdcard/a.png" the result is "a.png".
+                    var fileName = filepath.Split('\\', '/').Last();
                     // This takes the text after the last dot. For "a.photo.JPG" the key is "JPG".
                     // A path with no dot passes the whole path.
                     var mimeType = MimeTypeMap.GetMimeType(filepath.Split('.').Last());
@@ -130,7 +129,7 @@ namespace PlayTubeClient.RestCalls
                     };
 
                     // A fresh GUID is used as the multipart boundary on every call.
-                    MultipartFormDataContent multipartFormDataContent = new MultipartFormDataContent(Guid.NewGuid().ToString());
+                    using MultipartFormDataContent multipartFormDataContent = new MultipartFormDataContent(Guid.NewGuid().ToString());
                      
                     // Text fields are added in list order, and all of them come before the file
                     // part.
@@ -141,17 +140,22 @@ namespace PlayTubeClient.RestCalls
                     // ContentDisposition set above.
                     multipartFormDataContent.Add(streamContent);
 
-                    var httpRequest = new HttpRequestMessage
+                    // One message can be sent only once, so each attempt makes its own.
+                    HttpRequestMessage NewRequest()
                     {
-                        RequestUri = new Uri(InitializePlayTube.ApiEndpoints.UpdateImageUrl),
-                        Method = HttpMethod.Post,
-                        Content = multipartFormDataContent
-                    };
-                    // The header is set on this request, not on the shared client, so other calls
-                    // through that client do not get it.
-                    httpRequest.Headers.Add("User-Agent", "C# console program");
+                        var httpRequest = new HttpRequestMessage
+                        {
+                            RequestUri = new Uri(InitializePlayTube.ApiEndpoints.UpdateImageUrl),
+                            Method = HttpMethod.Post,
+                            Content = multipartFormDataContent
+                        };
+                        // The header is set on this request, not on the shared client, so other
+                        // calls through that client do not get it.
+                        httpRequest.Headers.Add("User-Agent", "C# console program");
+                        return httpRequest;
+                    }
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().SendAsync(httpRequest), 4);
+                    using var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().SendAsync(NewRequest()), 4);
                     var result = await response.Content.ReadAsStringAsync();
 
                     //Convert Data Response to JSON 
@@ -206,8 +210,8 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("server_key", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                     };
 
-                    FileStream fileStream = File.OpenRead(filepath);
-                    var fileName = filepath.Split('\\').Last();
+                    using FileStream fileStream = File.OpenRead(filepath);
+                    var fileName = filepath.Split('\\', '/').Last();
                     var mimeType = MimeTypeMap.GetMimeType(filepath.Split('.').Last());
 
                     StreamContent streamContent = new StreamContent(fileStream);
@@ -220,23 +224,27 @@ namespace PlayTubeClient.RestCalls
                         FileName = fileName
                     };
 
-                    MultipartFormDataContent multipartFormDataContent = new MultipartFormDataContent(Guid.NewGuid().ToString());
+                    using MultipartFormDataContent multipartFormDataContent = new MultipartFormDataContent(Guid.NewGuid().ToString());
 
                     foreach (var keyValuePair in post)
                         multipartFormDataContent.Add(new StringContent(keyValuePair.Value), keyValuePair.Key);
 
                     multipartFormDataContent.Add(streamContent);
 
-                    var httpRequest = new HttpRequestMessage
+                    HttpRequestMessage NewRequest()
                     {
-                        RequestUri = new Uri(InitializePlayTube.ApiEndpoints.ChannelImageUrl),
-                        Method = HttpMethod.Post,
-                        Content = multipartFormDataContent
-                    };
-                    // As in the image request, the header applies to this message only.
-                    httpRequest.Headers.Add("User-Agent", "C# console program");
+                        var httpRequest = new HttpRequestMessage
+                        {
+                            RequestUri = new Uri(InitializePlayTube.ApiEndpoints.ChannelImageUrl),
+                            Method = HttpMethod.Post,
+                            Content = multipartFormDataContent
+                        };
+                        // As in the image request, the header applies to this message only.
+                        httpRequest.Headers.Add("User-Agent", "C# console program");
+                        return httpRequest;
+                    }
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().SendAsync(httpRequest), 4);
+                    using var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().SendAsync(NewRequest()), 4);
                     var result = await response.Content.ReadAsStringAsync();
 
                     //Convert Data Response to JSON 

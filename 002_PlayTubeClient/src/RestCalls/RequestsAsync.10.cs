@@ -44,9 +44,8 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("post_id", videoId), 
                     });
 
-                    // The POST task is created before RetryAsync receives it, with 4 as its second
-                    // argument.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.NotInterested, formContent), 4);
+                    // The POST is handed to RetryAsync, with 4 as its second argument.
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.NotInterested, formContent), 4);
                     var json = await response.Content.ReadAsStringAsync();
                     var userInfoData = Newtonsoft.Json.JsonConvert.DeserializeObject<MessageObject>(json);
                     // The null-conditional check covers a body of "null" or an empty body, which
@@ -96,7 +95,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("action", "add")
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.WatchLaterVideos, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.WatchLaterVideos, formContent), 4);
                     var json = await response.Content.ReadAsStringAsync();
                     var userInfoData = Newtonsoft.Json.JsonConvert.DeserializeObject<MessageCodeObject>(json);
                     if (userInfoData?.Status == "200")
@@ -141,7 +140,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("license_key", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)), 
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LikeDislikeVideos, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LikeDislikeVideos, formContent), 4);
                     var json = await response.Content.ReadAsStringAsync();
                     // The indexer throws KeyNotFoundException when the reply has no "status" key,
                     // and a "null" body makes the dictionary null. Both cases end in the 404

@@ -36,7 +36,6 @@ namespace PlayTubeClient.RestCalls
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
-                        new KeyValuePair<string, string>("video_id", token),
                         new KeyValuePair<string, string>("city", GetUserKey(Js)),
                     };
 
@@ -47,7 +46,7 @@ namespace PlayTubeClient.RestCalls
 
                     var formContent = new FormUrlEncodedContent(formFields);
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.UDkQvwqiyc, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.UDkQvwqiyc, formContent), 4);
                     var respond = response;
                     return await Task.Run(async () =>
                     {
@@ -92,7 +91,7 @@ namespace PlayTubeClient.RestCalls
 
                     // videoId is appended to the endpoint path as it is, with no encoding. A null
                     // or empty id posts to the bare endpoint.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.JPTQYaouae + videoId, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.JPTQYaouae + videoId, formContent), 4);
                     var json = await response.Content.ReadAsStringAsync();
                     var data = JsonConvert.DeserializeObject<MessageObject>(json);
                     // The status is read from the JSON body as a string, not from the HTTP code. A

@@ -50,36 +50,38 @@ namespace PlayTubeClient.RestCalls
                     // url-encoded route with no file part, so only local paths are uploaded.
                     if (!string.IsNullOrEmpty(filePath) && filePath.Contains("http") == false)
                     {
-                        var fileStream = File.OpenRead(filePath);
-                        // Splits on a backslash only, so an Android path with forward slashes
-                        // yields the whole path as the file name sent to the server.
-                        var fileName = filePath.Split('\\').Last();
+                        using var fileStream = File.OpenRead(filePath);
+                        // The file name is the text after the last slash or backslash.
+                        var fileName = filePath.Split('\\', '/').Last();
                         // The extension is whatever follows the last dot; for "thumb.jpg" that is
                         // "jpg". A path without a dot passes the whole path to the mime lookup.
                         var mimeType = MimeTypeMap.GetMimeType(filePath.Split('.').Last());
                         var streamContent = new StreamContent(fileStream);
                         streamContent.Headers.ContentType = new MediaTypeHeaderValue(mimeType);
-                        streamContent.Headers.ContentDisposition = new ContentDispositionHeaderValue("Content-Disposition") { Name = "thumbnail_file", FileName = fileName };
+                        streamContent.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data") { Name = "thumbnail_file", FileName = fileName };
 
                         // A fresh GUID boundary keeps form values from colliding with the
                         // multipart delimiter.
-                        var formData = new MultipartFormDataContent(Guid.NewGuid().ToString());
+                        using var formData = new MultipartFormDataContent(Guid.NewGuid().ToString());
                         foreach (var pair in values)
                             formData.Add(new StringContent(pair.Value), pair.Key);
                         formData.Add(streamContent);
 
-                        var request = new HttpRequestMessage
+                        // One message can be sent only once, so each attempt makes its own; the
+                        // multipart body is sent again from the start of the file.
+                        HttpRequestMessage NewRequest()
                         {
-                            RequestUri = new Uri(InitializePlayTube.ApiEndpoints.EditVideo),
-                            Method = HttpMethod.Post,
-                            Content = formData,
-                        };
-                        request.Headers.Add("Accept", "application/json");
+                            var request = new HttpRequestMessage
+                            {
+                                RequestUri = new Uri(InitializePlayTube.ApiEndpoints.EditVideo),
+                                Method = HttpMethod.Post,
+                                Content = formData,
+                            };
+                            request.Headers.Add("Accept", "application/json");
+                            return request;
+                        }
 
-                        // The send task is started here and passed already running, so RetryAsync
-                        // can only await that one request; a multipart body built from a file
-                        // stream is not re-sent by it.
-                        var sendAsync = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().SendAsync(request), 4);
+                        using var sendAsync = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().SendAsync(NewRequest()), 4);
                         var responseString = await sendAsync.Content.ReadAsStringAsync();
 
                         var errorMessageObject = JsonConvert.DeserializeObject<MessageObject>(responseString);
@@ -101,7 +103,7 @@ namespace PlayTubeClient.RestCalls
                     else
                     {
                         var formContent = new FormUrlEncodedContent(values);
-                        var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EditVideo, formContent), 4);
+                        var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EditVideo, formContent), 4);
                         var responseString = await response.Content.ReadAsStringAsync();
 
                         // Validate Code Api's
@@ -150,7 +152,7 @@ namespace PlayTubeClient.RestCalls
                     };
 
                     var formContent = new FormUrlEncodedContent(values);
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.FetchAds, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.FetchAds, formContent), 4);
                     var responseString = await response.Content.ReadAsStringAsync();
                      
                     var respond = JsonConvert.DeserializeObject<GetAdsVideosListObject>(responseString);

@@ -46,9 +46,9 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("percent", viewPercent)
                     });
 
-                    // The post task is created before it is handed to RetryAsync, with a retry
-                    // count of 4. The shared client is reused across calls.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.AddView, formContent), 4);
+                    // The post is handed to RetryAsync, which sends it again on a retryable status,
+                    // with a retry count of 4. The shared client is reused across calls.
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.AddView, formContent), 4);
                     // The body is read here, but the string is discarded and parsing works from
                     // the response object.
                     await response.Content.ReadAsStringAsync();
@@ -96,7 +96,7 @@ namespace PlayTubeClient.RestCalls
                      });
 
                     // The form is sent with the same retry count of 4 as the first variant.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.AddViewV2, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.AddViewV2, formContent), 4);
 
                     return await Task.Run(() => Methods.DeSerialize<ParseObject>(response));
                 }

@@ -43,7 +43,7 @@ public static partial class RequestsAsync
                 
                 // limit, offset and isRefresh are joined into the query string without escaping,
                 // so they must already be URL-safe, such as plain digit strings.
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.SubscriptionsChannelUrl + "/app_api.php?application=phone&type=get_subscriptions_channel&limit=" + limit + "&offset=" + offset + "&is_refresh=" + isRefresh, content), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.SubscriptionsChannelUrl + "/app_api.php?application=phone&type=get_subscriptions_channel&limit=" + limit + "&offset=" + offset + "&is_refresh=" + isRefresh, content), 4);
 
                 if (response.IsSuccessStatusCode)
                 {
@@ -108,12 +108,13 @@ public static partial class RequestsAsync
 
                 content = new FormUrlEncodedContent(new[]
                 {
+                    new KeyValuePair<string, string>("access_token", Current.AccessToken),
                     new KeyValuePair<string, string>("device_id", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                 });
 
                 // limit and offset are concatenated unescaped into the URL, as in
                 // GetSubscriptionsChannels.
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.MostViewedVideosUrl + "/app_api.php?application=phone&type=get_most_viewed_videos&limit=" + limit + "&offset=" + offset + "&s =" + Current.AccessToken, content), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.MostViewedVideosUrl + "/app_api.php?application=phone&type=get_most_viewed_videos&limit=" + limit + "&offset=" + offset, content), 4);
 
                 // Reading and parsing the response run inside Task.Run. An exception thrown in
                 // there still surfaces through this await and reaches the catch below.
@@ -184,7 +185,7 @@ public static partial class RequestsAsync
                     new KeyValuePair<string, string>("last_id", lastId),
                 });
 
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.HistoryVideosUrl, content), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.HistoryVideosUrl, content), 4);
 
                 return await Task.Run<(int apiStatus, object respond)>(async () =>
                 {

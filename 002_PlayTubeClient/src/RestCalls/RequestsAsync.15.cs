@@ -42,7 +42,7 @@ namespace PlayTubeClient.RestCalls
             new KeyValuePair<string, string>("video_id", Argument1),
           });
 
-          HttpResponseMessage response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiRequestUrl + "get-video-details" + Argument2, formContent), 4);
+          HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiRequestUrl + "get-video-details" + Argument2, formContent), 4);
 
           // 2. Get the response we need to deserialize to JSON.
           string responseString = await response.Content.ReadAsStringAsync();

@@ -42,8 +42,8 @@ public static partial class RequestsAsync
                     new KeyValuePair<string, string>("video_id", postId)
                 });
 
-                // The request task is created once and handed to RetryAsync with a count of 4.
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.DeleteVideo, formContent), 4);
+                // The request is handed to RetryAsync with a count of 4.
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.DeleteVideo, formContent), 4);
                 var stringContent = await response.Content.ReadAsStringAsync();
 
                 var respond = JsonConvert.DeserializeObject<MessageObject>(stringContent);
@@ -96,7 +96,7 @@ public static partial class RequestsAsync
                     new KeyValuePair<string, string>("text", videoText)
                 });
 
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.EditVideo, formContent), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.EditVideo, formContent), 4);
                 var stringContent = await response.Content.ReadAsStringAsync();
 
                 var respond = JsonConvert.DeserializeObject<MessageObject>(stringContent);
@@ -143,7 +143,7 @@ public static partial class RequestsAsync
                     new KeyValuePair<string, string>("device_id", StringHelper.GetUserKey(SessionInfo.Js))
                 });
 
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.VideoSchedule, formContent), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.VideoSchedule, formContent), 4);
                 var stringContent = await response.Content.ReadAsStringAsync();
                 // The body is read as a loose dictionary, so a missing "api_status" key throws
                 // KeyNotFoundException and ends in the 404 branch.

@@ -42,7 +42,7 @@ namespace PlayTubeClient.RestCalls
                     // The access token is appended straight onto the endpoint path, so it must
                     // already be in URL form; the POST is wrapped in a retry helper with a count
                     // of 4.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(GetWebsite() + InitializePlayTube.ApiEndpoints.APP_GET_USER_DATA + accessToken, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(GetWebsite() + InitializePlayTube.ApiEndpoints.APP_GET_USER_DATA + accessToken, formContent), 4);
 
                     string getResponse = await response.Content.ReadAsStringAsync();
                     var userData = JsonConvert.DeserializeObject<WoWonderUserDataObject>(getResponse);

@@ -41,7 +41,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The request is retried through RetryAsync with a count of 4 on the shared
                     // client.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.GetUpgradeLetUsUpdate, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.GetUpgradeLetUsUpdate, formContent), 4);
                     string json = await response.Content.ReadAsStringAsync();
 
                     // The reply is parsed as MessageCodeObject; only the exact string "200" counts

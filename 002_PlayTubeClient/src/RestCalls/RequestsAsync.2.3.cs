@@ -50,7 +50,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The post is sent to the progress endpoint through RetryAsync, with a retry
                     // count of 4.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.AddAndAdProgress, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.AddAndAdProgress, formContent), 4);
 
                     return await Task.Run(() => Methods.DeSerialize<ParseObject>(response));
                 }

@@ -45,7 +45,7 @@ namespace PlayTubeClient.RestCalls
             new KeyValuePair<string, string>("reference", Reference)
           });
 
-          HttpResponseMessage response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.RecommendedVideosUrl, formContent), 4);
+          HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.RecommendedVideosUrl, formContent), 4);
           // The relay needs the response before Relay runs, since it has nothing else to work
           // from.
           relay.Response = response;

@@ -49,9 +49,9 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("post_id", postId)
                     });
 
-                    // The POST task is created here and handed to RetryAsync together with the
+                    // The POST is handed to RetryAsync together with the
                     // count 4; what that count limits lies with HttpClientProvider.
-                    var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LikeActivity, formContent), 4);
+                    var respond = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LikeActivity, formContent), 4);
                     var sourceInfo = await respond.Content.ReadAsStringAsync();
 
                     var dataObject = JsonConvert.DeserializeObject<LikeActivityObject>(sourceInfo);

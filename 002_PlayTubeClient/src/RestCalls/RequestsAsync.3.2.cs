@@ -40,7 +40,7 @@ namespace PlayTubeClient.RestCalls
                     });
 
                     // The shared client's post is wrapped in RetryAsync with a count of 4.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.UserInteractions, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.UserInteractions, formContent), 4);
                     string json = await response.Content.ReadAsStringAsync();
 
                     var respond = JsonConvert.DeserializeObject<GetBlocksObject>(json);

@@ -46,7 +46,7 @@ namespace PlayTubeClient.RestCalls
           });
 
           // The post is retried through the shared client, with 4 passed as the retry argument.
-          HttpResponseMessage response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PopularChannelsUrl, formContent), 4);
+          HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PopularChannelsUrl, formContent), 4);
 
           // 2. Get the response we need to deserialize to JSON.
           string responseString = await response.Content.ReadAsStringAsync();

@@ -49,7 +49,7 @@ namespace PlayTubeClient.RestCalls
                     });
 
                     //Sent Api
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Register, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Register, formContent), 4);
                     string respond = await response.Content.ReadAsStringAsync();
 
                     // Only the "api_status" field decides success here. Any body that is not valid
@@ -115,7 +115,7 @@ namespace PlayTubeClient.RestCalls
                     });
 
                     //Sent Api
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CheckUserTwoFactor, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CheckUserTwoFactor, formContent), 4);
                     string respond = await response.Content.ReadAsStringAsync();
 
                     // Success is read from AuthTwoFactorObject.Status, not from an "api_status"
@@ -162,7 +162,7 @@ namespace PlayTubeClient.RestCalls
                     });
 
                     //Sent Api
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Logout, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Logout, formContent), 4);
                     string respond = await response.Content.ReadAsStringAsync();
 
                     // The response body is only written to the console; its status does not decide

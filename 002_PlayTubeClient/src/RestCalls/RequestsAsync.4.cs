@@ -42,7 +42,7 @@ namespace PlayTubeClient.RestCalls
                     });
 
                     // The post goes through the shared client and RetryAsync with a count of 4.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.BlockUser, formContent), 4);
+                    using var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.BlockUser, formContent), 4);
                     string json = await response.Content.ReadAsStringAsync();
 
                     var respond = JsonConvert.DeserializeObject<MessageObject>(json);

@@ -49,7 +49,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The post is retried up to 4 times through the shared client; if every
                     // attempt fails, the exception reaches the catch and the caller gets 404.
-                    HttpResponseMessage response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.InitializeIyzipay, formContent), 4);
+                    HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.InitializeIyzipay, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     // Data object 
@@ -104,7 +104,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("price", price),
                     }.Concat(keyValues.Select(o => new KeyValuePair<string, string>(o.Key, o.Value))));
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.InitializePayPal, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.InitializePayPal, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     // Data object 
@@ -152,7 +152,7 @@ namespace PlayTubeClient.RestCalls
 
                     // Uses the same retry count of 4 and the same shared client as the other
                     // providers.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.InitializePaystack, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.InitializePaystack, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     // Data object 

@@ -48,7 +48,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The request goes through the shared client with a retry count of 4. Only the
                     // final response is read below.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PathPlayTubeApiInAppPayment, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PathPlayTubeApiInAppPayment, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(respond);
@@ -99,7 +99,7 @@ namespace PlayTubeClient.RestCalls
                     }.Concat(payload)
                     );
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PathPlayTubeApiVipCheckout, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PathPlayTubeApiVipCheckout, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(respond);
@@ -145,7 +145,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("purchase_token ", purchaseToken)
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PathPlayTubeApiAlipayCheckout, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PathPlayTubeApiAlipayCheckout, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(respond);

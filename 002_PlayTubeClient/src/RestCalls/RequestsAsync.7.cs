@@ -52,7 +52,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The post goes through the shared client with a retry count of 4; the form
                     // content is built once and handed to that single PostAsync call.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.TransactionApi, form), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.TransactionApi, form), 4);
                     var stringContent = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(stringContent);
@@ -108,7 +108,7 @@ namespace PlayTubeClient.RestCalls
                     };
                     var form = new FormUrlEncodedContent(formContent);
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.InitializeSecurionPayApi, form), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.InitializeSecurionPayApi, form), 4);
                     var stringContent = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<InitializeSecurionPayObject>(stringContent);
@@ -174,7 +174,7 @@ namespace PlayTubeClient.RestCalls
                     }
                     var form = new FormUrlEncodedContent(list);
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.VoucherApi, form), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.VoucherApi, form), 4);
                     var stringContent = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(stringContent);

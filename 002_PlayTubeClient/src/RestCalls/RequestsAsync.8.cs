@@ -58,7 +58,7 @@ namespace PlayTubeClient.RestCalls
                     // The HTTP status code is never inspected. Success is decided only by the
                     // "status" field in the body, so a non-2xx reply with a JSON body still
                     // reaches the parse below.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EditPlaylist, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EditPlaylist, formContent), 4);
                     var respondString = await response.Content.ReadAsStringAsync();
                     // An empty or non-JSON body gives null or throws. Null falls to the error
                     // branch, and a throw becomes a 404.
@@ -111,7 +111,7 @@ namespace PlayTubeClient.RestCalls
                     // The URL is built by plain concatenation in a fixed order: base endpoint,
                     // then playlistId, videoId and suffix, each behind its own separator. A null
                     // argument concatenates as empty text rather than throwing.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.FetchPlaylist + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1246874405 ^ 1246792487), 60396) + playlistId + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(182769772 >> 6 ^ 2806647), 61715) + videoId + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-2060540139 << 6 ^ 1269335400), 63683) + suffix, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.FetchPlaylist + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1246874405 ^ 1246792487), 60396) + playlistId + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(182769772 >> 6 ^ 2806647), 61715) + videoId + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-2060540139 << 6 ^ 1269335400), 63683) + suffix, formContent), 4);
                     var respondString = await response.Content.ReadAsStringAsync();
                     var respondObject = JsonConvert.DeserializeObject<GetPlaylistObject>(respondString);
                     if (respondObject?.Status == "200")
@@ -153,7 +153,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1892339184 ^ -1892299626), 62793), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                     });
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.FetchPlaylistVideo + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~-469065551 ^ 468983054), 57664) + playlistId + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-24076665 - 1148794854) ^ -1172953865), 58141) + second + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1114032948 ^ 1114081628), 59569) + third, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.FetchPlaylistVideo + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~-469065551 ^ 468983054), 57664) + playlistId + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-24076665 - 1148794854) ^ -1172953865), 58141) + second + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1114032948 ^ 1114081628), 59569) + third, formContent), 4);
                     var respondString = await response.Content.ReadAsStringAsync();
                     var respondObject = JsonConvert.DeserializeObject<GetVideoPlaylistObject>(respondString);
                     if (respondObject?.Status == "200")

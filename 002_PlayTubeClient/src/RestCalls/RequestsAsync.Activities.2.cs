@@ -46,10 +46,10 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("offset", offset)
                     });
 
-                    // The request task is created once and handed to RetryAsync with 4, so what
-                    // the retries repeat depends on that helper. Any exception it lets through
+                    // The request is handed to RetryAsync with 4, which sends it again on a
+                    // retryable status. Any exception it lets through
                     // ends up in the catch below.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiUrl, postData), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiUrl, postData), 4);
                     var res = await response.Content.ReadAsStringAsync();
                     var respond = JsonConvert.DeserializeObject<GetActivitiesObject>(res);
                     // Only a body whose Status equals the string "200" counts as success. A JSON
@@ -100,7 +100,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("offset", offset)
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiUrl, postData), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiUrl, postData), 4);
                     var res = await response.Content.ReadAsStringAsync();
                     var respond = JsonConvert.DeserializeObject<GetCommentsActivityObject>(res);
                     if (respond?.Status == "200")
@@ -142,7 +142,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("last_comment_id", lastCommentId)
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiUrl, postData), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiUrl, postData), 4);
                     var res = await response.Content.ReadAsStringAsync();
                     var respond = JsonConvert.DeserializeObject<GetRepliesObject>(res);
                     if (respond?.Status == "200")

@@ -284,9 +284,8 @@ namespace PlayTubeClient.RestCalls
 
                     });
                     // Unlike the calls above, this one posts through the shared client and
-                    // ApiEndpoints.Activities, and passes RetryAsync an already started task
-                    // instead of a factory.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.Activities, formUrl), 4);
+                    // ApiEndpoints.Activities through RetryAsync.
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.Activities, formUrl), 4);
 
                     var rp = await response.Content.ReadAsStringAsync();
                     var respond = DeserializeObject<MessageIdObject>(rp);
@@ -335,7 +334,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(nameof(commentId).ToLower(), commentId),
                         new KeyValuePair<string, string>(nameof(text).ToLower(), text),
                     });
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.Activities, formUrl), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.Activities, formUrl), 4);
                     var rp = await response.Content.ReadAsStringAsync();
                     // A successful reply parses as AddReplyObject rather than MessageIdObject, so
                     // callers have to cast the respond object to match the call.

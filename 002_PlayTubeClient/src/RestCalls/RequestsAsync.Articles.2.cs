@@ -46,9 +46,9 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-(-397533539)) ^ 397506103), 60916), postId),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(501174854 ^ 501204256), 59786), body),
                     });
-                    // The POST task is created here and handed to the shared client's retry
+                    // The POST is handed to the shared client's retry
                     // helper. The whole call waits for it to finish.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.AddLikeDislikeArticle, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.AddLikeDislikeArticle, formContent), 4);
 
                     var responseData = await response.Content.ReadAsStringAsync();
                     // If the body is empty or not a JSON object, or the expected key is missing,
@@ -101,7 +101,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1420441136 << 1 ^ 1454049832), 58436), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1248732743 ^ 758498799 ^ 1734048264), 57543), id),
                     });
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.GetArticle, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.GetArticle, formContent), 4);
 
                     var responseData = await response.Content.ReadAsStringAsync();
                     // A null result means an empty body. It fails the status test below and falls
@@ -150,7 +150,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-537773078 ^ -537747424), 58799), category),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~1150512750 ^ -1150547339), 63468), tags),
                     });
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CreateArticle, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CreateArticle, formContent), 4);
 
                     // Response must be assigned before ParseResponseAsync runs, because the parse
                     // reads it from the worker.

@@ -54,7 +54,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The POST is handed to RetryAsync with a count of 4, and only the response it
                     // finally yields is read.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Articles, formData), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Articles, formData), 4);
 
                     string stringJson = await response.Content.ReadAsStringAsync();
                     var respondWithJsonStructure = JsonConvert.DeserializeObject<GetCommentsObject>(stringJson);
@@ -109,7 +109,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(286034037 ^ 286009365), 62881), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ArticlesList, formData), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ArticlesList, formData), 4);
                     fetcher.Response = response;
 
                     // Parsing runs on a thread-pool task. Any exception it raises is awaited here
@@ -151,7 +151,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-24076665 - 1148794854) ^ -1172847495), 63157), comment),
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Articles, formData), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Articles, formData), 4);
 
                     string stringJson = await response.Content.ReadAsStringAsync();
                     var respondWithJsonStructure = JsonConvert.DeserializeObject<AddReplyObject>(stringJson);

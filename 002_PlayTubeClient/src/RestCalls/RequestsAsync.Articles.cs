@@ -37,7 +37,7 @@ namespace PlayTubeClient.RestCalls
 				    new KeyValuePair<string, string>("keyword", keyword),
 			    });
 
-			    var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + RequestUrlConstants.ApiV5GetArticles, formContent), 4);
+			    var respond = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + RequestUrlConstants.ApiV5GetArticles, formContent), 4);
 			    var result = await respond.Content.ReadAsStringAsync(); //Convert to string
 
                 // Both this list call and the single-article call parse into ArticleObject, so
@@ -89,7 +89,7 @@ namespace PlayTubeClient.RestCalls
 				    new KeyValuePair<string, string>("post_id", postId),
 			    });
 
-			    var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + RequestUrlConstants.ApiV5ArticleGetComments, formContent), 4);
+			    var respond = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + RequestUrlConstants.ApiV5ArticleGetComments, formContent), 4);
 			    var result = await respond.Content.ReadAsStringAsync(); //Convert to string
 
                 // Comment lists parse into ArticleCommentObject, while add, reply and reaction
@@ -138,7 +138,7 @@ namespace PlayTubeClient.RestCalls
 
 				    // This call uses a full endpoint from ApiEndpoints, while its sibling calls
 				    // join MainApiUrl and a RequestUrlConstants path.
-				    var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ArticleAddComment, formContent), 4);
+				    var respond = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ArticleAddComment, formContent), 4);
 				    var result = await respond.Content.ReadAsStringAsync(); //Convert to string
 
 				    var dataObject = JsonConvert.DeserializeObject<MessageIdObject>(result);
@@ -183,7 +183,7 @@ namespace PlayTubeClient.RestCalls
 				    new KeyValuePair<string, string>("text", text),
 			    });
 
-                var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + RequestUrlConstants.ApiV5ArticleAddReply, formContent), 4);
+                var respond = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + RequestUrlConstants.ApiV5ArticleAddReply, formContent), 4);
                 var result = await respond.Content.ReadAsStringAsync(); //Convert to string
 
                 var dataObject = JsonConvert.DeserializeObject<MessageIdObject>(result);

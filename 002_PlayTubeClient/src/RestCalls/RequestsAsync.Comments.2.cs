@@ -50,7 +50,7 @@ namespace PlayTubeClient.RestCalls
                     // Every call in this class posts to the same CommentsUrl. The server tells
                     // them apart only by the form fields, so a field list must stay in step with
                     // the server for that call.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CommentsUrl, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CommentsUrl, formContent), 4);
 
                     // The body is read whatever the HTTP status code is. Success is judged only
                     // from the Status field in the JSON.
@@ -108,7 +108,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("text", commentText),
                         new KeyValuePair<string, string>("hash", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                     });
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CommentsUrl, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CommentsUrl, formContent), 4);
 
                     string respond = await response.Content.ReadAsStringAsync();
                                 
@@ -159,7 +159,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("limit", limit),
                         new KeyValuePair<string, string>("offset", offset)
                     });
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CommentsUrl, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CommentsUrl, formContent), 4);
 
                     string respond = await response.Content.ReadAsStringAsync();
                     var data = JsonConvert.DeserializeObject<GetRepliesObject>(respond);

@@ -49,7 +49,7 @@ namespace PlayTubeClient.RestCalls
                     // the full relative path, and the base URL must end where that path can
                     // follow. The HTTP status of the reply is never checked; only the JSON status
                     // decides success.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + request, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + request, formContent), 4);
                     var result = await response.Content.ReadAsStringAsync();
 
                     var respond = JsonConvert.DeserializeObject<MessageObject>(result);
@@ -91,7 +91,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("id", pageId),
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.OpenNotificationWebFromApp, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.OpenNotificationWebFromApp, formContent), 4);
                     var result = await response.Content.ReadAsStringAsync();
 
                     var respond = JsonConvert.DeserializeObject<MessageObject>(result);
@@ -131,7 +131,7 @@ namespace PlayTubeClient.RestCalls
                     settingsContent.AddRange(keyValues.Select(pair => new KeyValuePair<string, string>(pair.Key, pair.Value)));
 
                     var formContent = new FormUrlEncodedContent(settingsContent);
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EmailSettings, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EmailSettings, formContent), 4);
                     var result = await response.Content.ReadAsStringAsync();
 
                     var respond = JsonConvert.DeserializeObject<MessageObject>(result);
@@ -170,7 +170,7 @@ namespace PlayTubeClient.RestCalls
                     // ConfigureAwait(false) means the code after this await may resume off the
                     // calling context, unlike the other calls in this class, so callers must not
                     // assume it continues on the UI thread.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReportPost, formContent), 4).ConfigureAwait(false);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReportPost, formContent), 4).ConfigureAwait(false);
                     var result = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
 
                     var respond = JsonConvert.DeserializeObject<MessageObject>(result);

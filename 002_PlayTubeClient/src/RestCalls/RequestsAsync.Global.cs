@@ -52,7 +52,7 @@ public static partial class RequestsAsync
                 // The channel id is appended to the URL as given, with no escaping, and a null id
                 // adds nothing. The request goes through the shared client and RetryAsync with a
                 // count of 4.
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ChannelUrl + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(828798402 ^ 828811286), 62373) + channelId, values), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ChannelUrl + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(828798402 ^ 828811286), 62373) + channelId, values), 4);
                 var responseString = await response.Content.ReadAsStringAsync();
 
                 // Both parses read the same body text. A null body or an unmatched status falls
@@ -106,7 +106,7 @@ public static partial class RequestsAsync
                 });
 
                 // The URL is fixed, with nothing appended, so all variation is in the form body.
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.FetchSessionsUrl, values), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.FetchSessionsUrl, values), 4);
                 var responseString = await response.Content.ReadAsStringAsync();
 
                 var dataobject2 = JsonConvert.DeserializeObject<FetchSessionsObject>(responseString);
@@ -156,7 +156,7 @@ public static partial class RequestsAsync
                     new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(655789217 ^ 655781517), 58276), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                 });
 
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.SendMessageUrl, values), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.SendMessageUrl, values), 4);
                 var responseString = await response.Content.ReadAsStringAsync();
 
                 // Success depends only on the parsed Status string, not on the HTTP status code,

@@ -51,10 +51,10 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(Decoding.StringDecoder.Decrypt(Protection.ResourceStringReader.GetResourceString(1135339546 ^ -1523935555 ^ -427786461), 60666), image)
                     });
 
-                    // PostAsync has already started the request by the time RetryAsync receives
-                    // its task. The 4 is the value handed to the retry helper and is shared by
+                    // RetryAsync starts the PostAsync request and sends it again on a retryable
+                    // status. The 4 is the value handed to the retry helper and is shared by
                     // every call in these files.
-                    var response = await Network.HttpClientProvider.RetryAsync(Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.SendMessage, formContent), 4);
+                    var response = await Network.HttpClientProvider.RetryAsync(() => Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.SendMessage, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     // A body that is not valid JSON throws here and becomes a 404 result. An empty

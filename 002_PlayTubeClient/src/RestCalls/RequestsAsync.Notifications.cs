@@ -42,9 +42,9 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(Decoding.StringDecoder.Decrypt(Protection.ResourceStringReader.GetResourceString(-2034159612 + 1033627756 ^ -1000596516), 59681), StringHelper.GetUserKey(SessionInfo.Js)),
                     });
 
-                    // The request is already running when it is handed to RetryAsync, with 4 as
-                    // the retry value.
-                    var response = await Network.HttpClientProvider.RetryAsync(Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.GetNotifications, formContent), 4);
+                    // RetryAsync starts the request and sends it again on a retryable status, with 4
+                    // as the retry value.
+                    var response = await Network.HttpClientProvider.RetryAsync(() => Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.GetNotifications, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     // Both notification calls parse into GetNotificationsObject, so this type must
@@ -92,7 +92,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(Decoding.StringDecoder.Decrypt(Protection.ResourceStringReader.GetResourceString(-1274912689 >> 5 ^ -39774490), 60453), StringHelper.GetUserKey(SessionInfo.Js)),
                     });
 
-                    var response = await Network.HttpClientProvider.RetryAsync(Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.GetNotifications, formContent), 4);
+                    var response = await Network.HttpClientProvider.RetryAsync(() => Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.GetNotifications, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var dataObject = JsonConvert.DeserializeObject<GetNotificationsObject>(respond);

@@ -58,10 +58,9 @@ namespace PlayTubeClient.RestCalls
                         _ => InitializePlayTube.WebsiteUrl + "/aj/payment/bank_transfer?go_pro=1"
                     };
 
-                    // The POST task is created here and handed to RetryAsync with a count of 4;
-                    // whether a retry re-sends depends on RetryAsync, since this task is already
-                    // started.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(url, content), 4);
+                    // The POST is handed to RetryAsync with a count of 4, which sends it again on a
+                    // retryable status.
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(url, content), 4);
 
                     var respond = await response.Content.ReadAsStringAsync();
                     // A body that is not JSON makes DeserializeObject throw, which ends in the 404
@@ -125,7 +124,7 @@ namespace PlayTubeClient.RestCalls
 
                     var content = new FormUrlEncodedContent(formContent);
 
-                    var respond = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CashFreeRequestUrl, content), 4);
+                    var respond = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CashFreeRequestUrl, content), 4);
                     var respond2 = await respond.Content.ReadAsStringAsync();
 
                     var respondObject = JsonConvert.DeserializeObject<CashFreeObject>(respond2);
@@ -174,7 +173,7 @@ namespace PlayTubeClient.RestCalls
                             _ => InitializePlayTube.WebsiteUrl + "/aj/payment/cashfree?go_pro=1"
                         };
 
-                        var respond3 = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(url, content2), 4);
+                        var respond3 = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(url, content2), 4);
                         var respond4 = await respond3.Content.ReadAsStringAsync();
 
                         var jsonLink = JsonConvert.DeserializeObject<CashFreePaymentLinkObject>(respond4);

@@ -45,7 +45,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("type", type),
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PurchaseUserV2Api, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PurchaseUserV2Api, formContent), 4);
                     var responseString = await response.Content.ReadAsStringAsync(); ;
                     var resultObject = JsonConvert.DeserializeObject<MessageObject>(responseString);
                     if (resultObject?.Status == ApiStatus.TextOk)
@@ -82,7 +82,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("plan_id", planId), 
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiServicesByInAppPurchase, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiServicesByInAppPurchase, formContent), 4);
                     var responseString = await response.Content.ReadAsStringAsync();
                     var resultObject = JsonConvert.DeserializeObject<MessageObject>(responseString);
                     

@@ -71,9 +71,9 @@ namespace PlayTubeClient.RestCalls
                         value.Add(new KeyValuePair<string, string>("link", formFieldThree));
                     }
 
-                    // Only a backslash counts as a separator here. A path like "/sdcard/r.png" has
-                    // no backslash, so the whole path becomes the file name.
-                    var fileName = filePath.Split('\\').Last();
+                    // The file name is the text after the last slash or backslash, e.g.
+                    // "/sdcard/r.png" gives "r.png".
+                    var fileName = filePath.Split('\\', '/').Last();
                     // The text after the last dot is the extension, e.g. "r.jpg" gives "jpg". A
                     // path with no dot passes the whole path as the extension.
                     string mimeType = MimeTypeMap.GetMimeType(filePath.Split('.').Last());
@@ -90,7 +90,7 @@ namespace PlayTubeClient.RestCalls
 
                     // A fresh GUID is used as the multipart boundary, so it cannot collide with
                     // field or file bytes.
-                    var formData = new MultipartFormDataContent(Guid.NewGuid().ToString());
+                    using var formData = new MultipartFormDataContent(Guid.NewGuid().ToString());
                     foreach (var item in value)
                     {
                         formData.Add(new StringContent(item.Value), item.Key);
@@ -100,17 +100,22 @@ namespace PlayTubeClient.RestCalls
                     // "receipt_file".
                     formData.Add(audioContent);
 
-                    var request = new HttpRequestMessage
+                    // One message can be sent only once, so each attempt of the retry helper makes
+                    // its own. The second argument is 4, passed to the retry helper.
+                    HttpRequestMessage NewRequest()
                     {
-                        RequestUri = new Uri(InitializePlayTube.WebsiteUrl + "/api/go-to-pro"),
-                        Method = HttpMethod.Post,
-                        Content = formData
-                    };
+                        var request = new HttpRequestMessage
+                        {
+                            RequestUri = new Uri(InitializePlayTube.WebsiteUrl + "/api/go-to-pro"),
+                            Method = HttpMethod.Post,
+                            Content = formData
+                        };
 
-                    request.Headers.Add("Accept-Language", new[] { AppSettings.Lang });
-                    // The request message is created once and handed over as a single started
-                    // task. The second argument is 4, passed to the retry helper.
-                    var httpClient = HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().SendAsync(request), 4);
+                        request.Headers.Add("Accept-Language", new[] { AppSettings.Lang });
+                        return request;
+                    }
+
+                    var httpClient = HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().SendAsync(NewRequest()), 4);
                     var result = await httpClient;
                     var respondBody = await result.Content.ReadAsStringAsync();
 
@@ -175,7 +180,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The form body is built in the same order as the list above.
                     var formContent = new FormUrlEncodedContent(value!);
-                    var httpClient = HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PayPerViewUrl, formContent), 4);
+                    var httpClient = HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.PayPerViewUrl, formContent), 4);
 
                     var result = await httpClient;
                     var respondBody = await result.Content.ReadAsStringAsync();

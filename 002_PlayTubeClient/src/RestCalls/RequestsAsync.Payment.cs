@@ -42,7 +42,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(Decoding.StringDecoder.Decrypt(Protection.ResourceStringReader.GetResourceString(unchecked(-(-1701714556)) - 204745414 ^ 2014887852), 63973), price)
                     });
 
-                    var response = await Network.HttpClientProvider.RetryAsync(Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.RazorPay, formContent), 4);
+                    var response = await Network.HttpClientProvider.RetryAsync(() => Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.RazorPay, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     // The parsed object is used only for its Status. The caller gets the original
@@ -103,7 +103,7 @@ namespace PlayTubeClient.RestCalls
                     // value.
                     var formContent = new FormUrlEncodedContent(keyValues);
 
-                    var response = await Network.HttpClientProvider.RetryAsync(Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.InitializePayStack, formContent), 4);
+                    var response = await Network.HttpClientProvider.RetryAsync(() => Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.InitializePayStack, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var dataObject = JsonConvert.DeserializeObject<ClassPayStackTrasaction.InitializePayStakObject>(respond);
@@ -154,7 +154,7 @@ namespace PlayTubeClient.RestCalls
 
                     var formContent = new FormUrlEncodedContent(keyValues);
 
-                    var response = await Network.HttpClientProvider.RetryAsync(Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.PayStack, formContent), 4);
+                    var response = await Network.HttpClientProvider.RetryAsync(() => Network.HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.PayStack, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var dataObject = JsonConvert.DeserializeObject<ClassPayStackTrasaction.PaystackTransactionObject>(respond);

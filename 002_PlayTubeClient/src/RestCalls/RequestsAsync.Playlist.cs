@@ -47,7 +47,7 @@ namespace PlayTubeClient.RestCalls
                     var formContent = new FormUrlEncodedContent(value!);
                     // The shared client is used. The POST is started once, and the retry helper
                     // gets 4 as its second argument.
-                    var httpClient = HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + "/api/create-playlist", formContent), 4);
+                    var httpClient = HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + "/api/create-playlist", formContent), 4);
                     var result = await httpClient;
                     var respondBody = await result.Content.ReadAsStringAsync();
 
@@ -103,7 +103,7 @@ namespace PlayTubeClient.RestCalls
                     };
 
                     var formContent = new FormUrlEncodedContent(value!);
-                    var httpClient = HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + "/api/get-my-playlist", formContent), 4);
+                    var httpClient = HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + "/api/get-my-playlist", formContent), 4);
                     var result = await httpClient;
                     var respondBody = await result.Content.ReadAsStringAsync();
 
@@ -153,7 +153,7 @@ namespace PlayTubeClient.RestCalls
                     };
 
                     var formContent = new FormUrlEncodedContent(value!);
-                    var httpClient = HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + "/api/add-to-list", formContent), 4);
+                    var httpClient = HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.WebsiteUrl + "/api/add-to-list", formContent), 4);
                     var result = await httpClient;
                     var respondBody = await result.Content.ReadAsStringAsync();
 

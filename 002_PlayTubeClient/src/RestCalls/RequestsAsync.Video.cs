@@ -42,9 +42,9 @@ namespace PlayTubeClient.RestCalls
                     });
 
                     // Offsets and limit are appended to the URL as given, so an empty string sends
-                    // an empty value; RetryAsync receives the already started PostAsync task, with
-                    // 4 as its second argument.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.VideosUrl + "&featured_offset=" + featuredOffset + "&top_offset=" + topOffset + "&latest_offset=" + latestOffset + "&fav_offset=" + favOffset + "&live_offset=" + liveOffset + "&limit=" + limit, formContent), 4);
+                    // an empty value; RetryAsync starts the PostAsync request, with 4 as its second
+                    // argument.
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.VideosUrl + "&featured_offset=" + featuredOffset + "&top_offset=" + topOffset + "&latest_offset=" + latestOffset + "&fav_offset=" + favOffset + "&live_offset=" + liveOffset + "&limit=" + limit, formContent), 4);
 
                     var stringContent = await response.Content.ReadAsStringAsync();
                      
@@ -100,9 +100,9 @@ namespace PlayTubeClient.RestCalls
                     // With an empty or null categoryId the category_id parameter is left out
                     // entirely rather than sent empty.
                     if (!string.IsNullOrEmpty(categoryId))
-                        response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CategoryVideosUrl + "&type=" + type + "&category_id=" + categoryId + "&offset=" + offset + "&limit=" + limit, formContent), 4);
+                        response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CategoryVideosUrl + "&type=" + type + "&category_id=" + categoryId + "&offset=" + offset + "&limit=" + limit, formContent), 4);
                     else
-                        response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CategoryVideosUrl + "&type=" + type + "&offset=" + offset + "&limit=" + limit, formContent), 4);
+                        response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CategoryVideosUrl + "&type=" + type + "&offset=" + offset + "&limit=" + limit, formContent), 4);
 
                     relay.Response = response;
                     // The relay reads and parses the response on a pool thread; whatever it
@@ -138,7 +138,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(AppResources.API_Static_KEY, InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ChannelVideosUrl + "&channel_id=" + channelId + "&offset=" + offset + "&limit=" + limit, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ChannelVideosUrl + "&channel_id=" + channelId + "&offset=" + offset + "&limit=" + limit, formContent), 4);
 
                     relay.Response = response;
                     return await Task.Run(relay.Relay);

@@ -47,7 +47,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The POST is wrapped by RetryAsync with a count of 4; if every attempt fails,
                     // the exception is caught below and returned as 404.
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReactionActivity, client), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReactionActivity, client), 4);
                     var res = await response.Content.ReadAsStringAsync();
 
                     // An empty body deserializes to null, so data is null and the call falls
@@ -89,7 +89,7 @@ namespace PlayTubeClient.RestCalls
                     new KeyValuePair<string, string>("video_id", commentId)
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReactionActivity, client), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReactionActivity, client), 4);
                     var res = await response.Content.ReadAsStringAsync();
 
                     // A successful reply is returned as LikeActivityObject, so callers must cast
@@ -128,7 +128,7 @@ namespace PlayTubeClient.RestCalls
                     new KeyValuePair<string, string>("text", commentId)
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReactionActivity, client), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReportPost, client), 4);
                     var res = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(res);

@@ -48,14 +48,13 @@ public static partial class RequestsAsync
                 postVariables.Add(new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(805827010 ^ 805766160), 61639), StringDecoder.Decrypt(ResourceStringReader.GetResourceString(964652659 ^ 964664237), 61465)));
                 postVariables.Add(new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-(-220717487)) ^ 220664917), 57875), id));
 
-                // The file name is the text after the last backslash. A path with no backslash is
-                // kept whole.
-                var fileName = filePath.Split('\\').Last();
+                // The file name is the text after the last slash or backslash.
+                var fileName = filePath.Split('\\', '/').Last();
                 // The MIME type is looked up from the text after the last dot. For example,
                 // "a.png" gives "png". A path with no dot passes the whole path to the lookup.
                 var mimeType = MimeTypeMap.GetMimeType(filePath.Split('.').Last());
 
-                var stream = File.OpenRead(filePath);
+                using var stream = File.OpenRead(filePath);
                 var file = new StreamContent(stream);
                 file.Headers.ContentType = new MediaTypeHeaderValue(mimeType); // for example: "image/png"
                 file.Headers.ContentDisposition = new ContentDispositionHeaderValue(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(964652659 ^ 964663423), 61787))
@@ -66,7 +65,7 @@ public static partial class RequestsAsync
 
                 // A fresh GUID is used as the multipart boundary on every call, so it cannot
                 // collide with a previous request body.
-                var formData = new MultipartFormDataContent(Guid.NewGuid().ToString());
+                using var formData = new MultipartFormDataContent(Guid.NewGuid().ToString());
 
                 // Each text field becomes its own named form part. Each file part is added after
                 // all of them.
@@ -75,18 +74,24 @@ public static partial class RequestsAsync
 
                 formData.Add(file);
 
-                var message = new HttpRequestMessage
+                // One message can be sent only once, so each attempt makes its own.
+                HttpRequestMessage NewMessage()
                 {
-                    RequestUri = new Uri(InitializePlayTube.ApiEndpoints.LiveCreateThumb),
-                    Method = HttpMethod.Post,
-                    Content = formData,
-                };
+                    var message = new HttpRequestMessage
+                    {
+                        RequestUri = new Uri(InitializePlayTube.ApiEndpoints.LiveCreateThumb),
+                        Method = HttpMethod.Post,
+                        Content = formData,
+                    };
 
-                message.Headers.Add(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-288431815 ^ -288483575), 61608), new[] { StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-1940977669 - -2024766297) ^ 83784988), 61240) });
+                    message.Headers.Add(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-288431815 ^ -288483575), 61608), new[] { StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-1940977669 - -2024766297) ^ 83784988), 61240) });
+
+                    return message;
+                }
 
                 // The send is passed to the retry helper with a count of 4. That helper decides
                 // how repeated attempts are made.
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().SendAsync(message), 4);
+                using var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().SendAsync(NewMessage()), 4);
                 var content = await response.Content.ReadAsStringAsync();
 
                 var respond = JsonConvert.DeserializeObject<CreateLiveThumbObject>(content);
@@ -141,7 +146,7 @@ public static partial class RequestsAsync
 
                 // This call is retried through the same helper with a count of 4. The message
                 // calls below send only once.
-                var response = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LiveDelete, formContent), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LiveDelete, formContent), 4);
                 var content = await response.Content.ReadAsStringAsync();
 
                 var respond = JsonConvert.DeserializeObject<LiveDeleteObject>(content);

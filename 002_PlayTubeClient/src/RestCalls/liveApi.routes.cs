@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Diagnostics;
@@ -47,7 +48,7 @@ public static partial class RequestsAsync
                 var formContent = new FormUrlEncodedContent(postData);
                 // The post goes through RetryAsync with a count of 4. Stopping a broadcast and
                 // uploading a thumbnail post once without it.
-                var responseString = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, formContent), 4);
+                var responseString = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, formContent), 4);
                 
                 var responseData = await responseString.Content.ReadAsStringAsync();
 
@@ -139,7 +140,7 @@ public static partial class RequestsAsync
                 }
                 
                 var formContent = new FormUrlEncodedContent(postData);
-                var responseString = await HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, formContent), 4);
+                var responseString = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, formContent), 4);
                 
                 var responseData = await responseString.Content.ReadAsStringAsync();
 
@@ -190,7 +191,7 @@ public static partial class RequestsAsync
                 }
 
                 // Define parameters.
-                var postData = new MultipartFormDataContentManager
+                using var postData = new MultipartFormDataContentManager
                 {
                     { InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js), "access_token" },
                     { InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js), "server_key" },
@@ -198,6 +199,7 @@ public static partial class RequestsAsync
                     { "upload_thumbnail", "type" },
                     { postId, "post_id" },
                 };
+                postData.Add(new StreamContent(File.OpenRead(pathImage)), "thumbnail", Path.GetFileName(pathImage));
                  
                 // ConfigureAwait(false) means the code after this await may resume off the calling
                 // thread, so nothing below it should touch UI state.

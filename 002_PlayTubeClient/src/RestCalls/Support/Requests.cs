@@ -36,7 +36,7 @@ namespace PlayTubeClient.RestCalls
     {
         public static Task<HttpResponseMessage> MakeApiRequest(string url, FormUrlEncodedContent formContent)
         {
-            return HttpClientProvider.RetryAsync(HttpClientProvider.GetSharedClient().PostAsync(url, formContent), 4);
+            return HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(url, formContent), 4);
         }
     }
 
