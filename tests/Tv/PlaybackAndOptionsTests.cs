@@ -41,6 +41,33 @@ namespace Tests.Tv
             Assert.Equal("Second", app.Top.FindViewById<TextView>(R.Id.videoName).Text);
         }
 
+        [Fact]
+        public void ALikedVideoStaysLikedWhenItPlaysSoThePressUnlikesIt()
+        {
+            using var app = new TvApp("Active");
+            Play(app, ",\"is_liked\":\"1\"");
+
+            app.Keys(Keycode.DpadUp);
+            app.Click("btnLike");
+            Assert.Contains("[toast] " + app.Top.GetString(R.String.Lbl_UnLiked), app.Output);
+        }
+
+        [Fact]
+        public void ThePlayerReachingReadyWithNoPlayQueueDoesNotThrowFromItsListener()
+        {
+            using var app = new TvApp("Active");
+            var player = Play(app).VideoActionsController;
+            ListUtils.ArrayListPlay = null;
+            try
+            {
+                Assert.Null(Record.Exception(() => player.VideoPlayer.PlayWhenReady = false));
+            }
+            finally
+            {
+                ListUtils.ArrayListPlay = new System.Collections.ObjectModel.ObservableCollection<VideoDataObject>();
+            }
+        }
+
         [Theory]
         [InlineData(",\"age_restriction\":\"2\"")]
         [InlineData(",\"geo_blocking\":\"US\"")]

@@ -18,9 +18,9 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor
         {
             try
             {
-                var client = new HttpClient();
+                using var client = new HttpClient();
                 // The id goes into the query unescaped, so it must already be URL-safe.
-                var request = new HttpRequestMessage
+                using var request = new HttpRequestMessage
                 {
                     Method = HttpMethod.Get,
                     RequestUri = new Uri("https://youtube-media-downloader.p.rapidapi.com/v2/video/details" + "?" + "videoId=" + id),
@@ -32,7 +32,7 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor
                 };
                 // A non-success status does not throw here. The error body is still deserialized,
                 // so the result may have empty fields, or the parse may throw and give null.
-                var response = await client.SendAsync(request);
+                using var response = await client.SendAsync(request);
                 var body = await response.Content.ReadAsStringAsync();
                 var data = Newtonsoft.Json.JsonConvert.DeserializeObject<YouTubeInfoVideo1>(body);
                 return data;
@@ -48,9 +48,9 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor
         {
             try
             {
-                var client = new HttpClient();
+                using var client = new HttpClient();
                 // Here the id becomes a path segment, so it must not contain a slash.
-                var request = new HttpRequestMessage
+                using var request = new HttpRequestMessage
                 {
                     Method = HttpMethod.Get,
                     RequestUri = new Uri("https://youtube-downloader9.p.rapidapi.com/" + id + "/videoandaudio"),
@@ -60,7 +60,7 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor
                         { "X-RapidAPI-Key", AppSettings.YoutubeAppApiKey },
                     },
                 };
-                var response = await client.SendAsync(request);
+                using var response = await client.SendAsync(request);
                 var body = await response.Content.ReadAsStringAsync();
                 // Expects a JSON array. An object body makes deserialization throw, and the method
                 // returns null.
@@ -78,8 +78,8 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor
         {
             try
             {
-                var client = new HttpClient();
-                var request = new HttpRequestMessage
+                using var client = new HttpClient();
+                using var request = new HttpRequestMessage
                 {
                     Method = HttpMethod.Get,
                     RequestUri = new Uri("https://youtube-video-download-info.p.rapidapi.com/dl?id=" + id),
@@ -89,7 +89,7 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor
                         { "X-RapidAPI-Key", AppSettings.YoutubeAppApiKey },
                     },
                 };
-                var response = await client.SendAsync(request);
+                using var response = await client.SendAsync(request);
                 var body = await response.Content.ReadAsStringAsync();
                 var data = Newtonsoft.Json.JsonConvert.DeserializeObject<YouTubeInfoVideo3>(body);
                 return data;

@@ -304,15 +304,14 @@ namespace PlayTubeTv.Ui.Activities.Details
                     {
                         try
                         {
-                            // The fresh details replace VideoData, and the header is refreshed,
-                            // only when at least one suggested video survives filtering. With zero
-                            // suggestions, the details passed in through the intent stay on
-                            // screen.
+                            // The fresh details replace VideoData and the header is refreshed. The
+                            // related row shows only when at least one suggested video survives
+                            // filtering.
+                            VideoData = result.DataResult;
+                            SetupDetails();
+
                             if (ListUtils.ArrayListPlay.Count > 0)
                             {
-                                VideoData = result.DataResult;
-                                SetupDetails();
-
                                 MAdapter.VideoList = ListUtils.ArrayListPlay;
                                 MAdapter.NotifyDataSetChanged();
 
@@ -381,8 +380,8 @@ namespace PlayTubeTv.Ui.Activities.Details
                         {
                             // When comments already exist, only ids not yet present are added, and
                             // each one goes to the front. A page of new items therefore ends up in
-                            // reverse order at the top. The range notification still reports them
-                            // starting at the old count.
+                            // reverse order at the top, and the range notification reports them
+                            // from position 0.
                             if (countList > 0)
                             {
                                 foreach (var item in from item in ((GetCommentsObject)respond).ListComments
@@ -395,7 +394,7 @@ namespace PlayTubeTv.Ui.Activities.Details
 
                                 RunOnUiThread(() =>
                                 {
-                                    MCommentAdapter.NotifyItemRangeInserted(countList,
+                                    MCommentAdapter.NotifyItemRangeInserted(0,
                                         MCommentAdapter.CommentList.Count - countList);
                                 });
                             }

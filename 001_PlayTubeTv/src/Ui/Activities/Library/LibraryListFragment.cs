@@ -189,7 +189,7 @@ namespace PlayTubeTv.Ui.Activities.Library
         {
             try
             {
-                if (AppSettings.ShowAdMobBanner)
+                if (!AppSettings.ShowAdMobBanner)
                 {
                     var adView = view.FindViewById<AdView>(Resource.Id.adView);
                     adView.Visibility = ViewStates.Gone;
@@ -283,6 +283,9 @@ namespace PlayTubeTv.Ui.Activities.Library
         }
 
         //library item click
+        // Counts the section clicks. A grid load started before the latest click drops its
+        // reply, so an earlier section's videos never join the cleared grid.
+        private int SectionClickCount;
         private string SectionSelected = "RecentlyWatched";
         private void MAdapterOnItemClick(object sender, LibraryAdapterClickEventArgs e)
         {
@@ -295,6 +298,7 @@ namespace PlayTubeTv.Ui.Activities.Library
                 //Item Click
                 MVideoAdapter.VideoList.Clear();
                 MVideoAdapter.NotifyDataSetChanged();
+                SectionClickCount++;
 
                 if (libraryItem.ItemType == ItemType.Library)
                 {
@@ -392,7 +396,9 @@ namespace PlayTubeTv.Ui.Activities.Library
                 // the range from countList to the new count is exactly what was inserted. For
                 // example, 10 shown and 7 new gives NotifyItemRangeInserted(10, 7).
                 int countList = MVideoAdapter.VideoList.Count;
+                var clickCount = SectionClickCount;
                 var (apiStatus, respond) = await RequestsAsync.Video.GetLikedVideosAsync("10", offset);
+                if (clickCount != SectionClickCount) return;
                 if (apiStatus == 200)
                 {
                     result = respond as GetVideosListDataObject;
@@ -454,7 +460,9 @@ namespace PlayTubeTv.Ui.Activities.Library
             if (Methods.CheckConnectivity())
             {
                 int countList = MVideoAdapter.VideoList.Count;
+                var clickCount = SectionClickCount;
                 var (apiStatus, respond) = await RequestsAsync.Video.PaidVideosAsync("10", offset, "videos");
+                if (clickCount != SectionClickCount) return;
                 if (apiStatus == 200)
                 {
                     result = respond as GetVideosListObject;
@@ -504,7 +512,9 @@ namespace PlayTubeTv.Ui.Activities.Library
             if (Methods.CheckConnectivity())
             {
                 int countList = MVideoAdapter.VideoList.Count;
+                var clickCount = SectionClickCount;
                 var (apiStatus, respond) = await RequestsAsync.Video.GetVideosByChannelAsync(UserDetails.UserId, "10", offset);
+                if (clickCount != SectionClickCount) return;
                 if (apiStatus == 200)
                 {
                     result = respond as GetVideosListDataObject;
@@ -554,7 +564,9 @@ namespace PlayTubeTv.Ui.Activities.Library
             if (Methods.CheckConnectivity())
             {
                 int countList = MVideoAdapter.VideoList.Count;
+                var clickCount = SectionClickCount;
                 var (apiStatus, respond) = await RequestsAsync.Video.GetHistoryVideosAsync("10", offset);
+                if (clickCount != SectionClickCount) return;
                 if (apiStatus == 200)
                     result = respond as GetVideosListDataObject;
 
@@ -612,7 +624,9 @@ namespace PlayTubeTv.Ui.Activities.Library
             if (Methods.CheckConnectivity())
             {
                 int countList = MVideoAdapter.VideoList.Count;
+                var clickCount = SectionClickCount;
                 var (apiStatus, respond) = await RequestsAsync.Video.WatchLaterVideosAsync("10", offset);
+                if (clickCount != SectionClickCount) return;
                 if (apiStatus == 200)
                 {
                     result = respond as WatchLaterVideosListObject;
@@ -728,7 +742,9 @@ namespace PlayTubeTv.Ui.Activities.Library
             if (Methods.CheckConnectivity())
             {
                 int countList = MVideoAdapter.VideoList.Count;
+                var clickCount = SectionClickCount;
                 var (apiStatus, respond) = await RequestsAsync.Playlist.GetVideoByPlaylistAsync(ListId, offset, "10");
+                if (clickCount != SectionClickCount) return;
                 if (apiStatus == 200)
                 {
                     result = respond as GetVideoPlaylistObject;

@@ -100,6 +100,8 @@ namespace PlayTubeTv.Ui.Activities.Player
             try
             {
                 VideoActionsController?.ReleaseVideo();
+                if (Instance == this)
+                    Instance = null;
                 base.OnDestroy();
             }
             catch (Exception exception)
@@ -415,10 +417,10 @@ namespace PlayTubeTv.Ui.Activities.Player
                     YouTubeInfoVideo3 info = await YouTubeExtractor.GetLinkYouTube3(VideoIdYoutube);
                     if (info != null)
                     {
-                        var link = info.Link.First(a => a.Key == "22").Value?.FirstOrDefault();
+                        var link = info.Link.FirstOrDefault(a => a.Key == "22").Value?.FirstOrDefault();
                         if (string.IsNullOrEmpty(link))
                         {
-                            link = info.Link.First(a => a.Key == "18").Value?.FirstOrDefault();
+                            link = info.Link.FirstOrDefault(a => a.Key == "18").Value?.FirstOrDefault();
                         }
 
                         VideoActionsController.PlayVideo(link, VideoData);

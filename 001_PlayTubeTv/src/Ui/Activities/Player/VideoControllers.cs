@@ -134,9 +134,10 @@ namespace PlayTubeTv.Ui.Activities.Player
                     BtnVolume = ControlView.FindViewById<ImageButton>(Resource.Id.btnVolume);
 
                     // The Tag holds the like and dislike state as "0" or "1", and the click
-                    // handlers branch on it.
-                    BtnLike.Tag = "0";
-                    BtnDislike.Tag = "0";
+                    // handlers branch on it. It starts at "0"; a state PlayVideo set for the video
+                    // stays when Initialize runs again.
+                    BtnLike.Tag ??= "0";
+                    BtnDislike.Tag ??= "0";
 
                     // Listeners are attached only once, because Initialize can run again for each
                     // new video on the same views.
@@ -1143,6 +1144,7 @@ namespace PlayTubeTv.Ui.Activities.Player
                             BtnSkipAds.Text = AppSettings.ShowButtonSkip.ToString();
 
                             BtnSkipAds.Enabled = false;
+                            CountShow = AppSettings.ShowButtonSkip;
                             RunTimer();
                         }
                         else
@@ -1226,10 +1228,9 @@ namespace PlayTubeTv.Ui.Activities.Player
                 {
                     try
                     {
-                        // CountShow starts at AppSettings.ShowButtonSkip and is never reset in
-                        // this class. A later ad in the same controller therefore finds it at 0
-                        // and enables Skip on the first tick. For example, with a value of 5 the
-                        // first ad counts 4, 3, 2, 1, 0 and then shows the skip label.
+                        // CountShow is set to AppSettings.ShowButtonSkip when an ad's timer starts.
+                        // For example, with a value of 5 each ad counts 4, 3, 2, 1, 0 and then
+                        // shows the skip label.
                         switch (CountShow)
                         {
                             //Skip 

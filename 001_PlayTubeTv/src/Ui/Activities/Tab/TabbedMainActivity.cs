@@ -461,7 +461,7 @@ namespace PlayTubeTv.Ui.Activities.Tab
                             // Otherwise the press only arms the window and shows the hint.
                             if (DoubleBackToExitPressedOnce == true)
                             {
-                                ExitHandler.RemoveCallbacks(() => { DoubleBackToExitPressedOnce = false; });
+                                ExitHandler.RemoveCallbacks(ResetDoubleBackToExit);
                                 DoubleBackToExitPressedOnce = false;
 
                                 Finish();
@@ -473,7 +473,7 @@ namespace PlayTubeTv.Ui.Activities.Tab
                             Toast.MakeText(this, GetString(Resource.String.press_again_exit), ToastLength.Long)?.Show();
                             // Clears the flag after 2000 ms. For example, presses 1.5 s apart
                             // exit, while presses 3 s apart only show the toast twice.
-                            ExitHandler.PostDelayed(() => { DoubleBackToExitPressedOnce = false; }, 2000);
+                            ExitHandler.PostDelayed(ResetDoubleBackToExit, 2000);
                         } break;
                 }
                 return false;
@@ -486,6 +486,14 @@ namespace PlayTubeTv.Ui.Activities.Tab
                 return base.OnKeyDown(keyCode, e);
             }
         }
+
+        // One delegate for PostDelayed and RemoveCallbacks, so that a second Back removes the
+        // pending reset.
+        private void ResetDoubleBackToExit()
+        {
+            DoubleBackToExitPressedOnce = false;
+        }
+
         public void ShowTitle(ViewStates viewStates)
         {
             try

@@ -195,6 +195,10 @@ namespace PlayTubeTv.Ui.Activities.Video
             }
         }
 
+        // Counts the category clicks. A load started before the latest click drops its reply,
+        // so an earlier category's videos never join the cleared grid.
+        private int CategoryClickCount;
+
         private void MAdapterOnItemClick(object sender, LibraryAdapterClickEventArgs e)
         {
             try
@@ -208,6 +212,7 @@ namespace PlayTubeTv.Ui.Activities.Video
                     // an empty list and uses offset "0" with a full refresh.
                     MVideoAdapter.VideoList.Clear();
                     MVideoAdapter.NotifyDataSetChanged();
+                    CategoryClickCount++;
 
                     // CategoryId is read by LoadDataAsync when it runs, so it must be set before
                     // the request starts.
@@ -254,7 +259,9 @@ namespace PlayTubeTv.Ui.Activities.Video
                 // The count is taken before the await, so it marks where new rows start for the
                 // range-insert notice.
                 var countList = MVideoAdapter.VideoList.Count;
+                var clickCount = CategoryClickCount;
                 (int apiStatus, object respond) = await RequestsAsync.Video.GetVideosByCategoryAsync(CategoryId,"", "15", offset);
+                if (clickCount != CategoryClickCount) return;
                 if (apiStatus == 200)
                 {
                     result = respond as GetVideosListDataObject;

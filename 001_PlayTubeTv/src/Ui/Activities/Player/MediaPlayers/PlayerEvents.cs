@@ -10,7 +10,7 @@ using Com.Google.Android.Exoplayer2;
 using Com.Google.Android.Exoplayer2.Source;
 using Com.Google.Android.Exoplayer2.Trackselection;
 using Com.Google.Android.Exoplayer2.UI;
-using Exception = Java.Lang.Exception;
+using Exception = System.Exception;
 
 namespace PlayTubeTv.Ui.Activities.Player.MediaPlayers
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -36,7 +37,8 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
         /// One entry per ItemType, found by Type. It is filled on the background task, and the row
         /// builders read it on the UI thread.
         /// </summary>
-        private List<MainVideoClass> MainVideoList = new List<MainVideoClass>();
+        // Groups are added from the background parse while the posted row builders look them up.
+        private ConcurrentBag<MainVideoClass> MainVideoList = new ConcurrentBag<MainVideoClass>();
 
         private INavigationMenuCallback  NavigationMenuListener;
 
@@ -501,11 +503,14 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             {
                 var stockVideos = MainVideoList.FirstOrDefault(q => q.Type == ItemType.FeaturedVideos)?.FeaturedVideoList;
                 // Each call wraps the group's current list in a new adapter and appends a new row;
-                // it does not update an existing row.
-                ArrayObjectAdapter adapter = new ArrayObjectAdapter(MPresenter);
-                adapter.AddAll(0, stockVideos);
+                // it does not update an existing row. A missing or empty group adds no row.
+                if (stockVideos?.Count > 0)
+                {
+                    ArrayObjectAdapter adapter = new ArrayObjectAdapter(MPresenter);
+                    adapter.AddAll(0, stockVideos);
 
-                MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_FeaturedVideo)), adapter));
+                    MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_FeaturedVideo)), adapter));
+                }
             }
             catch (Exception exception)
             {

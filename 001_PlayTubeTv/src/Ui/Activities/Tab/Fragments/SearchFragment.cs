@@ -229,6 +229,10 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             return true;
         }
 
+        // Counts the submitted searches. A search started before the latest submit drops its
+        // reply, so its videos never join the new results.
+        private int SubmitCount;
+
         private void LoadData()
         {
             try
@@ -236,6 +240,8 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                 // Clears all rows before rebuilding, so the categories row stays first and old
                 // result rows do not pile up.
                 MRowsAdapter.Clear();
+                VideoList.Clear();
+                SubmitCount++;
 
                 //Categories
                 if (CategoriesController.ListCategories.Count > 0)
@@ -276,8 +282,10 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                 // This count is never read afterwards.
                 int countList = VideoList.Count;
 
+                var submitCount = SubmitCount;
                 // Requests 20 results per page, starting at offset.
                 var (apiStatus, respond) = await RequestsAsync.Video.Search_VideosAsync(SearchKey, "20", offset);
+                if (submitCount != SubmitCount) return;
                 if (apiStatus == 200)
                 {
                     result = respond as GetVideosListDataObject;
@@ -321,8 +329,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
         {
             //Suggestions
             var suggestionsRow = new ArrayObjectAdapter(MPresenter);
-            // The row holds the whole accumulated VideoList, not only this response. Each submit
-            // that returns results therefore appends another row after the clear.
+            // The row holds VideoList, which each submit clears, so it lists this search's results.
             suggestionsRow.AddAll(0, VideoList);
             MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_SearchResults) + " " + SearchKey), suggestionsRow));
         }

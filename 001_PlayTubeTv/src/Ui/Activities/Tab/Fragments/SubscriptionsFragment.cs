@@ -237,6 +237,10 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
 
         #region Library
 
+        // Counts the side list's clicks. A video load started before the latest click drops its
+        // reply, so another entry's videos never join the cleared grid.
+        private int SectionClickCount;
+
         private void MAdapterOnItemClick(object sender, LibraryAdapterClickEventArgs e)
         {
             try
@@ -250,6 +254,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                 // instead of merging with them.
                 MVideoAdapter.VideoList.Clear();
                 MVideoAdapter.NotifyDataSetChanged();
+                SectionClickCount++;
 
                 // Only the "All" entry has ItemType Category. Every channel row is added as
                 // Channel, so it takes the else branch.
@@ -297,7 +302,9 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                 // becomes NotifyItemRangeInserted(15, 10).
                 var countList = MVideoAdapter.VideoList.Count;
 
+                var clickCount = SectionClickCount;
                 var (apiStatus, respond) = await RequestsAsync.Video.GetSubscriptionsVideosOrChannelAsync("0", offset, "15");
+                if (clickCount != SectionClickCount) return;
                 if (apiStatus != 200 || !(respond is GetVideosListDataObject result) || result.VideoList == null) Methods.DisplayReportResult(Activity, respond);
                 else
                 {
@@ -385,7 +392,9 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
 
                 // Argument order here is channel, limit, offset, which differs from
                 // GetSubscriptionsVideosOrChannelAsync (type, offset, limit).
+                var clickCount = SectionClickCount;
                 var (apiStatus, respond) = await RequestsAsync.Video.GetVideosByChannelAsync(ChannelId, "15", offset);
+                if (clickCount != SectionClickCount) return;
                 if (apiStatus != 200 || !(respond is GetVideosListDataObject result) || result.VideoList == null) Methods.DisplayReportResult(Activity, respond);
                 else
                 {
