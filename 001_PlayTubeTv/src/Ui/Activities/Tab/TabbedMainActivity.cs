@@ -487,8 +487,8 @@ namespace PlayTubeTv.Ui.Activities.Tab
             }
         }
 
-        // One delegate for PostDelayed and RemoveCallbacks, so that a second Back removes the
-        // pending reset.
+        // PostDelayed and RemoveCallbacks take this same method, so that the second Back removes
+        // the pending reset.
         private void ResetDoubleBackToExit()
         {
             DoubleBackToExitPressedOnce = false;
