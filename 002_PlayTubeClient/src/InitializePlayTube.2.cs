@@ -101,8 +101,8 @@ namespace PlayTubeClient
             public static string InitializePaystack => Type("initialize_paystack");
             public static string InitializeSecurionPayApi => Type("initialize_securionpay");
             // Its caller appends the video id.
-            public static string JPTQYaouae => Type("delete_video&video_id=");
-            public static string K93QapIBHd => Type("facebook_videos");
+            public static string DeleteVideoById => Type("delete_video&video_id=");
+            public static string FacebookVideos => Type("facebook_videos");
             public static string LikeActivity => Type("like_activity");
             public static string LikeDislikeVideos => Type("like_dislike_video");
             public static string LinkApi => Type("comment_actions");
@@ -135,22 +135,19 @@ namespace PlayTubeClient
             public static string TextRequestUrl => Type("text_request");
             public static string TransactionApi => Type("transaction");
             public static string TvLoginUrl => Type("tv_login");
-            public static string UDkQvwqiyc => Type("delete_history");
+            public static string DeleteHistory => Type("delete_history");
             public static string UpdateImageUrl => Type("update_image");
             public static string UserInteractions => Type("blocked_users");
-            public static string Vgw5NoOwM => Type("search_videos");
+            public static string SearchVideos => Type("search_videos");
             public static string VideoSchedule => Type("video_schedule");
             public static string VideosUrl => Type("get_videos");
             public static string VoucherApi => Type("voucher");
             public static string WatchLaterVideos => Type("watch_later");
-            public static string dsxQy5NmlQ => Type("change_password");
-            public static string hOsQILRDSc => Type("history_videos");
-            public static string jZU4MxrWE => Type("logout");
-            public static string pZuQQTnfFM => Type("delete_account");
-            public static string roTQr9DHS8 => Type("cashfree");
-            public static string sUsQJZEINh => Type("liked_videos");
-            public static string vbZQgVStUo => Type("watch_later_videos");
-            public static string wHVQSQiFab => Type("movies");
+            public static string ChangePassword => Type("change_password");
+            public static string DeleteAccount => Type("delete_account");
+            public static string LikedVideos => Type("liked_videos");
+            public static string WatchLaterVideosList => Type("watch_later_videos");
+            public static string Movies => Type("movies");
 
             // The calls of Client.WoWonderApi.
             public static string StockVideosUrl => Type("stock_videos");

@@ -52,7 +52,7 @@ namespace PlayTubeClient.RestCalls
                     });
                     // The request is passed to RetryAsync with a count of 4. The form content is
                     // created once and reused for every attempt.
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.dsxQy5NmlQ, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.ChangePassword, formContent), 4);
                     var json = await response.Content.ReadAsStringAsync();
 
                     // ReSharper disable once PossibleNullReferenceException 
@@ -108,7 +108,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("current_password", currentPassword),
                         new KeyValuePair<string, string>("server_key", StringHelper.GetUserKey(SessionInfo.Js))
                     });
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.pZuQQTnfFM, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.DeleteAccount, formContent), 4);
                     var json = await response.Content.ReadAsStringAsync();
 
                     // ReSharper disable once PossibleNullReferenceException
@@ -152,7 +152,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("access_token", global::PlayTubeClient.Current.AccessToken),
                         new KeyValuePair<string, string>("server_key", StringHelper.GetUserKey(SessionInfo.Js))
                     });
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.jZU4MxrWE, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(ApiEndpoints.Logout, formContent), 4);
                     string json = await response.Content.ReadAsStringAsync();
                     
                     // ReSharper disable once PossibleNullReferenceException

@@ -105,7 +105,7 @@ namespace PlayTubeClient.RestCalls
                     // The POST is handed to RetryAsync with a count of 4.
                     // This is the only call in this class that goes through RetryAsync and that
                     // posts to an ApiEndpoints address instead of QueryUrlString.
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.roTQr9DHS8, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CashFreeRequestUrl, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
                     var respondObject = JsonConvert.DeserializeObject<MessageObject>(respond);
                     if (respondObject?.Status == "success")

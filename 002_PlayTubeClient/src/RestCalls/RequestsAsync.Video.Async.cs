@@ -48,7 +48,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-821070473 >> 2 ^ -205353051), 62438), firstValue),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-2079288828 << 6 ^ 69587462), 63359), category),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1035086031 ^ -1303419350 ^ 1879302669), 57810), InitializePlayTube.StringHelper.GetUserKey(InAppBilling.AppCore.SessionInfo.Js)),
-                    })) hrm = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.hOsQILRDSc, formContent), 4);
+                    })) hrm = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.HistoryVideosUrl, formContent), 4);
 
                     // Parsing is moved onto the thread pool. Task.Run unwraps the inner task, so
                     // obj receives the tuple itself rather than a nested task.
@@ -100,7 +100,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~1150512750 ^ -1150434127), 63477), firstValue),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1136233850 ^ 1136187476), 61607), secondValue),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-423451117 >> 3 ^ -52902668), 62281), InitializePlayTube.StringHelper.GetUserKey(InAppBilling.AppCore.SessionInfo.Js)),
-                    })) hrm = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.sUsQJZEINh, formContent), 4);
+                    })) hrm = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LikedVideos, formContent), 4);
 
                     // Parsing runs on the thread pool, and the unwrapped result is stored in obj.
                     obj = await Task.Run(() => HttpClientProvider.ReadVideosListDataAsync(hrm));
@@ -153,7 +153,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1676664273 ^ -1676577369), 61192), fifthValue),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(1001481392 - 1576470458) ^ -574944406), 58409), sixthValue),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-716311240 << 4 ^ 1423836204), 57835), seventhValue),
-                    })) hrm = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.wHVQSQiFab, formContent), 4);
+                    })) hrm = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Movies, formContent), 4);
 
                     // Parsing is moved off the caller's context, and the task's tuple result is
                     // awaited into obj.

@@ -46,7 +46,7 @@ namespace PlayTubeClient.RestCalls
 
                     var formContent = new FormUrlEncodedContent(formFields);
 
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.UDkQvwqiyc, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.DeleteHistory, formContent), 4);
                     var respond = response;
                     return await Task.Run(async () =>
                     {
@@ -91,7 +91,7 @@ namespace PlayTubeClient.RestCalls
 
                     // videoId is appended to the endpoint path as it is, with no encoding. A null
                     // or empty id posts to the bare endpoint.
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.JPTQYaouae + videoId, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.DeleteVideoById + videoId, formContent), 4);
                     var json = await response.Content.ReadAsStringAsync();
                     var data = JsonConvert.DeserializeObject<MessageObject>(json);
                     // The status is read from the JSON body as a string, not from the HTTP code. A

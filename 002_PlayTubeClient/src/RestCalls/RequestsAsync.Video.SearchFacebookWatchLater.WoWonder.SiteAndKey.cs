@@ -52,7 +52,7 @@ namespace PlayTubeClient.RestCalls
 
                     // text is escaped and label and source are appended to the endpoint as they are
                     // given. The category, user id, access token and user key go in the form body.
-                    HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Vgw5NoOwM + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1375833538 ^ -1375794580), 61035) + Uri.EscapeDataString(text) + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1546783878 ^ 1546876142), 59120) + label + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-123820997 ^ -123741119), 57871) + source, formContent), 4);
+                    HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.SearchVideos + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1375833538 ^ -1375794580), 61035) + Uri.EscapeDataString(text) + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1546783878 ^ 1546876142), 59120) + label + StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-123820997 ^ -123741119), 57871) + source, formContent), 4);
                     relay.Response = response;
 
                     // The relay's parsing runs on a pool thread. Its own result, not a status
@@ -92,7 +92,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(2056573825 + 969976840) ^ -1268513229), 63563), type)
                     });
 
-                    HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.K93QapIBHd, formContent), 4);
+                    HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.FacebookVideos, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     // A body that is not JSON throws here and ends as a 404 with the parser's
@@ -147,7 +147,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-1987547964 - 362177000) ^ 1945334074), 62520), offset)
                     });
 
-                    HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.vbZQgVStUo, formContent), 4);
+                    HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.WatchLaterVideosList, formContent), 4);
                     string respond = await response.Content.ReadAsStringAsync();
 
                     // A successful body is returned as the typed WatchLaterVideosListObject. The
