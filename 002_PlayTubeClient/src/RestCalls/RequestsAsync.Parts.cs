@@ -18,14 +18,14 @@ namespace PlayTubeClient.RestCalls
         public static partial class Video
         {
             /// <summary>Reads a delete reply: MessageObject when its status is "200", else the server's error.</summary>
-            private static readonly Func<string, (int, object)> LoadVideoData = json =>
+            private static readonly Func<string, (int, object)> ReadDeleteReply = json =>
             {
                 var data = JsonConvert.DeserializeObject<MessageObject>(json);
                 return data?.Status == "200" ? (200, data) : (400, JsonConvert.DeserializeObject<ErrorObject>(json));
             };
 
             /// <summary>Reads a reply that came with HTTP 200; code tags the log entry of one that cannot be read.</summary>
-            private static (int, object) OAUTH_Manager_Resume(string json, Func<string, (int, object)> load, int code)
+            private static (int, object) ReadReply(string json, Func<string, (int, object)> load, int code)
             {
                 try
                 {
@@ -33,16 +33,16 @@ namespace PlayTubeClient.RestCalls
                 }
                 catch (Exception e)
                 {
-                    SessionHelper.LogException(e, nameof(OAUTH_Manager_Resume), "", code);
+                    SessionHelper.LogException(e, nameof(ReadReply), "", code);
                     return (404, e.Message);
                 }
             }
 
             /// <summary>Logs a reply that came with another HTTP status under name, then reads it.</summary>
-            private static (int, object) OAUTH_ERROR_Logs(string json, Func<string, (int, object)> load, string name)
+            private static (int, object) LogAndReadReply(string json, Func<string, (int, object)> load, string name)
             {
                 SessionHelper.LogException(new Exception(json), name);
-                return OAUTH_Manager_Resume(json, load, 0);
+                return ReadReply(json, load, 0);
             }
         }
 

@@ -47,15 +47,14 @@ namespace PlayTubeClient.RestCalls
                     var formContent = new FormUrlEncodedContent(formFields);
 
                     var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.DeleteHistory, formContent), 4);
-                    var respond = response;
                     return await Task.Run(async () =>
                     {
-                        // Only HTTP 200 goes to the resume handler. Every other status code goes
-                        // to the error-logging handler.
-                        return (int)respond.StatusCode switch
+                        // Only HTTP 200 goes to ReadReply. Every other status code goes
+                        // to LogAndReadReply.
+                        return (int)response.StatusCode switch
                         {
-                            200 => OAUTH_Manager_Resume(await respond.Content.ReadAsStringAsync(), LoadVideoData, 529),
-                            _ => OAUTH_ERROR_Logs(await respond.Content.ReadAsStringAsync(), LoadVideoData, "LoadVideoDataAsync")
+                            200 => ReadReply(await response.Content.ReadAsStringAsync(), ReadDeleteReply, 529),
+                            _ => LogAndReadReply(await response.Content.ReadAsStringAsync(), ReadDeleteReply, "LoadVideoDataAsync")
                         };
                     });
                 }
