@@ -18,7 +18,7 @@ namespace PlayTubeClient.RestCalls
             /// Reports an ad view with watched minutes and percent. The result is a status code
             /// with the parsed body, or 404 with the exception message when any step fails.
             /// </summary>
-            public static async Task<(int Code, object Data)> AddResponseAsync(string videoId, string min, string viewPercent)
+            public static async Task<(int Code, object Data)> AddViewAsync(string videoId, string min, string viewPercent)
             {
                 try
                 {
@@ -67,10 +67,10 @@ namespace PlayTubeClient.RestCalls
             }
 
             /// <summary>
-            /// Same flow as AddResponseAsync, but it posts a single duration field to the V2
+            /// Same flow as AddViewAsync, but it posts a single duration field to the V2
             /// endpoint instead of minutes and percent.
             /// </summary>
-            public static async Task<(int Code, object Data)> AddResponseV2Async(string videoId, string duration)
+            public static async Task<(int Code, object Data)> AddViewV2Async(string videoId, string duration)
             {
                 try
                 {

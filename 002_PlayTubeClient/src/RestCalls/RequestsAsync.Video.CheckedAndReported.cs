@@ -159,7 +159,7 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await GetAllMembershipsAsync(videoId, likeType);
+                    var (apiStatus, respond) = await LikeDislikeVideoAsync(videoId, likeType);
                     switch (apiStatus)
                     {
                         case 200 when respond is string result:
@@ -481,7 +481,7 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await VideoAddViewMoreTimeAsync(videoId);
+                    var (apiStatus, respond) = await AddToWatchLaterAsync(videoId);
                     switch (apiStatus)
                     {
                         case 200 when respond is MessageCodeObject result:
@@ -706,7 +706,7 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await GetVideosInfo(requestAction, videoId);
+                    var (apiStatus, respond) = await SetNotInterestedAsync(requestAction, videoId);
                     switch (apiStatus)
                     {
                         case 200 when respond is MessageObject result:
@@ -740,7 +740,7 @@ namespace PlayTubeClient.RestCalls
 
                 try
                 {
-                    var (apiStatus, respond) = await AddResponseV2Async(videoId, time);
+                    var (apiStatus, respond) = await AddViewV2Async(videoId, time);
                     switch (apiStatus)
                     {
                         case 200 when respond is ParseObject result:

@@ -22,7 +22,7 @@ namespace PlayTubeClient.RestCalls
             /// returned as an ErrorObject, and 404 means a thrown exception, returned as its
             /// message text.
             /// </summary>
-            public static async Task<(int apiStatus, object respond)> GetVideosInfo(bool dislike, string videoId)
+            public static async Task<(int apiStatus, object respond)> SetNotInterestedAsync(bool dislike, string videoId)
             {
                 try
                 {
@@ -47,16 +47,16 @@ namespace PlayTubeClient.RestCalls
                     // The POST is handed to RetryAsync, with 4 as its second argument.
                     var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.NotInterested, formContent), 4);
                     var json = await response.Content.ReadAsStringAsync();
-                    var userInfoData = Newtonsoft.Json.JsonConvert.DeserializeObject<MessageObject>(json);
+                    var data = Newtonsoft.Json.JsonConvert.DeserializeObject<MessageObject>(json);
                     // The null-conditional check covers a body of "null" or an empty body, which
                     // deserialize to null and so fall through to the error branch.
-                    if (userInfoData?.Status == "200")
+                    if (data?.Status == "200")
                     {
                         // The licence is checked again after the network wait, so a success reply
                         // is still refused if the licence state changed during the request.
                         if (!SessionHelper.BillingState.IsLicensed)
                             throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
-                        return (Api_status: 200, Respond: userInfoData);
+                        return (Api_status: 200, Respond: data);
                     }
                      
                     // The same body is parsed a second time as an error shape. If this throws, the
@@ -75,9 +75,9 @@ namespace PlayTubeClient.RestCalls
 
             /// <summary>
             /// Adds a video to a list by sending action "add". It uses the same three status codes
-            /// as GetVideosInfo, with MessageCodeObject as the success shape.
+            /// as SetNotInterestedAsync, with MessageCodeObject as the success shape.
             /// </summary>
-            public static async Task<(int apiStatus, object respond)> VideoAddViewMoreTimeAsync(string videoId)
+            public static async Task<(int apiStatus, object respond)> AddToWatchLaterAsync(string videoId)
             {
                 try
                 {
@@ -97,12 +97,12 @@ namespace PlayTubeClient.RestCalls
 
                     var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.WatchLaterVideos, formContent), 4);
                     var json = await response.Content.ReadAsStringAsync();
-                    var userInfoData = Newtonsoft.Json.JsonConvert.DeserializeObject<MessageCodeObject>(json);
-                    if (userInfoData?.Status == "200")
+                    var data = Newtonsoft.Json.JsonConvert.DeserializeObject<MessageCodeObject>(json);
+                    if (data?.Status == "200")
                     {
                         if (!SessionHelper.BillingState.IsLicensed)
                             throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
-                        return (Api_status: 200, Respond: userInfoData);
+                        return (Api_status: 200, Respond: data);
                     }
                     else
                     {
@@ -122,7 +122,7 @@ namespace PlayTubeClient.RestCalls
             /// a parsed object. Callers must branch on the status before casting the reply, since
             /// it can be a string, an ErrorObject or an exception message.
             /// </summary>
-            public static async Task<(int apiStatus, object respond)> GetAllMembershipsAsync(string videoId, string type)
+            public static async Task<(int apiStatus, object respond)> LikeDislikeVideoAsync(string videoId, string type)
             {
                 try
                 {
@@ -145,8 +145,8 @@ namespace PlayTubeClient.RestCalls
                     // The indexer throws KeyNotFoundException when the reply has no "status" key,
                     // and a "null" body makes the dictionary null. Both cases end in the 404
                     // branch. ToString lets a numeric 200 and a string "200" compare the same.
-                    var userInfoData = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(json)["status"]?.ToString();
-                    if (userInfoData == "200")
+                    var status = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(json)["status"]?.ToString();
+                    if (status == "200")
                     {
                         if (!SessionHelper.BillingState.IsLicensed)
                             throw new Exception(InitializePlayTube.StringHelper.BinaryD(Application.Context.GetText(Resource.String.Lbl_something_went_wrong)));
