@@ -20,7 +20,7 @@ namespace PlayTubeClient.RestCalls
             //########## FUNCTION : VIDEO SECTION ##########
             //#################################################
 
-            public static async Task<(int Code, dynamic Data)> FetchHistoryVideosAsync(string firstValue, string category) // Function To Get History Videos
+            public static async Task<(int Code, dynamic Data)> FetchHistoryVideosAsync(string limit, string offset) // Function To Get History Videos
             {
                 // The response is declared outside the using block so it stays usable after the
                 // form content is disposed; it stays null if any step before the POST throws.
@@ -45,8 +45,8 @@ namespace PlayTubeClient.RestCalls
                     {
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(828798402 ^ 828843810), 62527), InitializePlayTube.UserId),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1332544777 ^ 1332500475), 63115), Current.AccessToken),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-821070473 >> 2 ^ -205353051), 62438), firstValue),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-2079288828 << 6 ^ 69587462), 63359), category),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-821070473 >> 2 ^ -205353051), 62438), limit),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-2079288828 << 6 ^ 69587462), 63359), offset),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1035086031 ^ -1303419350 ^ 1879302669), 57810), InitializePlayTube.StringHelper.GetUserKey(InAppBilling.AppCore.SessionInfo.Js)),
                     })) hrm = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.HistoryVideosUrl, formContent), 4);
 
@@ -71,10 +71,10 @@ namespace PlayTubeClient.RestCalls
 
             /// <summary>
             /// Fetches the user's liked videos. It sends the same five form fields as
-            /// FetchHistoryVideosAsync, in the same order, to a different endpoint, with firstValue
-            /// and secondValue passed through unchanged.
+            /// FetchHistoryVideosAsync, in the same order, to a different endpoint, with limit
+            /// and offset passed through unchanged.
             /// </summary>
-            public static async Task<(int Code, dynamic Data)> FetchLikedVideosAsync(string firstValue, string secondValue) // Function To Get Liked Videos
+            public static async Task<(int Code, dynamic Data)> FetchLikedVideosAsync(string limit, string offset) // Function To Get Liked Videos
             {
                 // The same pattern as FetchHistoryVideosAsync: the response is kept outside the
                 // using block and is null until the POST completes.
@@ -97,8 +97,8 @@ namespace PlayTubeClient.RestCalls
                     {
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-782917927 - -372296032) ^ -410567375), 63711), InitializePlayTube.UserId),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(500697833 - 80218166) ^ 420566953), 58582), Current.AccessToken),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~1150512750 ^ -1150434127), 63477), firstValue),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1136233850 ^ 1136187476), 61607), secondValue),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~1150512750 ^ -1150434127), 63477), limit),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1136233850 ^ 1136187476), 61607), offset),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-423451117 >> 3 ^ -52902668), 62281), InitializePlayTube.StringHelper.GetUserKey(InAppBilling.AppCore.SessionInfo.Js)),
                     })) hrm = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LikedVideos, formContent), 4);
 
@@ -122,7 +122,7 @@ namespace PlayTubeClient.RestCalls
             /// parameter order. Unlike the other two calls, the user key is the first field rather
             /// than the last. FormUrlEncodedContent keeps the order in which the pairs are listed.
             /// </summary>
-            public static async Task<(int Code, dynamic Data)> FetchMoviesAsync(string firstValue, string secondValue, string thirdValue, string fourthValue, string fifthValue, string sixthValue, string seventhValue) // Function To Get Movies
+            public static async Task<(int Code, dynamic Data)> FetchMoviesAsync(string limit, string offset, string keyword, string country, string category, string rating, string release) // Function To Get Movies
             {
                 // Stays null if the licence or token check throws before the POST is made.
                 HttpResponseMessage hrm = null;
@@ -146,13 +146,13 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(2094781352 ^ -1628397253 ^ -500554361), 59909), InitializePlayTube.StringHelper.GetUserKey(InAppBilling.AppCore.SessionInfo.Js)),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-30932979 ^ -30845151), 63680), InitializePlayTube.UserId),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(1286984996 ^ 1286898202), 60443), Current.AccessToken),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~-1060527645 ^ 1060571480), 61090), firstValue),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-460149061 ^ -460064279), 61136), secondValue),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(114969791 ^ 115022811), 61856), thirdValue),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-716311240 << 4 ^ 1423836406), 58647), fourthValue),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1676664273 ^ -1676577369), 61192), fifthValue),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(1001481392 - 1576470458) ^ -574944406), 58409), sixthValue),
-                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-716311240 << 4 ^ 1423836204), 57835), seventhValue),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(~-1060527645 ^ 1060571480), 61090), limit),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-460149061 ^ -460064279), 61136), offset),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(114969791 ^ 115022811), 61856), keyword),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-716311240 << 4 ^ 1423836406), 58647), country),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1676664273 ^ -1676577369), 61192), category),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(1001481392 - 1576470458) ^ -574944406), 58409), rating),
+                        new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-716311240 << 4 ^ 1423836204), 57835), release),
                     })) hrm = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.Movies, formContent), 4);
 
                     // Parsing is moved off the caller's context, and the task's tuple result is

@@ -15,11 +15,11 @@ namespace PlayTubeClient.RestCalls
     public static partial class Video
     {
       /// <summary>
-      /// Fetches one video's details; Argument2 is appended straight after the endpoint name in the
+      /// Fetches one video's details; suffix is appended straight after the endpoint name in the
       /// URL. Returns 200 with the parsed details, 400 with the server's error object, or 404 with
       /// an exception message.
       /// </summary>
-      public static async Task<(int code, object response)> GetVideo(string Argument1, string Argument2)
+      public static async Task<(int code, object response)> GetVideo(string videoId, string suffix)
       {
         try
         {
@@ -39,10 +39,10 @@ namespace PlayTubeClient.RestCalls
             new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
             new KeyValuePair<string, string>("access_token", Current.AccessToken),
             new KeyValuePair<string, string>("hash", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
-            new KeyValuePair<string, string>("video_id", Argument1),
+            new KeyValuePair<string, string>("video_id", videoId),
           });
 
-          HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiRequestUrl + "get-video-details" + Argument2, formContent), 4);
+          HttpResponseMessage response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ApiRequestUrl + "get-video-details" + suffix, formContent), 4);
 
           // 2. Get the response we need to deserialize to JSON.
           string responseString = await response.Content.ReadAsStringAsync();
