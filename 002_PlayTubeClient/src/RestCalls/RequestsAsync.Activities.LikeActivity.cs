@@ -60,7 +60,7 @@ namespace PlayTubeClient.RestCalls
                     // ErrorObject.
                     switch (dataObject?.Status)
                     {
-                        case WoWonder.ValidationHosts.TrueString:
+                        case ApiStatus.TextOk:
                             return (200, dataObject);
                         default:
                             var error = JsonConvert.DeserializeObject<ErrorObject>(sourceInfo);

@@ -45,7 +45,7 @@ namespace PlayTubeClient.RestCalls
                 var dataObject = JsonConvert.DeserializeObject<ArticleObject>(result);
                 switch (dataObject?.Status)
                 {
-                    case WoWonder.ValidationHosts.TrueString:
+                    case ApiStatus.TextOk:
                         return (200, dataObject);
                     default:
                         var error = JsonConvert.DeserializeObject<ErrorObject>(result);
@@ -97,7 +97,7 @@ namespace PlayTubeClient.RestCalls
                 var dataObject = JsonConvert.DeserializeObject<ArticleCommentObject>(result);
                 switch (dataObject?.Status)
                 {
-                    case WoWonder.ValidationHosts.TrueString:
+                    case ApiStatus.TextOk:
                         return (200, dataObject);
                     default:
                         var error = JsonConvert.DeserializeObject<ErrorObject>(result);
@@ -144,7 +144,7 @@ namespace PlayTubeClient.RestCalls
 				    var dataObject = JsonConvert.DeserializeObject<MessageIdObject>(result);
 				    switch (dataObject?.Status)
 				    {
-					    case WoWonder.ValidationHosts.TrueString:
+					    case ApiStatus.TextOk:
 						    return (200, dataObject);
 					    default:
 						    var error = JsonConvert.DeserializeObject<ErrorObject>(result);
@@ -189,7 +189,7 @@ namespace PlayTubeClient.RestCalls
                 var dataObject = JsonConvert.DeserializeObject<MessageIdObject>(result);
                 switch (dataObject?.Status)
                 {
-                    case WoWonder.ValidationHosts.TrueString:
+                    case ApiStatus.TextOk:
                         return (200, dataObject);
                     default:
                         var error = JsonConvert.DeserializeObject<ErrorObject>(result);

@@ -51,14 +51,5 @@ namespace PlayTubeClient.RestCalls
             /// <summary>The purchase type of the in-app calls.</summary>
             private const string IapType = "google_play";
         }
-
-        public static partial class WoWonder
-        {
-            public static class ValidationHosts
-            {
-                /// <summary>The status of a successful reply.</summary>
-                public const string TrueString = "200";
-            }
-        }
     }
 }
