@@ -22,7 +22,7 @@ namespace PlayTubeClient.RestCalls
         {
           // The relay is created before the checks but only receives a response once the post
           // succeeds.
-          var relay = new ResponseRelayThree();
+          var relay = new RecommendedVideosRelay();
 
           if (!SessionHelper.BillingState.IsLicensed)
           {

@@ -32,7 +32,7 @@ namespace PlayTubeClient.RestCalls
                 {
                     // The relay is created before the checks but only receives the response once
                     // the POST completes, so it never sees a partial state.
-                    var relay = new ResponseRelayEleven();
+                    var relay = new SearchVideosRelay();
                     // The licence check runs first, so an unlicensed session never builds a
                     // request or touches the access token.
                     if (!SessionHelper.BillingState.IsLicensed)

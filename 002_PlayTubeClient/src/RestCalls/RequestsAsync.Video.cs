@@ -76,13 +76,13 @@ namespace PlayTubeClient.RestCalls
 
             /// <summary>
             /// Same status and result contract as GetVideosAsync, but parsing is left to
-            /// ResponseRelayTwelve.
+            /// CategoryVideosRelay.
             /// </summary>
             public static async Task<(int apiStatus, object result)> FetchVideosByCategoryAsync(string categoryId, string type, string offset, string limit)
             {
                 try
                 {
-                    var relay = new ResponseRelayTwelve();
+                    var relay = new CategoryVideosRelay();
 
                     if (!SessionHelper.BillingState.IsLicensed) throw new Exception(InitializePlayTube.StringHelper.BinaryD(AppResources.Text_CheckInternt));
 
@@ -124,7 +124,7 @@ namespace PlayTubeClient.RestCalls
             {
                 try
                 {
-                    var relay = new ResponseRelayThirteen();
+                    var relay = new ChannelVideosRelay();
 
                     if (!SessionHelper.BillingState.IsLicensed) throw new Exception(InitializePlayTube.StringHelper.BinaryD(AppResources.Text_CheckInternt));
 

@@ -50,7 +50,7 @@ namespace PlayTubeClient.RestCalls
     }
 
     /// <summary>Reads a recommended-videos reply.</summary>
-    public class ResponseRelayThree
+    public class RecommendedVideosRelay
     {
         public HttpResponseMessage Response { get; set; }
 
@@ -58,7 +58,7 @@ namespace PlayTubeClient.RestCalls
     }
 
     /// <summary>Reads a search reply.</summary>
-    public class ResponseRelayEleven
+    public class SearchVideosRelay
     {
         public HttpResponseMessage Response { get; set; }
 
@@ -66,7 +66,7 @@ namespace PlayTubeClient.RestCalls
     }
 
     /// <summary>Reads a category-videos reply.</summary>
-    public class ResponseRelayTwelve
+    public class CategoryVideosRelay
     {
         public HttpResponseMessage Response { get; set; }
 
@@ -74,7 +74,7 @@ namespace PlayTubeClient.RestCalls
     }
 
     /// <summary>Reads a channel-videos reply.</summary>
-    public class ResponseRelayThirteen
+    public class ChannelVideosRelay
     {
         public HttpResponseMessage Response { get; set; }
 
