@@ -44,7 +44,7 @@ namespace PlayTubeClient.RestCalls
 
                     // Up to 4 attempts are made. The lambda builds a new PostAsync call each time
                     // it is invoked, and every call posts the same formUrl instance.
-                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(Technical.GetActivities, formUrl), 4);
+                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(ActivityUrls.GetActivities, formUrl), 4);
 
                     // The body is read once and kept in rp, so the same text can be parsed both as
                     // the success type and as the error type.
@@ -92,8 +92,8 @@ namespace PlayTubeClient.RestCalls
 
                     });
                     // This uses the same four-attempt retry and the same payload shape as
-                    // LikeActivityAsync, only against Technical.DisLikeActivity.
-                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(Technical.DisLikeActivity, formUrl) ,4);
+                    // LikeActivityAsync, only against ActivityUrls.DisLikeActivity.
+                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(ActivityUrls.DisLikeActivity, formUrl) ,4);
                     var respond = DeserializeObject<MessageIdObject>(await response.Content.ReadAsStringAsync());
                     if (respond?.Status == ApiStatusCodes.API_STATUS_200_OK.ToString())
                         return (ApiStatusCodes.API_STATUS_200_OK, respond);
@@ -129,7 +129,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(nameof(offset).ToLower(), offset),
 
                     });
-                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(Technical.GetReply, formUrl) ,4);
+                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(ActivityUrls.GetReply, formUrl) ,4);
                     var rp = await response.Content.ReadAsStringAsync();
                     // On success the reply list comes back as a ReplyObject. Any other outcome
                     // follows the shared 400/404 pattern.
@@ -166,7 +166,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(nameof(limit).ToLower(), limit),
                         new KeyValuePair<string, string>(nameof(offset).ToLower(), offset),
                     });
-                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(Technical.GetActivComments, formUrl), 4);
+                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(ActivityUrls.GetActivityComments, formUrl), 4);
                     var rp = await response.Content.ReadAsStringAsync();
                     // Comments are returned as a CommentsObject. Its Status decides between the
                     // success and error branches.
@@ -204,7 +204,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(nameof(commentId).ToLower(), commentId),
                         new KeyValuePair<string, string>(nameof(newText).ToLower(), newText),
                     });
-                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(Technical.EditCommentActivity, formUrl), 4);
+                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(ActivityUrls.EditCommentActivity, formUrl), 4);
 
                     var respond = DeserializeObject<MessageIdObject>(await response.Content.ReadAsStringAsync());
                     // The explicit null test is equivalent to the ?. check used elsewhere. A null
@@ -238,7 +238,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(Current.AccessToken, StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>(nameof(commentId).ToLower(), commentId),
                     });
-                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(Technical.DeleteCommentActivity, formUrl), 4);
+                    var response = await ApiRequest.MaxRetryAsync(() => client.PostAsync(ActivityUrls.DeleteCommentActivity, formUrl), 4);
 
                     var respond = DeserializeObject<MessageIdObject>(await response.Content.ReadAsStringAsync());
                     if (respond != null && respond.Status == ApiStatusCodes.API_STATUS_200_OK.ToString())

@@ -18,12 +18,12 @@ namespace PlayTubeClient.RestCalls
         public const string ApiV5ArticleAddReply = "/api/v1.0/?type=add_article_reply";
     }
 
-    public static class Technical
+    public static class ActivityUrls
     {
         public static string GetActivities => InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=get_activities");
         public static string DisLikeActivity => InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=dislike_activity");
         public static string GetReply => InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=get_activity_replies");
-        public static string GetActivComments => InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=get_activity_comments");
+        public static string GetActivityComments => InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=get_activity_comments");
         public static string EditCommentActivity => InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=edit_activity_comment");
         public static string DeleteCommentActivity => InitializePlayTube.ApiEndpoints.Url("/api/v1.0/?type=delete_activity_comment");
     }
