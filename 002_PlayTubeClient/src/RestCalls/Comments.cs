@@ -36,7 +36,7 @@ namespace PlayTubeClient.RestCalls
                     // One endpoint serves both actions, and the "type" field selects which one
                     // runs.
                     string apiRequestText = like ? "like_comment" : "dislike_comment";
-                    var formContent3 = new FormUrlEncodedContent(new[]
+                    var formContent = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("app_name", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
@@ -46,7 +46,7 @@ namespace PlayTubeClient.RestCalls
                     });
                     // The same LinkApi endpoint is shared by every call in this class. The request
                     // must be POSTed as a form with the "type" field set.
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LinkApi, formContent3), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LinkApi, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     // Like and dislike answers are parsed into different types, so Response holds
@@ -98,7 +98,7 @@ namespace PlayTubeClient.RestCalls
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD("check_details2"));
 
-                    var formContent3 = new FormUrlEncodedContent(new[]
+                    var formContent = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
@@ -106,7 +106,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("comment_id", commentId),
                         new KeyValuePair<string, string>("app_name", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                     });
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LinkApi, formContent3), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LinkApi, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(respond);
@@ -144,7 +144,7 @@ namespace PlayTubeClient.RestCalls
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD("check_details2"));
 
-                    var formContent3 = new FormUrlEncodedContent(new[]
+                    var formContent = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
@@ -152,7 +152,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("comment_id", commentId),
                         new KeyValuePair<string, string>("app_name", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                     });
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LinkApi, formContent3), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LinkApi, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(respond);

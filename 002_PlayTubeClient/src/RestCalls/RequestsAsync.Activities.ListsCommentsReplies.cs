@@ -59,10 +59,10 @@ namespace PlayTubeClient.RestCalls
                         return (200, respond);
 
                     // The same raw text is parsed a second time as an error object. If the server
-                    // sent no usable error body, respond2 may be null, so callers must not assume
+                    // sent no usable error body, error may be null, so callers must not assume
                     // the 400 case always carries an ErrorObject.
-                    var respond2 = JsonConvert.DeserializeObject<ErrorObject>(res);
-                    return (400, respond2);
+                    var error = JsonConvert.DeserializeObject<ErrorObject>(res);
+                    return (400, error);
                 }
                 catch (Exception e)
                 {
@@ -106,8 +106,8 @@ namespace PlayTubeClient.RestCalls
                     if (respond?.Status == "200")
                         return (200, respond);
 
-                    var respond2 = JsonConvert.DeserializeObject<ErrorObject>(res);
-                    return (400, respond2);
+                    var error = JsonConvert.DeserializeObject<ErrorObject>(res);
+                    return (400, error);
                 }
                 catch (Exception e)
                 {
@@ -148,8 +148,8 @@ namespace PlayTubeClient.RestCalls
                     if (respond?.Status == "200")
                         return (200, respond);
 
-                    var respond2 = JsonConvert.DeserializeObject<ErrorObject>(res);
-                    return (400, respond2);
+                    var error = JsonConvert.DeserializeObject<ErrorObject>(res);
+                    return (400, error);
                 }
                 catch (Exception e)
                 {

@@ -36,7 +36,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The form carries the user's credentials alongside the request field; the
                     // service matches user_id, consent and hash together.
-                    var client = new FormUrlEncodedContent(new[]
+                    var formContent = new FormUrlEncodedContent(new[]
                     {
                     new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                     new KeyValuePair<string, string>("consent", Current.AccessToken),
@@ -47,7 +47,7 @@ namespace PlayTubeClient.RestCalls
 
                     // The POST is wrapped by RetryAsync with a count of 4; if every attempt fails,
                     // the exception is caught below and returned as 404.
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReactionActivity, client), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReactionActivity, formContent), 4);
                     var res = await response.Content.ReadAsStringAsync();
 
                     // An empty body deserializes to null, so data is null and the call falls
@@ -80,7 +80,7 @@ namespace PlayTubeClient.RestCalls
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD("PLACEHOLDER_NOT_SIGNED_IN"));
 
-                    var client = new FormUrlEncodedContent(new[]
+                    var formContent = new FormUrlEncodedContent(new[]
                     {
                     new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                     new KeyValuePair<string, string>("consent", Current.AccessToken),
@@ -89,7 +89,7 @@ namespace PlayTubeClient.RestCalls
                     new KeyValuePair<string, string>("video_id", commentId)
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReactionActivity, client), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReactionActivity, formContent), 4);
                     var res = await response.Content.ReadAsStringAsync();
 
                     // A successful reply is returned as LikeActivityObject, so callers must cast
@@ -108,7 +108,7 @@ namespace PlayTubeClient.RestCalls
             /// Returns the same codes as the other calls; the two arguments are sent as the "type"
             /// and "text" form fields.
             /// </summary>
-            public static async Task<(int ApiStatus, object ConnectData)> ReportActivity(string videoId, string commentId)
+            public static async Task<(int ApiStatus, object ConnectData)> ReportActivity(string videoId, string text)
             {
                 try
                 {
@@ -118,17 +118,17 @@ namespace PlayTubeClient.RestCalls
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(InitializePlayTube.StringHelper.BinaryD("PLACEHOLDER_NOT_SIGNED_IN"));
 
-                    var client = new FormUrlEncodedContent(new[]
+                    var formContent = new FormUrlEncodedContent(new[]
                     {
                     new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                     new KeyValuePair<string, string>("consent", Current.AccessToken),
                     new KeyValuePair<string, string>("hash", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                     new KeyValuePair<string, string>("ver", GlobalClass.ApplicationVersion),
                     new KeyValuePair<string, string>("type", videoId),
-                    new KeyValuePair<string, string>("text", commentId)
+                    new KeyValuePair<string, string>("text", text)
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReportPost, client), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.ReportPost, formContent), 4);
                     var res = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(res);

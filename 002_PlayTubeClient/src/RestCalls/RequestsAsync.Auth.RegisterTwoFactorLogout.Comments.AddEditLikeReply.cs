@@ -219,8 +219,8 @@ namespace PlayTubeClient.RestCalls
 
                     // An untyped parse first checks that the body deserializes to something; a
                     // body such as "null" gives null and goes to the ErrorObject branch.
-                    var jsonSerializer = JsonConvert.DeserializeObject(respond);
-                    if (jsonSerializer != null)
+                    var parsed = JsonConvert.DeserializeObject(respond);
+                    if (parsed != null)
                     {
                         var data = JsonConvert.DeserializeObject<AddCommentObject>(respond);
                         // A non-success status returns the bare error text string, not the object,
@@ -267,8 +267,8 @@ namespace PlayTubeClient.RestCalls
                     var response = await RestClient.MakeApiRequest(InitializePlayTube.WoWonderAPi.RequestJsonUrlBuilder.EditComment, formContent);
                     string respond = await response.Content.ReadAsStringAsync();
 
-                    var jsonSerializer = JsonConvert.DeserializeObject(respond);
-                    if (jsonSerializer != null)
+                    var parsed = JsonConvert.DeserializeObject(respond);
+                    if (parsed != null)
                     {
                         var data = JsonConvert.DeserializeObject<EditCommentObject>(respond);
                         return data?.ApiStatus switch
@@ -330,8 +330,8 @@ namespace PlayTubeClient.RestCalls
                     var response = await RestClient.MakeApiRequest(InitializePlayTube.WoWonderAPi.RequestJsonUrlBuilder.AddLikeOrDislikeComment, formContent);
                     string respond = await response.Content.ReadAsStringAsync();
 
-                    var jsonSerializer = JsonConvert.DeserializeObject(respond);
-                    if (jsonSerializer != null)
+                    var parsed = JsonConvert.DeserializeObject(respond);
+                    if (parsed != null)
                     {
                         var data = JsonConvert.DeserializeObject<AddLikeOrDislikeCommentObject>(respond);
                         return data?.ApiStatus switch
@@ -392,8 +392,8 @@ namespace PlayTubeClient.RestCalls
                     var response = await RestClient.MakeApiRequest(InitializePlayTube.WoWonderAPi.RequestJsonUrlBuilder.AddLikeOrDislikeCommentReply, formContent);
                     string respond = await response.Content.ReadAsStringAsync();
 
-                    var jsonSerializer = JsonConvert.DeserializeObject(respond);
-                    if (jsonSerializer != null)
+                    var parsed = JsonConvert.DeserializeObject(respond);
+                    if (parsed != null)
                     {
                         var data = JsonConvert.DeserializeObject<AddLikeOrDislikeCommentObject>(respond);
                         return data?.ApiStatus switch
@@ -440,8 +440,8 @@ namespace PlayTubeClient.RestCalls
                     var response = await RestClient.MakeApiRequest(InitializePlayTube.WoWonderAPi.RequestJsonUrlBuilder.ReplyVideoComments, formContent);
                     string respond = await response.Content.ReadAsStringAsync();
 
-                    var jsonSerializer = JsonConvert.DeserializeObject(respond);
-                    if (jsonSerializer != null)
+                    var parsed = JsonConvert.DeserializeObject(respond);
+                    if (parsed != null)
                     {
                         var data = JsonConvert.DeserializeObject<AddReplyVideoCommentObject>(respond);
                         return data?.ApiStatus switch
@@ -489,8 +489,8 @@ namespace PlayTubeClient.RestCalls
                     var response = await RestClient.MakeApiRequest(InitializePlayTube.WoWonderAPi.RequestJsonUrlBuilder.EditCommentReply, formContent);
                     string respond = await response.Content.ReadAsStringAsync();
 
-                    var jsonSerializer = JsonConvert.DeserializeObject(respond);
-                    if (jsonSerializer != null)
+                    var parsed = JsonConvert.DeserializeObject(respond);
+                    if (parsed != null)
                     {
                         // Reusing the reply-creation type means a change to its fields affects
                         // both adding and editing replies.

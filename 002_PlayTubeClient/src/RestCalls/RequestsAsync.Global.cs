@@ -57,14 +57,14 @@ public static partial class RequestsAsync
 
                 // Both parses read the same body text. A null body or an unmatched status falls
                 // through to the error parse, so the 400 payload can itself be null.
-                var dataobject2 = JsonConvert.DeserializeObject<GetChannelInfoObject>(responseString);
-                if (dataobject2?.Status == StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-123820997 ^ -123831861), 58232))
+                var data = JsonConvert.DeserializeObject<GetChannelInfoObject>(responseString);
+                if (data?.Status == StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-123820997 ^ -123831861), 58232))
                 {
-                    return (200, dataobject2);
+                    return (200, data);
                 }
 
-                var errorObject2 = JsonConvert.DeserializeObject<ErrorObject>(responseString);
-                return (400, errorObject2);
+                var error = JsonConvert.DeserializeObject<ErrorObject>(responseString);
+                return (400, error);
             }
             catch (Exception e)
             {
@@ -109,14 +109,14 @@ public static partial class RequestsAsync
                 var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.FetchSessionsUrl, values), 4);
                 var responseString = await response.Content.ReadAsStringAsync();
 
-                var dataobject2 = JsonConvert.DeserializeObject<FetchSessionsObject>(responseString);
-                if (dataobject2?.Status == StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1274912689 >> 5 ^ -39783676), 60322))
+                var data = JsonConvert.DeserializeObject<FetchSessionsObject>(responseString);
+                if (data?.Status == StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-1274912689 >> 5 ^ -39783676), 60322))
                 {
-                    return (200, dataobject2);
+                    return (200, data);
                 }
 
-                var errorObject2 = JsonConvert.DeserializeObject<ErrorObject>(responseString);
-                return (400, errorObject2);
+                var error = JsonConvert.DeserializeObject<ErrorObject>(responseString);
+                return (400, error);
             }
             catch (Exception e)
             {
@@ -161,14 +161,14 @@ public static partial class RequestsAsync
 
                 // Success depends only on the parsed Status string, not on the HTTP status code,
                 // which is never inspected.
-                var dataobject2 = JsonConvert.DeserializeObject<MessageObject>(responseString);
-                if (dataobject2?.Status == StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-(1075161408)) ^ -1075123016), 60530))
+                var data = JsonConvert.DeserializeObject<MessageObject>(responseString);
+                if (data?.Status == StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-(1075161408)) ^ -1075123016), 60530))
                 {
-                    return (200, dataobject2);
+                    return (200, data);
                 }
 
-                var errorObject2 = JsonConvert.DeserializeObject<ErrorObject>(responseString);
-                return (400, errorObject2);
+                var error = JsonConvert.DeserializeObject<ErrorObject>(responseString);
+                return (400, error);
             }
             catch (Exception e)
             {

@@ -31,7 +31,7 @@ namespace PlayTubeClient.RestCalls
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(Current.Settings.AuthenticationFailedNotice);
 
-                    var client = new FormUrlEncodedContent(new[]
+                    var formContent = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
@@ -39,7 +39,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("server_key", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.DELETE_PLAYLIST, client), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.DELETE_PLAYLIST, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
                     var data = JsonConvert.DeserializeObject<MessageObject>(respond);
                     // The null-conditional covers a body of "null", which deserializes to null and
@@ -71,7 +71,7 @@ namespace PlayTubeClient.RestCalls
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                         throw new Exception(Current.Settings.AuthenticationFailedNotice);
 
-                    var client = new FormUrlEncodedContent(new[]
+                    var formContent = new FormUrlEncodedContent(new[]
                     {
                         new KeyValuePair<string, string>("user_id", InitializePlayTube.UserId),
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
@@ -81,7 +81,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("server_key", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.GET_VIDEOS, client), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.GET_VIDEOS, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
                     // This endpoint reports success under api_status, not status as the playlist
                     // edit reply does.

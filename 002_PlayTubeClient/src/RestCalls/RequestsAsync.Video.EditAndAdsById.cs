@@ -81,17 +81,17 @@ namespace PlayTubeClient.RestCalls
                             return request;
                         }
 
-                        using var sendAsync = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().SendAsync(NewRequest()), 4);
-                        var responseString = await sendAsync.Content.ReadAsStringAsync();
+                        using var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().SendAsync(NewRequest()), 4);
+                        var responseString = await response.Content.ReadAsStringAsync();
 
-                        var errorMessageObject = JsonConvert.DeserializeObject<MessageObject>(responseString);
-                        if (errorMessageObject?.Status == "200")
+                        var messageObject = JsonConvert.DeserializeObject<MessageObject>(responseString);
+                        if (messageObject?.Status == "200")
                         {
                             // The licence is checked again after the reply, so a licence lost
                             // during the request still turns a success into the exception path.
                             if (!SessionHelper.BillingState.IsLicensed) throw new Exception(InitializePlayTube.StringHelper.BinaryD(API_Request.Error6));
 
-                            return (200, errorMessageObject);
+                            return (200, messageObject);
                         } 
 
                         // Any reply whose status is not "200", including one that failed to parse
@@ -107,12 +107,12 @@ namespace PlayTubeClient.RestCalls
                         var responseString = await response.Content.ReadAsStringAsync();
 
                         // Validate Code Api's
-                        var errorMessageObject = JsonConvert.DeserializeObject<MessageObject>(responseString);
-                        if (errorMessageObject?.Status == "200")
+                        var messageObject = JsonConvert.DeserializeObject<MessageObject>(responseString);
+                        if (messageObject?.Status == "200")
                         {
                             if (!SessionHelper.BillingState.IsLicensed) throw new Exception(InitializePlayTube.StringHelper.BinaryD(API_Request.Error6));
 
-                            return (200, errorMessageObject);
+                            return (200, messageObject);
                         }
                         
                         var error = JsonConvert.DeserializeObject<ErrorObject>(responseString);

@@ -48,9 +48,9 @@ public static partial class RequestsAsync
                 var formContent = new FormUrlEncodedContent(postData);
                 // The post goes through RetryAsync with a count of 4. Stopping a broadcast and
                 // uploading a thumbnail post once without it.
-                var responseString = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, formContent), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, formContent), 4);
                 
-                var responseData = await responseString.Content.ReadAsStringAsync();
+                var responseData = await response.Content.ReadAsStringAsync();
 
                 // Status is compared as the string "200". A body that deserializes to null, or
                 // carries any other status, falls through to the error path.
@@ -140,9 +140,9 @@ public static partial class RequestsAsync
                 }
                 
                 var formContent = new FormUrlEncodedContent(postData);
-                var responseString = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, formContent), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, formContent), 4);
                 
-                var responseData = await responseString.Content.ReadAsStringAsync();
+                var responseData = await response.Content.ReadAsStringAsync();
 
                 // A successful reply is parsed as CheckLiveCommentsObject, while failures reuse
                 // the shared ErrorObject shape.
@@ -203,8 +203,8 @@ public static partial class RequestsAsync
                  
                 // ConfigureAwait(false) means the code after this await may resume off the calling
                 // thread, so nothing below it should touch UI state.
-                var responseString = await HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, postData).ConfigureAwait(false);
-                var responseData = await responseString.Content.ReadAsStringAsync().ConfigureAwait(false);
+                var response = await HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, postData).ConfigureAwait(false);
+                var responseData = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 
                 var createLiveObject = Newtonsoft.Json.JsonConvert.DeserializeObject<Classes.Live.CreateLiveObject>(responseData);
                 if (createLiveObject?.Status == "200")
@@ -260,9 +260,9 @@ public static partial class RequestsAsync
                 };
 
                 var formContent = new FormUrlEncodedContent(postData);
-                var responseString = await HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, formContent).ConfigureAwait(false);
+                var response = await HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.EndpointLive, formContent).ConfigureAwait(false);
                 
-                var responseData = await responseString.Content.ReadAsStringAsync().ConfigureAwait(false);
+                var responseData = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
 
                 // The stop reply is read with the same CreateLiveObject shape used when starting a
                 // broadcast, and only its Status decides success.
