@@ -62,8 +62,8 @@ namespace PlayTubeClient.RestCalls
                     }
                     else
                     {
-                        var respons = JsonConvert.DeserializeObject<ErrorObject>(result);
-                        return (400, respons);
+                        var error = JsonConvert.DeserializeObject<ErrorObject>(result);
+                        return (400, error);
                     }
                 }
                 catch (Exception exception)
@@ -115,8 +115,8 @@ namespace PlayTubeClient.RestCalls
                     }
                     else
                     {
-                        var respons = JsonConvert.DeserializeObject<ErrorObject>(result);
-                        return (400, respons);
+                        var error = JsonConvert.DeserializeObject<ErrorObject>(result);
+                        return (400, error);
                     }
                 }
                 catch (Exception exception)
