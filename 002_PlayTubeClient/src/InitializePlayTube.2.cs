@@ -88,7 +88,7 @@ namespace PlayTubeClient
             public static string FetchPlaylist => Type("fetch_playlist");
             public static string FetchPlaylistVideo => Type("fetch_playlist_videos");
             public static string FetchSessionsUrl => Type("sessions");
-            public static string GET_VIDEOS => Type("get_playlist_videos");
+            public static string GetPlaylistVideos => Type("get_playlist_videos");
             public static string GenerateCode => Type("generate_tv_code");
             public static string GetArticle => Type("get_article");
             public static string GetNotifications => Type("notifications");
@@ -105,7 +105,7 @@ namespace PlayTubeClient
             public static string FacebookVideos => Type("facebook_videos");
             public static string LikeActivity => Type("like_activity");
             public static string LikeDislikeVideos => Type("like_dislike_video");
-            public static string LinkApi => Type("comment_actions");
+            public static string CommentActions => Type("comment_actions");
             public static string LiveCreateThumb => Type("live_thumbnail");
             public static string LiveDelete => Type("delete_live");
             public static string Logout => Type("logout");

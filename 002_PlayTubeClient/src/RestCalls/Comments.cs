@@ -44,9 +44,9 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("type", apiRequestText),
                         new KeyValuePair<string, string>("comment_id", commentId),
                     });
-                    // The same LinkApi endpoint is shared by every call in this class. The request
+                    // The same CommentActions endpoint is shared by every call in this class. The request
                     // must be POSTed as a form with the "type" field set.
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LinkApi, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CommentActions, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     // Like and dislike answers are parsed into different types, so Response holds
@@ -106,7 +106,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("comment_id", commentId),
                         new KeyValuePair<string, string>("app_name", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                     });
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LinkApi, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CommentActions, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(respond);
@@ -152,7 +152,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("comment_id", commentId),
                         new KeyValuePair<string, string>("app_name", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                     });
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.LinkApi, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.CommentActions, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
 
                     var data = JsonConvert.DeserializeObject<MessageObject>(respond);

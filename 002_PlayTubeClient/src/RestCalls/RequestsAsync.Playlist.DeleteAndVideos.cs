@@ -81,7 +81,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("server_key", InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js)),
                     });
 
-                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.GET_VIDEOS, formContent), 4);
+                    var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.GetPlaylistVideos, formContent), 4);
                     var respond = await response.Content.ReadAsStringAsync();
                     // This endpoint reports success under api_status, not status as the playlist
                     // edit reply does.
