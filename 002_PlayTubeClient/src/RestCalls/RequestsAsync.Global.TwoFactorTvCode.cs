@@ -86,7 +86,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>(GetStr(3637, 240), InitializePlayTube.UserId),
                         new KeyValuePair<string, string>(GetStr(2171, 238), Current.AccessToken),
                         new KeyValuePair<string, string>(GetStr(3335, 239), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
-                    }.ToList().Select(a => new KeyValuePair<string, string>(a.Key, a.Value)));
+                    });
 
                     var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.ApiEndpoints.GenerateCode, formContent), 4);
                     var result = await response.Content.ReadAsStringAsync();

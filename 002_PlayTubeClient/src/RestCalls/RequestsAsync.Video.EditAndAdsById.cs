@@ -44,7 +44,7 @@ namespace PlayTubeClient.RestCalls
 
                     // Entries from data are appended after the fixed fields, so a caller key such
                     // as "video_id" is sent twice rather than replacing the first value.
-                    values.AddRange(data.Select(d => new KeyValuePair<string, string>(d.Key, d.Value)));
+                    values.AddRange(data);
 
                     // A path containing "http" is taken to be a remote thumbnail and goes the
                     // url-encoded route with no file part, so only local paths are uploaded.
