@@ -33,7 +33,7 @@ namespace PlayTubeClient.RestCalls
 
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                     {
-                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(GlobalClass.Pleaseaddatleastoneserversite));
+                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(GlobalClass.PleaseAddAtLeastOneServerSite));
                     }
                      
                     // Every call signs the form with user_id, access_token and the s key read from
@@ -79,7 +79,7 @@ namespace PlayTubeClient.RestCalls
 
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                     {
-                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(GlobalClass.Pleaseaddatleastoneserversite));
+                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(GlobalClass.PleaseAddAtLeastOneServerSite));
                     }
 
                     var formContent = new FormUrlEncodedContent(new[]
@@ -118,7 +118,7 @@ namespace PlayTubeClient.RestCalls
 
                     if (string.IsNullOrEmpty(InitializePlayTube.StringHelper.GetAccessToken(SessionInfo.Js)))
                     {
-                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(GlobalClass.Pleaseaddatleastoneserversite));
+                        throw new Exception(InitializePlayTube.StringHelper.BinaryD(GlobalClass.PleaseAddAtLeastOneServerSite));
                     }
                      
                     var settingsContent = new List<KeyValuePair<string, string>>();

@@ -9,7 +9,7 @@ namespace PlayTubeClient.RestCalls
 
         public const string ApplicationVersion = "1.0";
         public const string NoInternetConnection = "No internet connection";
-        public const string Pleaseaddatleastoneserversite = "Please add at least one server site";
+        public const string PleaseAddAtLeastOneServerSite = "Please add at least one server site";
     }
 
     public static class AppResources
