@@ -127,7 +127,7 @@ namespace PlayTubeClient.RestCalls
             /// Posts a reply to an existing comment on an article. The return shape is the same as
             /// for the other calls: 200, 400 or 404.
             /// </summary>
-            public static async Task<(int apiStatus, object respond)> AddCommentReplyAPIAsync(string articlesId, string recorduid, string comment)
+            public static async Task<(int apiStatus, object respond)> AddCommentReplyAPIAsync(string articlesId, string recordId, string comment)
             {
                 try
                 {
@@ -147,7 +147,7 @@ namespace PlayTubeClient.RestCalls
                         new KeyValuePair<string, string>("access_token", Current.AccessToken),
                         new KeyValuePair<string, string>("s", StringDecoder.Decrypt(ResourceStringReader.GetResourceString(-777210635 ^ -777251243), 62999)),
                         new KeyValuePair<string, string>("wallet_id", articlesId),
-                        new KeyValuePair<string, string>("record_id", recorduid),
+                        new KeyValuePair<string, string>("record_id", recordId),
                         new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(unchecked(-24076665 - 1148794854) ^ -1172847495), 63157), comment),
                     });
 
