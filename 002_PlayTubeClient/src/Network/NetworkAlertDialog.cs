@@ -3,7 +3,7 @@ using Android.Content;
 using Android.OS;
 using System;
 
-namespace EN3CLGp1HwYfbArSRoN
+namespace Network
 {
     class NetworkAlertDialog
     {
@@ -11,7 +11,7 @@ namespace EN3CLGp1HwYfbArSRoN
         /// Set on the first call and never reset, so every later call shows the network alert.
         /// </summary>
         static bool alertShown;
-        internal static void ShowPaymentDialog(Context context)
+        internal static void ShowNetworkAlert(Context context)
         {
             AlertDialog.Builder builder = new AlertDialog.Builder(context);
             if (!alertShown)
