@@ -55,9 +55,9 @@ namespace PlayTubeClient
                     new KeyValuePair<string, string>(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(280), 61106), InitializePlayTube.StringHelper.GetUserKey(SessionInfo.Js))
                 });
 
-                // The request goes to Api.Segment01 through the shared client, with 4 passed to
+                // The request goes to Api.GetSettingsUrl through the shared client, with 4 passed to
                 // RetryAsync.
-                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.Api.Segment01, values), 4);
+                var response = await HttpClientProvider.RetryAsync(() => HttpClientProvider.GetSharedClient().PostAsync(InitializePlayTube.Api.GetSettingsUrl, values), 4);
                 var json = await response.Content.ReadAsStringAsync();
 
                 var responseData = JsonConvert.DeserializeObject<GetSettingsObject>(json);

@@ -21,9 +21,9 @@ namespace App.Resources
         /// that resource. The pair has to stay together: changing either one alone changes what the
         /// field decodes to.
         /// </summary>
-        internal readonly string Segment01 = string.Concat(PlayTubeClient.InitializePlayTube.StringHelper.GetAccessToken(InAppBilling.AppCore.SessionInfo.Js), Decoding.StringDecoder.Decrypt(Protection.ResourceStringReader.GetResourceString(-1532129939 ^ -1532107249), 59956));
+        internal readonly string GetSettingsUrl = string.Concat(PlayTubeClient.InitializePlayTube.StringHelper.GetAccessToken(InAppBilling.AppCore.SessionInfo.Js), Decoding.StringDecoder.Decrypt(Protection.ResourceStringReader.GetResourceString(-1532129939 ^ -1532107249), 59956));
         /// <summary>
-        /// Same shape as Segment01: session prefix plus a decoded path. Only the resource selector
+        /// Same shape as GetSettingsUrl: session prefix plus a decoded path. Only the resource selector
         /// and the Decrypt argument differ.
         /// </summary>
         internal readonly string Segment02 = string.Concat(PlayTubeClient.InitializePlayTube.StringHelper.GetAccessToken(InAppBilling.AppCore.SessionInfo.Js), Decoding.StringDecoder.Decrypt(Protection.ResourceStringReader.GetResourceString(-1375833538 ^ -1375856222), 57851));
