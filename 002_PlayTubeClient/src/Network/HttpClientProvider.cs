@@ -113,26 +113,26 @@ namespace Network
 
             // Under Polly's RetryAsync, sendMaxRetries counts retries after the first attempt, so
             // the default of 4 allows up to 5 executions.
-            var policyRequests = global::Polly.Policy
+            var retryPolicy = global::Polly.Policy
                 .HandleResult<HttpResponseMessage>(responseMessage => statusCodes.Contains(responseMessage.StatusCode))
-                .RetryAsync(sendMaxRetries, onRetry: (s, i, context) =>
+                .RetryAsync(sendMaxRetries, onRetry: (outcome, retryCount, context) =>
                 {
                     Console.WriteLine(@"Retry");
-                    SessionHelper.LogException(s.Exception);
+                    SessionHelper.LogException(outcome.Exception);
                 });
 
-            return await policyRequests.ExecuteAsync(send);
+            return await retryPolicy.ExecuteAsync(send);
         }
 
         /// <summary>
         /// Result codes: 200 with the deserialized object, 400 with an ErrorObject when no object
         /// has Status "200", and 404 with the exception message when anything throws.
         /// </summary>
-        internal static async Task<(int respond, object respondObject)> ReadUsersArticlesAsync(HttpResponseMessage request)
+        internal static async Task<(int respond, object respondObject)> ReadUsersArticlesAsync(HttpResponseMessage response)
         {
             try
             {
-                await using var stream = await request.Content.ReadAsStreamAsync();
+                await using var stream = await response.Content.ReadAsStreamAsync();
 
                 using var reader = new StreamReader(stream);
 
@@ -145,10 +145,10 @@ namespace Network
                     if (json.TokenType != JsonToken.StartObject)
                         continue;
 
-                    var sessionList = JsonSerializer.CreateDefault().Deserialize<GetUsersArticlesObject>(json);
+                    var result = JsonSerializer.CreateDefault().Deserialize<GetUsersArticlesObject>(json);
                     // Status is compared as the string "200", so a numeric status that
                     // deserializes to another string form will not match.
-                    if (sessionList?.Status != null && sessionList.Status == "200")
+                    if (result?.Status != null && result.Status == "200")
                     {
                         // The licence is checked only after a successful payload is found, so
                         // error replies never reach this check.
@@ -159,14 +159,14 @@ namespace Network
                         if (!SessionHelper.BillingState.IsLicensed)
                             throw new Exception(InitializePlayTube.StringHelper.BinaryD("ZW5jcnlwdGF0aW9uX2xpc3RfZGF0YSAh"));
 
-                        return (200, sessionList);
+                        return (200, result);
                     }
                 }
 
                 // Reached only after the reader hits end of stream, so the error object is read
                 // from the reply's content again.
-                var respondList = JsonConvert.DeserializeObject<ErrorObject>(await request.Content.ReadAsStringAsync());
-                return (400, respondList);
+                var error = JsonConvert.DeserializeObject<ErrorObject>(await response.Content.ReadAsStringAsync());
+                return (400, error);
             }
             catch (Exception e)
             {
@@ -178,11 +178,11 @@ namespace Network
         /// <summary>
         /// Same flow and result codes as ReadUsersArticlesAsync, deserializing MoviesObject.
         /// </summary>
-        internal static async Task<(int respond, object respondObject)> ReadMoviesAsync(HttpResponseMessage request)
+        internal static async Task<(int respond, object respondObject)> ReadMoviesAsync(HttpResponseMessage response)
         {
             try
             {
-                await using var stream = await request.Content.ReadAsStreamAsync();
+                await using var stream = await response.Content.ReadAsStreamAsync();
 
                 using var reader = new StreamReader(stream);
 
@@ -193,20 +193,20 @@ namespace Network
                     if (json.TokenType != JsonToken.StartObject)
                         continue;
 
-                    var sessionList = JsonSerializer.CreateDefault().Deserialize<MoviesObject>(json);
-                    if (sessionList?.Status != null && sessionList.Status == "200")
+                    var result = JsonSerializer.CreateDefault().Deserialize<MoviesObject>(json);
+                    if (result?.Status != null && result.Status == "200")
                     {
                         SessionHelper.RestoreBillingState();
 
                         if (!SessionHelper.BillingState.IsLicensed)
                             throw new Exception(InitializePlayTube.StringHelper.BinaryD("ZW5jcnlwdGF0aW9uX2xpc3RfZGF0YSAh"));
 
-                        return (200, sessionList);
+                        return (200, result);
                     }
                 }
 
-                var respondList = JsonConvert.DeserializeObject<ErrorObject>(await request.Content.ReadAsStringAsync());
-                return (400, respondList);
+                var error = JsonConvert.DeserializeObject<ErrorObject>(await response.Content.ReadAsStringAsync());
+                return (400, error);
             }
             catch (Exception e)
             {
@@ -218,11 +218,11 @@ namespace Network
         /// <summary>
         /// Same flow and result codes as ReadUsersArticlesAsync, deserializing GetVideosListObject.
         /// </summary>
-        internal static async Task<(int respond, object respondObject)> ReadVideosListAsync(HttpResponseMessage request)
+        internal static async Task<(int respond, object respondObject)> ReadVideosListAsync(HttpResponseMessage response)
         {
             try
             {
-                await using var stream = await request.Content.ReadAsStreamAsync();
+                await using var stream = await response.Content.ReadAsStreamAsync();
 
                 using var reader = new StreamReader(stream);
 
@@ -233,20 +233,20 @@ namespace Network
                     if (json.TokenType != JsonToken.StartObject)
                         continue;
 
-                    var sessionList = JsonSerializer.CreateDefault().Deserialize<GetVideosListObject>(json);
-                    if (sessionList?.Status != null && sessionList.Status == "200")
+                    var result = JsonSerializer.CreateDefault().Deserialize<GetVideosListObject>(json);
+                    if (result?.Status != null && result.Status == "200")
                     {
                         SessionHelper.RestoreBillingState();
 
                         if (!SessionHelper.BillingState.IsLicensed)
                             throw new Exception(InitializePlayTube.StringHelper.BinaryD("ZW5jcnlwdGF0aW9uX2xpc3RfZGF0YSAh"));
 
-                        return (200, sessionList);
+                        return (200, result);
                     }
                 }
 
-                var respondList = JsonConvert.DeserializeObject<ErrorObject>(await request.Content.ReadAsStringAsync());
-                return (400, respondList);
+                var error = JsonConvert.DeserializeObject<ErrorObject>(await response.Content.ReadAsStringAsync());
+                return (400, error);
             }
             catch (Exception e)
             {
@@ -259,11 +259,11 @@ namespace Network
         /// Same flow and result codes as ReadUsersArticlesAsync, deserializing
         /// GetVideosListDataObject.
         /// </summary>
-        internal static async Task<(int respond, object respondObject)> ReadVideosListDataAsync(HttpResponseMessage request)
+        internal static async Task<(int respond, object respondObject)> ReadVideosListDataAsync(HttpResponseMessage response)
         {
             try
             {
-                await using var stream = await request.Content.ReadAsStreamAsync();
+                await using var stream = await response.Content.ReadAsStreamAsync();
 
                 using var reader = new StreamReader(stream);
 
@@ -274,20 +274,20 @@ namespace Network
                     if (json.TokenType != JsonToken.StartObject)
                         continue;
 
-                    var sessionList = JsonSerializer.CreateDefault().Deserialize<GetVideosListDataObject>(json);
-                    if (sessionList?.Status != null && sessionList.Status == "200")
+                    var result = JsonSerializer.CreateDefault().Deserialize<GetVideosListDataObject>(json);
+                    if (result?.Status != null && result.Status == "200")
                     {
                         SessionHelper.RestoreBillingState();
 
                         if (!SessionHelper.BillingState.IsLicensed)
                             throw new Exception(InitializePlayTube.StringHelper.BinaryD("ZW5jcnlwdGF0aW9uX2xpc3RfZGF0YSAh"));
 
-                        return (200, sessionList);
+                        return (200, result);
                     }
                 }
 
-                var respondList = JsonConvert.DeserializeObject<ErrorObject>(await request.Content.ReadAsStringAsync());
-                return (400, respondList);
+                var error = JsonConvert.DeserializeObject<ErrorObject>(await response.Content.ReadAsStringAsync());
+                return (400, error);
             }
             catch (Exception e)
             {
