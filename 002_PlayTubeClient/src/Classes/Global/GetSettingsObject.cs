@@ -1439,11 +1439,7 @@ namespace PlayTubeClient.Classes.Global
             /// a SubCategoriesUnion, and each sets only its own member and leaves the other null.
             /// </summary>
             public static implicit operator SubCategoriesUnion(List<object> anythingArray) => new SubCategoriesUnion { AnythingArray = anythingArray };
-            /// <summary>
-            /// The parameter name does not match the target field; the assignment to
-            /// SubCategoriessList is what counts.
-            /// </summary>
-            public static implicit operator SubCategoriesUnion(Dictionary<string, List<Dictionary<string, string>>> postColorsList) => new SubCategoriesUnion { SubCategoriessList = postColorsList };
+            public static implicit operator SubCategoriesUnion(Dictionary<string, List<Dictionary<string, string>>> subCategoriesList) => new SubCategoriesUnion { SubCategoriessList = subCategoriesList };
         }
 
         /// <summary>
@@ -1474,15 +1470,13 @@ namespace PlayTubeClient.Classes.Global
                     // An array is read as List<object>, so its elements stay loosely typed;
                     // callers must not assume they are dictionaries.
                     case JsonToken.StartArray:
-                        var arrayValue = serializer.Deserialize<List<object>>(reader);
-                        return new SubCategoriesUnion { AnythingArray = arrayValue };
+                        return new SubCategoriesUnion { AnythingArray = serializer.Deserialize<List<object>>(reader) };
                     // An object is read as category key to a list of string maps, for example
                     // {"5": [{"12": "News"}]} becomes key "5" with one entry mapping "12" to
                     // "News". Any non-string leaf value in those inner maps will make this call
                     // throw.
                     case JsonToken.StartObject:
-                        var objectValue = serializer.Deserialize<Dictionary<string, List<Dictionary<string, string>>>>(reader);
-                        return new SubCategoriesUnion { SubCategoriessList = objectValue };
+                        return new SubCategoriesUnion { SubCategoriessList = serializer.Deserialize<Dictionary<string, List<Dictionary<string, string>>>>(reader) };
                 }
                 // The message text comes from a resource lookup and a decoder call; the numeric
                 // arguments must stay exactly as they are or a different, or no, message is

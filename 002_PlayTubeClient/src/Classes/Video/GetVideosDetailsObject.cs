@@ -64,11 +64,9 @@ namespace PlayTubeClient.Classes.Video
                     case JsonToken.StartObject:
                         // Deserializing from the start token consumes the whole object, leaving
                         // the reader where the caller expects.
-                        var objectValue = serializer.Deserialize<VideoAdDataObject>(reader);
-                        return new VideoAdUnion { VideoAdClass = objectValue };
+                        return new VideoAdUnion { VideoAdClass = serializer.Deserialize<VideoAdDataObject>(reader) };
                     case JsonToken.StartArray:
-                        var arrayValue = serializer.Deserialize<List<object>>(reader);
-                        return new VideoAdUnion { AnythingArray = arrayValue };
+                        return new VideoAdUnion { AnythingArray = serializer.Deserialize<List<object>>(reader) };
                 }
                 throw new Exception(StringDecoder.Decrypt(ResourceStringReader.GetResourceString(99426), 61724));
             }
