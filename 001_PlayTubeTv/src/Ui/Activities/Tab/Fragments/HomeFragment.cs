@@ -294,12 +294,12 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                                     // Top, Latest, Fav, then Stock. Stock comes last because
                                     // GetStockVideosAsync is only awaited after this task
                                     // finishes.
-                                    Activity?.RunOnUiThread(ia);
+                                    Activity?.RunOnUiThread(AddFeaturedRow);
                                 }
 
                                 //Top  
-                                var databaseCountList = result.DataResult.Top?.Count;
-                                if (databaseCountList != null && databaseCountList > 0)
+                                var groupCount = result.DataResult.Top?.Count;
+                                if (groupCount != null && groupCount > 0)
                                 {
                                      result.DataResult.Top = AppTools.ListFilter(result.DataResult.Top);
 
@@ -328,12 +328,12 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                                         }
                                     }
 
-                                    Activity?.RunOnUiThread(ib);
+                                    Activity?.RunOnUiThread(AddTopRow);
                                 }
 
                                 //Latest    
-                                databaseCountList = result.DataResult.Latest?.Count;
-                                if (databaseCountList != null && databaseCountList > 0)
+                                groupCount = result.DataResult.Latest?.Count;
+                                if (groupCount != null && groupCount > 0)
                                 {
                                    result.DataResult.Latest = AppTools.ListFilter(result.DataResult.Latest);
 
@@ -362,12 +362,12 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                                         }
                                     }
 
-                                    Activity?.RunOnUiThread(ic);
+                                    Activity?.RunOnUiThread(AddLatestRow);
                                 }
 
                                 //Fav 
-                                databaseCountList = result.DataResult.Fav?.Count;
-                                if (databaseCountList != null && databaseCountList > 0)
+                                groupCount = result.DataResult.Fav?.Count;
+                                if (groupCount != null && groupCount > 0)
                                 {
                                     result.DataResult.Fav = AppTools.ListFilter(result.DataResult.Fav);
 
@@ -396,7 +396,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                                         }
                                     }
 
-                                    Activity?.RunOnUiThread(ie);
+                                    Activity?.RunOnUiThread(AddFavRow);
                                 }
                             }
 
@@ -473,7 +473,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                             }
                         }
 
-                        Activity?.RunOnUiThread(ig);
+                        Activity?.RunOnUiThread(AddStockRow);
                     }
                 }
             }
@@ -497,17 +497,17 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
         }
 
 
-        private void ia()
+        private void AddFeaturedRow()
         {
             try
             {
-                var stockVideos = MainVideoList.FirstOrDefault(q => q.Type == ItemType.FeaturedVideos)?.FeaturedVideoList;
+                var featuredVideos = MainVideoList.FirstOrDefault(q => q.Type == ItemType.FeaturedVideos)?.FeaturedVideoList;
                 // Each call wraps the group's current list in a new adapter and appends a new row;
                 // it does not update an existing row. A missing or empty group adds no row.
-                if (stockVideos?.Count > 0)
+                if (featuredVideos?.Count > 0)
                 {
                     ArrayObjectAdapter adapter = new ArrayObjectAdapter(MPresenter);
-                    adapter.AddAll(0, stockVideos);
+                    adapter.AddAll(0, featuredVideos);
 
                     MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_FeaturedVideo)), adapter));
                 }
@@ -518,16 +518,16 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             }
         }
 
-        private void ib()
+        private void AddTopRow()
         {
             try
             {
-                var stockVideos = MainVideoList.FirstOrDefault(q => q.Type == ItemType.TopVideos)?.TopVideoList;
+                var topVideos = MainVideoList.FirstOrDefault(q => q.Type == ItemType.TopVideos)?.TopVideoList;
                 // A missing or empty group adds no row.
-                if (stockVideos?.Count > 0)
+                if (topVideos?.Count > 0)
                 {
                     ArrayObjectAdapter adapter = new ArrayObjectAdapter(MPresenter);
-                    adapter.AddAll(0, stockVideos);
+                    adapter.AddAll(0, topVideos);
 
                     MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_TopVideo)), adapter));
                 }
@@ -538,15 +538,15 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             }
         }
 
-        private void ic()
+        private void AddLatestRow()
         {
             try
             {
-                var stockVideos = MainVideoList.FirstOrDefault(q => q.Type == ItemType.LatestVideos)?.LatestVideoList;
-                if (stockVideos?.Count > 0)
+                var latestVideos = MainVideoList.FirstOrDefault(q => q.Type == ItemType.LatestVideos)?.LatestVideoList;
+                if (latestVideos?.Count > 0)
                 {
                     ArrayObjectAdapter adapter = new ArrayObjectAdapter(MPresenter);
-                    adapter.AddAll(0, stockVideos);
+                    adapter.AddAll(0, latestVideos);
 
                     MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_LatestVideo)), adapter));
                 }
@@ -557,15 +557,15 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             }
         }
 
-        private void ie()
+        private void AddFavRow()
         {
             try
             {
-                var stockVideos = MainVideoList.FirstOrDefault(q => q.Type == ItemType.FavVideos)?.FavVideoList;
-                if (stockVideos?.Count > 0)
+                var favVideos = MainVideoList.FirstOrDefault(q => q.Type == ItemType.FavVideos)?.FavVideoList;
+                if (favVideos?.Count > 0)
                 {
                     ArrayObjectAdapter adapter = new ArrayObjectAdapter(MPresenter);
-                    adapter.AddAll(0, stockVideos);
+                    adapter.AddAll(0, favVideos);
 
                     MRowsAdapter.Add(new ListRow(new HeaderItem(GetText(Resource.String.Lbl_FavoriteVideo)), adapter));
                 }
@@ -576,7 +576,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             }
         }
 
-        private void ig()
+        private void AddStockRow()
         {
             try
             {
