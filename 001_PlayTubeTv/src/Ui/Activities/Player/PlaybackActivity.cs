@@ -127,9 +127,9 @@ namespace PlayTubeTv.Ui.Activities.Player
                 //Load third party players
                 if (ThirdPartyPlayersFragment == null)
                 {
-                    FragmentTransaction ftTy = SupportFragmentManager.BeginTransaction();
+                    FragmentTransaction transaction = SupportFragmentManager.BeginTransaction();
                     ThirdPartyPlayersFragment = new ThirdPartyPlayersFragment();
-                    ftTy.Add(Resource.Id.ThirdPartyFrameLayout, ThirdPartyPlayersFragment, ThirdPartyPlayersFragment.Tag)?.Commit();
+                    transaction.Add(Resource.Id.ThirdPartyFrameLayout, ThirdPartyPlayersFragment, ThirdPartyPlayersFragment.Tag)?.Commit();
 
                     if (!VideoFrameLayoutFragments.Contains(ThirdPartyPlayersFragment))
                         VideoFrameLayoutFragments.Add(ThirdPartyPlayersFragment);
@@ -237,19 +237,19 @@ namespace PlayTubeTv.Ui.Activities.Player
             }
         }
 
-        private static bool BringFragmentToTop(AndroidX.Fragment.App.Fragment tobeshown, AndroidX.Fragment.App.FragmentManager fragmentManager, List<Fragment> videoFrameLayoutFragments)
+        private static bool BringFragmentToTop(AndroidX.Fragment.App.Fragment fragmentToShow, AndroidX.Fragment.App.FragmentManager fragmentManager, List<Fragment> videoFrameLayoutFragments)
         {
             try
             {
                 FragmentTransaction transaction;
-                if (tobeshown != null)
+                if (fragmentToShow != null)
                 {
                     transaction = fragmentManager.BeginTransaction();
                     foreach (AndroidX.Fragment.App.Fragment fragment in fragmentManager.Fragments)
                     {
                         if (videoFrameLayoutFragments.Contains(fragment))
                         {
-                            if (fragment == tobeshown)
+                            if (fragment == fragmentToShow)
                                 transaction.Show(fragment);
                             else
                                 transaction.Hide(fragment);
@@ -299,15 +299,15 @@ namespace PlayTubeTv.Ui.Activities.Player
                             ExtractYoutubeUrl(videoObject.VideoLocation);
                             break;
                         case VideoEnumTypes.Facebook:
-                            string link22 = "https://www.facebook.com/facebook/videos/" + videoObject.Facebook.Split(new string[] { "v=", "%2Fvideos%2F", "/videos/" }, StringSplitOptions.None).LastOrDefault();
+                            string facebookUrl = "https://www.facebook.com/facebook/videos/" + videoObject.Facebook.Split(new string[] { "v=", "%2Fvideos%2F", "/videos/" }, StringSplitOptions.None).LastOrDefault();
 
                             GlobalVideosRelease("Facebook");
 
                             BringFragmentToTop(null, SupportFragmentManager, VideoFrameLayoutFragments);
 
                             FacebookPlayerView.SetAutoPlayerHeight(this);
-                            FacebookPlayerEvent = new FacebookPlayerEvent(FacebookPlayerView, link22, "Normal");
-                            FacebookPlayerView.Initialize(GetText(Resource.String.facebook_app_id), link22, FacebookPlayerEvent);
+                            FacebookPlayerEvent = new FacebookPlayerEvent(FacebookPlayerView, facebookUrl, "Normal");
+                            FacebookPlayerView.Initialize(GetText(Resource.String.facebook_app_id), facebookUrl, FacebookPlayerEvent);
                             break;
                         case VideoEnumTypes.DailyMotion:
                         case VideoEnumTypes.Vimeo:
@@ -332,11 +332,11 @@ namespace PlayTubeTv.Ui.Activities.Player
             }
         }
 
-        private void GlobalVideosRelease(string exepttype)
+        private void GlobalVideosRelease(string exceptType)
         {
             try
             {
-                switch (exepttype)
+                switch (exceptType)
                 {
                     case "exo":
                         if (FacebookPlayerView != null && FacebookPlayerView.IsPlay)

@@ -265,7 +265,7 @@ namespace PlayTubeTv.Ui.Activities.Player
             }
         }
 
-        public void PlayVideo(string videoUrL, VideoDataObject videoObject)
+        public void PlayVideo(string videoUrl, VideoDataObject videoObject)
         {
             try
             {
@@ -359,12 +359,12 @@ namespace PlayTubeTv.Ui.Activities.Player
                     }
                     else if (VideoData.IsPurchased != "0")
                     {
-                        uri = Uri.Parse(!string.IsNullOrEmpty(videoUrL) ? videoUrL : VideoData.VideoLocation);
+                        uri = Uri.Parse(!string.IsNullOrEmpty(videoUrl) ? videoUrl : VideoData.VideoLocation);
                     }
                 }
                 else
                 {
-                    uri = Uri.Parse(!string.IsNullOrEmpty(videoUrL) ? videoUrL : VideoData.VideoLocation);
+                    uri = Uri.Parse(!string.IsNullOrEmpty(videoUrl) ? videoUrl : VideoData.VideoLocation);
                 }
 
                 var adaptiveTrackSelectionFactory = new AdaptiveTrackSelection.Factory();
@@ -496,8 +496,7 @@ namespace PlayTubeTv.Ui.Activities.Player
                         IMediaSourceFactory factory = new MediaSourceFactoryAnonymousInnerClass(this);
                         // The AdsMediaSource needs PlayerView as the ad view provider so IMA can
                         // draw its UI over the player.
-                        IMediaSource mediaSource = new AdsMediaSource(videoSource, factory, ImaAdsLoader, PlayerView);
-                        return mediaSource;
+                        return new AdsMediaSource(videoSource, factory, ImaAdsLoader, PlayerView);
                     }
                 }
             }
@@ -649,8 +648,7 @@ namespace PlayTubeTv.Ui.Activities.Player
             {
                 if (PlayerView?.Player != null)
                 {
-                    var param = new PlaybackParameters(speed);
-                    PlayerView.Player.PlaybackParameters = param;
+                    PlayerView.Player.PlaybackParameters = new PlaybackParameters(speed);
                 }
             }
             catch (Exception exception)
@@ -1112,11 +1110,11 @@ namespace PlayTubeTv.Ui.Activities.Player
                     var r = new Random();
                     // The argument simplifies to Count, so Random.Next returns an index from 0 to
                     // Count - 1. For example, with 3 ads it returns 0, 1 or 2.
-                    var count = r.Next(0 + ListUtils.AdsVideoList.Count - 1 + 1);
+                    var index = r.Next(0 + ListUtils.AdsVideoList.Count - 1 + 1);
 
-                    DataAdsVideo = ListUtils.AdsVideoList[count];
-                    var imgType = Methods.Check_FileExtension(DataAdsVideo?.Media);
-                    if (imgType == "Video" && DataAdsVideo != null)
+                    DataAdsVideo = ListUtils.AdsVideoList[index];
+                    var mediaType = Methods.Check_FileExtension(DataAdsVideo?.Media);
+                    if (mediaType == "Video" && DataAdsVideo != null)
                     {
                         var videoAd = GetMediaSourceFromUrl(Uri.Parse(DataAdsVideo.Media), DataAdsVideo.Media?.Split('.')?.Last(), "Ads");
                         if (videoAd != null)
@@ -1288,8 +1286,8 @@ namespace PlayTubeTv.Ui.Activities.Player
                 var type = VideoEnumTypes.Normal;
                 // A missing or blank age counts as 0, which is not treated as a minor. Only ages 1
                 // to 17 trigger the age restriction.
-                var isAge = !string.IsNullOrWhiteSpace(ListUtils.MyChannelList?.FirstOrDefault()?.Age) ? Convert.ToInt32(ListUtils.MyChannelList?.FirstOrDefault()?.Age) : 0;
-                bool ageResult = isAge is > 0 and < 18;
+                var age = !string.IsNullOrWhiteSpace(ListUtils.MyChannelList?.FirstOrDefault()?.Age) ? Convert.ToInt32(ListUtils.MyChannelList?.FirstOrDefault()?.Age) : 0;
+                bool ageResult = age is > 0 and < 18;
 
                 // Embedded-source checks come before the restriction checks. For example, a
                 // YouTube video that is also age-restricted gets Youtube. VideoLocation must be

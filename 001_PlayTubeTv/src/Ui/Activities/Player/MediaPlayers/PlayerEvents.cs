@@ -84,8 +84,8 @@ namespace PlayTubeTv.Ui.Activities.Player.MediaPlayers
                 // null check below, so auto-next still works without the control views.
                 switch (playbackState)
                 {
-                    case 4:
-                    case 1 when playWhenReady == false:
+                    case IPlayer.StateEnded:
+                    case IPlayer.StateIdle when playWhenReady == false:
                         OnVideoEnded();
                         break;
                 }
@@ -95,7 +95,7 @@ namespace PlayTubeTv.Ui.Activities.Player.MediaPlayers
 
                 switch (playbackState)
                 {
-                    case 4: //End
+                    case IPlayer.StateEnded: //End
                         // When ShowRestrictedVideo is set, this ended event only clears the flag
                         // and leaves the buttons as they are.
                         if (VideoPlayerController.ShowRestrictedVideo == false)
@@ -113,7 +113,7 @@ namespace PlayTubeTv.Ui.Activities.Player.MediaPlayers
                         else VideoPlayerController.ShowRestrictedVideo = false;
                         break;
 
-                    case 3: //Ready
+                    case IPlayer.StateReady: //Ready
                         if (playWhenReady == false)
                         {
                             VideoResumeButton.Visibility = ViewStates.Gone;
@@ -133,7 +133,7 @@ namespace PlayTubeTv.Ui.Activities.Player.MediaPlayers
                         VideoPlayerController.BtnNext.Alpha = check ? 1f : 0.3f;
 
                         break;
-                    case 2: //Buffering
+                    case IPlayer.StateBuffering: //Buffering
                         LoadingProgressBar.Visibility = ViewStates.Visible;
                         VideoResumeButton.Visibility = ViewStates.Invisible;
                         break;
@@ -233,14 +233,14 @@ namespace PlayTubeTv.Ui.Activities.Player.MediaPlayers
                 {
                     if (UserDetails.AutoNext is true)
                     {
-                        var opt = ListUtils.ArrayListPlay.FirstOrDefault();
-                        if (opt != null)
+                        var nextVideo = ListUtils.ArrayListPlay.FirstOrDefault();
+                        if (nextVideo != null)
                         {
                             // The item is added to LessonList before playback is requested.
-                            ListUtils.LessonList!.Add(opt);
+                            ListUtils.LessonList!.Add(nextVideo);
                             // If no playback activity instance exists, nothing plays, but the item
                             // has already been added to LessonList.
-                            PlaybackActivity.GetInstance()?.StartPlayVideo(opt);
+                            PlaybackActivity.GetInstance()?.StartPlayVideo(nextVideo);
                         }
                     }
                 }
