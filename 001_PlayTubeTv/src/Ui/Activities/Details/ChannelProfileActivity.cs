@@ -274,8 +274,8 @@ namespace PlayTubeTv.Ui.Activities.Details
                         // so a repeated page or overlapping offset adds no duplicates. Items in
                         // the same response that share an id are each kept, because each is
                         // compared against the adapter list only.
-                        var check = result.VideoList.Select(item => new { item, check = MVideoAdapter.VideoList.FirstOrDefault(a => a.VideoId == item.VideoId) }).Where(a => a.check == null).Select(a => AppTools.ItemFilter(a.item));
-                        foreach (var item in check)
+                        var newVideos = result.VideoList.Select(item => new { item, check = MVideoAdapter.VideoList.FirstOrDefault(a => a.VideoId == item.VideoId) }).Where(a => a.check == null).Select(a => AppTools.ItemFilter(a.item));
+                        foreach (var item in newVideos)
                         {
                             // The adapter collection is changed on the task's thread, while
                             // notifications are posted to the UI thread afterwards.
@@ -397,11 +397,11 @@ namespace PlayTubeTv.Ui.Activities.Details
                             SubscribeButton.Tag = "PaidSubscribe";
                             SubscribeButton.SetTextColor(Color.ParseColor("#efefef"));
                             var currency = ListUtils.MySettingsList?.PaymentCurrency;
-                            var (currencyIcon, currencyCode) = AppTools.GetCurrency(currency);
-                            Console.WriteLine(currencyIcon);
-                            // The label is built from the currency code and the raw price string,
-                            // for example "Subscribe" + " " + "USD" + "5".
-                            SubscribeButton.Text = GetString(Resource.String.Lbl_Subscribe) + " " + currencyCode + UserData.SubscriberPrice;
+                            var (currencyCode, currencySymbol) = AppTools.GetCurrency(currency);
+                            Console.WriteLine(currencyCode);
+                            // The label is built from the currency symbol and the raw price string,
+                            // for example "Subscribe" + " " + "$" + "5".
+                            SubscribeButton.Text = GetString(Resource.String.Lbl_Subscribe) + " " + currencySymbol + UserData.SubscriberPrice;
 
                             VideoTitle.Visibility = ViewStates.Gone;
                             VideoListGrid.Visibility = ViewStates.Gone;
