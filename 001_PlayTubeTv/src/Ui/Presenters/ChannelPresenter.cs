@@ -31,8 +31,8 @@ namespace PlayTubeTv.Ui.Presenters
             {
                 // Inflating with a null parent means layout parameters from the root of the cell
                 // layout are not applied by a parent.
-                var view = (LayoutInflater)parent.Context?.GetSystemService("layout_inflater")!;
-                var itemView = view?.Inflate(Resource.Layout.Style_Channel_Cell, null);
+                var inflater = (LayoutInflater)parent.Context?.GetSystemService("layout_inflater")!;
+                var itemView = inflater?.Inflate(Resource.Layout.Style_Channel_Cell, null);
 
                 return new ChannelPresenterViewHolder(itemView!);
             }

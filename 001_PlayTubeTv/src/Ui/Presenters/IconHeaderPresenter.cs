@@ -31,12 +31,11 @@ namespace PlayTubeTv.Ui.Presenters
                 // Reads the unselected header alpha from the Leanback fraction resource each time
                 // a holder is made; the field is overwritten on every call.
                 MUnselectedAlpha = parent.Resources.GetFraction(Resource.Fraction.lb_browse_header_unselect_alpha, 1, 1);
-                var viewHolder = (LayoutInflater)parent.Context?.GetSystemService("layout_inflater")!;
-                var itemView = viewHolder?.Inflate(Resource.Layout.Style_IconSelector, null);
+                var inflater = (LayoutInflater)parent.Context?.GetSystemService("layout_inflater")!;
+                var itemView = inflater?.Inflate(Resource.Layout.Style_IconSelector, null);
                 // Headers start dimmed until OnSelectLevelChanged raises their alpha.
                 itemView.Alpha = MUnselectedAlpha;
-                IconHeaderPresenterViewHolder result = new IconHeaderPresenterViewHolder(itemView);
-                return result;
+                return new IconHeaderPresenterViewHolder(itemView);
             }
             catch (Exception exception)
             {

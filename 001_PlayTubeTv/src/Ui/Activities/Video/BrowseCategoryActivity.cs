@@ -155,8 +155,8 @@ namespace PlayTubeTv.Ui.Activities.Video
                 var item = MVideoAdapter.GetItem(e.Position);
                 if (item != null)
                 {
-                    var o = e.View as ImageCardView;
-                    o?.SetInfoAreaBackgroundColor(ContextCompat.GetColor(this, e.HasFocus ? Resource.Color.defaultFocusHighlightColor : Resource.Color.defaultInfoRowsBackgroundColor));
+                    var cardView = e.View as ImageCardView;
+                    cardView?.SetInfoAreaBackgroundColor(ContextCompat.GetColor(this, e.HasFocus ? Resource.Color.defaultFocusHighlightColor : Resource.Color.defaultInfoRowsBackgroundColor));
 
                     var categoryName = CategoriesController.GetCategoryName(item);
                     // Views is converted to int, so a count above int.MaxValue throws and is only

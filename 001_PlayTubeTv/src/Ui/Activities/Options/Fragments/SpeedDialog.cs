@@ -41,7 +41,7 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
                 // exceeds Int32 throws and falls back to the default guidance.
                 string description = Methods.FunString.FormatPriceValue(Convert.ToInt32(DataObject.Views)) + " " + Activity.GetText(Resource.String.Lbl_Views);
                 var icon = Context.GetDrawable(Resource.Drawable.icon_speed);
-                icon?.SetTint((int)Android.Graphics.Color.White);
+                icon?.SetTint(Android.Graphics.Color.White);
                 var guidance = new GuidanceStylist.Guidance(title, description, breadcrumb, icon);
                 return guidance;
             }

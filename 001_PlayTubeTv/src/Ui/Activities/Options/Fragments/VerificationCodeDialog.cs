@@ -36,7 +36,7 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
                 string breadcrumb = Activity.GetText(Resource.String.Lbl_Dialog_Verification_Code_Breadcrumb);
                 string description = Activity.GetText(Resource.String.Lbl_Dialog_Verification_Code_Description);
                 var icon = Context.GetDrawable(Resource.Drawable.icon_verif_code);
-                icon?.SetTint((int)Android.Graphics.Color.White);
+                icon?.SetTint(Android.Graphics.Color.White);
                 var guidance = new GuidanceStylist.Guidance(title, description, breadcrumb, icon);
                 return guidance;
             }
@@ -181,15 +181,15 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
                 var dbDatabase = new SqLiteDatabase();
                 // Only the first cached login is updated; its username, password and email are
                 // kept as they were.
-                var user3 = ListUtils.DataUserLoginList.FirstOrDefault();
-                if (user3 != null)
+                var cachedLogin = ListUtils.DataUserLoginList.FirstOrDefault();
+                if (cachedLogin != null)
                 {
-                    user3.UserId = UserDetails.UserId;
-                    user3.AccessToken = UserDetails.AccessToken;
-                    user3.Cookie = UserDetails.Cookie;
-                    user3.Status = "Active";
+                    cachedLogin.UserId = UserDetails.UserId;
+                    cachedLogin.AccessToken = UserDetails.AccessToken;
+                    cachedLogin.Cookie = UserDetails.Cookie;
+                    cachedLogin.Status = "Active";
 
-                    dbDatabase.InsertOrUpdateLogin_Credentials(user3);
+                    dbDatabase.InsertOrUpdateLogin_Credentials(cachedLogin);
                 }
                 else
                 {

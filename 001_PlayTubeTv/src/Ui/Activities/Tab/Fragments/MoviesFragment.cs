@@ -33,8 +33,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
         #region Variables Basic
 
         /// <summary>
-        /// Four columns. The first-column test in OnItemSelected uses a literal 4, so the two must
-        /// be changed together.
+        /// Four columns, also used by the first-column test in OnItemSelected.
         /// </summary>
         private static int NUM_COLUMNS = 4;
         /// <summary>
@@ -194,17 +193,17 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                     int index = MoviesList.IndexOf(video);
                     // Index 0, 4, 8… is the leftmost column. Only there does the Left key open the
                     // menu instead of moving focus inside the grid.
-                    if (index % 4 == 0)
+                    if (index % NUM_COLUMNS == 0)
                     {
                         //An item in the first column is selected
                         itemViewHolder?.View?.SetOnKeyListener(new NavigationTabManager.OpenNavFromKey(NavigationMenuListener, (int) NavigationTabManager.Direction.Left));
                     }
 
                     //Main >> Set data
-                    string date = Methods.FunString.FormatPriceValue(Convert.ToInt32(video.Views)) + " " + GetText(Resource.String.Lbl_Views) + "  • " + CategoriesController.GetCategoryName(video) + "  •  " + video.TimeAgo;
+                    string infoText = Methods.FunString.FormatPriceValue(Convert.ToInt32(video.Views)) + " " + GetText(Resource.String.Lbl_Views) + "  • " + CategoriesController.GetCategoryName(video) + "  •  " + video.TimeAgo;
                     // Reaches the header through the activity's static instance, so the activity
                     // must exist and have created its header first.
-                    TabbedMainActivity.Instance.MainTitleFragment.SetData(video.Title, video.Description, date, video.Thumbnail);
+                    TabbedMainActivity.Instance.MainTitleFragment.SetData(video.Title, video.Description, infoText, video.Thumbnail);
 
                 }
             }
@@ -228,8 +227,8 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                 // The load runs under the Polly retry policy. A thrown exception from the request
                 // can be retried, while an error status returned by the server is reported but not
                 // thrown.
-                var list1 = new List<Func<Task>> { () => LoadDataAsync(offset) };
-                PollyController.RunRetryPolicyFunction(list1);
+                var list = new List<Func<Task>> { () => LoadDataAsync(offset) };
+                PollyController.RunRetryPolicyFunction(list);
             }
         }
 

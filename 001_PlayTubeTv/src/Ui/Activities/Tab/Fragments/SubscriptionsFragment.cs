@@ -198,9 +198,9 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
 
                 // The row view is cast to ImageCardView. Its info area gets a light color while
                 // focused and a dark one otherwise.
-                ImageCardView v2 = (ImageCardView)e.View;
-                if (v2 != null)
-                    v2.SetInfoAreaBackgroundColor(AndroidX.Core.Content.ContextCompat.GetColor(Context, e.HasFocus ? Resource.Color.liteGrayA : Resource.Color.cardview_dark));
+                ImageCardView cardView = (ImageCardView)e.View;
+                if (cardView != null)
+                    cardView.SetInfoAreaBackgroundColor(AndroidX.Core.Content.ContextCompat.GetColor(Context, e.HasFocus ? Resource.Color.liteGrayA : Resource.Color.cardview_dark));
 
                 // The header line is built as views, category and age, separated by bullets. Views
                 // goes through Convert.ToInt32 before formatting.
@@ -222,11 +222,11 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                 var item = MVideoAdapter.GetItem(e.Position);
                 if (item == null) return;
 
-                Intent dashboard = new Intent(Activity, typeof(VideoDetailsActivity));
+                Intent intent = new Intent(Activity, typeof(VideoDetailsActivity));
                 // The details screen receives both the full serialized video and its id.
-                dashboard.PutExtra("VideoData", JsonConvert.SerializeObject(item, UserDetails.JsonSettings));
-                dashboard.PutExtra("VideoId", item.VideoId);
-                Activity.StartActivity(dashboard);
+                intent.PutExtra("VideoData", JsonConvert.SerializeObject(item, UserDetails.JsonSettings));
+                intent.PutExtra("VideoId", item.VideoId);
+                Activity.StartActivity(intent);
             }
             catch (Exception exception)
             {

@@ -164,13 +164,13 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                     // Cards whose list index is a multiple of 4 sit in the first column of the
                     // grid. Only those cards get a key listener that can open the navigation menu,
                     // so moving left from the edge reaches the tabs.
-                    if (index % 4 == 0)
+                    if (index % NUM_COLUMNS == 0)
                         itemViewHolder?.View?.SetOnKeyListener(new OpenNavFromKey(NavigationMenuListener, (int)NavigationTag.Trending));
 
                     // The header line reads as formatted views, the views label, the category name
                     // and the relative age, joined by bullets, for example "1.2K Views • Music • 2
                     // days ago".
-                    var body = $"{$"{MainSettings.DtatAsFormat(video.Views)}"} {GetText(Resource.String.Lbl_Views)}  • {CategoriesController.GetCategoryName(video)}  •  {video.TimeAgo}";
+                    var body = $"{MainSettings.DtatAsFormat(video.Views)} {GetText(Resource.String.Lbl_Views)}  • {CategoriesController.GetCategoryName(video)}  •  {video.TimeAgo}";
                     // The header lives in the tab activity's static instance, so this fragment
                     // assumes that activity is running.
                     TabbedMainActivity.Instance.MainTitleFragment.SetData(video.Title, video.Description, body, video.Thumbnail);
@@ -232,9 +232,9 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                         // A new item is kept only if no loaded video has the same VideoId, so a
                         // repeated page does not add duplicate cards. Each kept item then passes
                         // through ItemFilter.
-                        foreach (var itemv in result.VideoList.Select(item => new { item, check = VideoList.FirstOrDefault(a => a.VideoId == item.VideoId) }).Where(t => t.check == null).Select(t => AppTools.ItemFilter(t.item)))
+                        foreach (var item in result.VideoList.Select(item => new { item, check = VideoList.FirstOrDefault(a => a.VideoId == item.VideoId) }).Where(t => t.check == null).Select(t => AppTools.ItemFilter(t.item)))
                         {
-                            VideoList.Add(itemv);
+                            VideoList.Add(item);
                         }
 
                         // The adapter is touched only on the UI thread, since the load finishes on

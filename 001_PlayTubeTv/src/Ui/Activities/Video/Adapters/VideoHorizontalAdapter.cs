@@ -61,8 +61,7 @@ namespace PlayTubeTv.Ui.Activities.Video.Adapters
             try
             {
                 var view = new ImageCardView(parent.Context);
-                var vh = new VideoHorizontalAdapterViewHolder((View)view, GridView, OnFocusChange, OnClick, OnLongClick);
-                return vh;
+                return new VideoHorizontalAdapterViewHolder(view, GridView, OnFocusChange, OnClick, OnLongClick);
             }
             catch (Exception e)
             {
