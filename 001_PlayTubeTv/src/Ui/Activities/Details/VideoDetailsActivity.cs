@@ -358,7 +358,6 @@ namespace PlayTubeTv.Ui.Activities.Details
         /// </summary>
         private async Task LoadCommentsAsync(string offset = "0")
         {
-            GetCommentsObject result = null;
             if (Methods.CheckConnectivity())
             {
                 if (UserDetails.IsLogin)

@@ -156,7 +156,6 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             try
             {
                 System.Console.WriteLine("On Item Clicked");
-                int rowIndex = MRowsAdapter.IndexOf(row);
 
                 if (item is VideoDataObject mainItem)
                 {
@@ -180,7 +179,6 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             try
             {
                 System.Console.WriteLine("On Item Selected");
-                int rowIndex = MRowsAdapter.IndexOf(row);
                 // A row whose adapter is not an ArrayObjectAdapter counts as position 0. IndexOf
                 // gives -1 when the item is not in the row.
                 int position = (row as ListRow)?.Adapter is ArrayObjectAdapter single ? single.IndexOf(item) : 0;

@@ -183,9 +183,6 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             {
                 Console.WriteLine("On Item Selected");
 
-                // rowNum is not used below.
-                int rowNum = MRowsAdapter.IndexOf(row);
-
                 if (item is VideoDataObject video)
                 {
                     // IndexOf matches the reference from the adapter. This works because the

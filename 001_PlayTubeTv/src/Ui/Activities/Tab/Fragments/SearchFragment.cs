@@ -157,8 +157,6 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             {
                 System.Console.WriteLine("On Item Clicked");
 
-                var rowIndex = MRowsAdapter.IndexOf(row);
-
                 if (item is Category category)
                 {
                     var intent = new Intent(Activity, typeof(BrowseCategoryActivity));
@@ -187,7 +185,6 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             {
                 System.Console.WriteLine("On Item Selected");
 
-                var rowIndex = MRowsAdapter.IndexOf(row);
                 // Items in rows not backed by an ArrayObjectAdapter count as index 0. A missing
                 // item gives -1 and gets no key listener.
                 var itemIndex = (row as ListRow)?.Adapter is ArrayObjectAdapter arrayObjectAdapter ? arrayObjectAdapter.IndexOf(item) : 0;
@@ -279,9 +276,6 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             GetVideosListDataObject result = null;
             if (Methods.CheckConnectivity())
             {
-                // This count is never read afterwards.
-                int countList = VideoList.Count;
-
                 var submitCount = SubmitCount;
                 // Requests 20 results per page, starting at offset.
                 var (apiStatus, respond) = await RequestsAsync.Video.Search_VideosAsync(SearchKey, "20", offset);

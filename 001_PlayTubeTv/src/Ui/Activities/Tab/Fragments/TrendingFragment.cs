@@ -210,7 +210,6 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
             // network has dropped.
             if (Methods.CheckConnectivity())
             {
-                var countList = VideoList.Count;
                 var (apiStatus, respond) = await RequestsAsync.Video.GetTrendingVideosAsync(offset, "20");
                 if (apiStatus == 200)
                 {
