@@ -50,7 +50,7 @@ namespace PlayTubeTv.Widget
 
                 // If any step here throws, the remaining fields stay null. Later updates then fail
                 // inside their own try blocks and are reported rather than crashing.
-                MDefaultBackground = activity.GetDrawable(2131230922);
+                MDefaultBackground = activity.GetDrawable(Resource.Drawable.background_default);
                 MBackgroundManager = BackgroundManager.GetInstance(activity);
                 // The manager must be attached to the window before its Drawable or bitmap can be
                 // set.
@@ -142,8 +142,8 @@ namespace PlayTubeTv.Widget
                         .Load(uri)
                         .Apply(new RequestOptions()
                             .Override(Metrics.WidthPixels, Metrics.HeightPixels)
-                            .Placeholder(2131231204)
-                            .Error(2131231204)
+                            .Placeholder(Resource.Drawable.background_placeholder)
+                            .Error(Resource.Drawable.background_placeholder)
                         )
                         .Into(new GlideBackgroundManagerTarget(this, MBackgroundManager));
             }
