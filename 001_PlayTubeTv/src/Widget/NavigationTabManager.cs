@@ -56,8 +56,7 @@ namespace PlayTubeTv.Widget
                 // On failure null is returned. The fragment then has no view, and OnViewCreated
                 // and Initialize do not run.
                 base.OnCreateView(inflater, container, savedInstanceState);
-                View view = inflater.Inflate(Resource.Layout.Layout_NavigationMenu, container, false);
-                return view;
+                return inflater.Inflate(Resource.Layout.Layout_NavigationMenu, container, false);
             }
             catch (Exception exception)
             {

@@ -34,8 +34,7 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor
                 // so the result may have empty fields, or the parse may throw and give null.
                 using var response = await client.SendAsync(request);
                 var body = await response.Content.ReadAsStringAsync();
-                var data = Newtonsoft.Json.JsonConvert.DeserializeObject<YouTubeInfoVideo1>(body);
-                return data;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<YouTubeInfoVideo1>(body);
             }
             catch (Exception e)
             {
@@ -64,8 +63,7 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor
                 var body = await response.Content.ReadAsStringAsync();
                 // Expects a JSON array. An object body makes deserialization throw, and the method
                 // returns null.
-                var data = Newtonsoft.Json.JsonConvert.DeserializeObject<List<YouTubeInfoVideo2>>(body);
-                return data;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<List<YouTubeInfoVideo2>>(body);
             }
             catch (Exception e)
             {
@@ -91,8 +89,7 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor
                 };
                 using var response = await client.SendAsync(request);
                 var body = await response.Content.ReadAsStringAsync();
-                var data = Newtonsoft.Json.JsonConvert.DeserializeObject<YouTubeInfoVideo3>(body);
-                return data;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<YouTubeInfoVideo3>(body);
             }
             catch (Exception e)
             {
