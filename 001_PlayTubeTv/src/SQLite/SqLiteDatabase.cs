@@ -15,11 +15,11 @@ namespace PlayTubeTv.SQLite
     /// </summary>
     public class SqLiteDatabase
     {
-        private static string PathCombine => Path.Combine(Android.App.Application.Context.FilesDir.AbsolutePath, "PlayTubeTv.db");
+        private static string DatabasePath => Path.Combine(Android.App.Application.Context.FilesDir.AbsolutePath, "PlayTubeTv.db");
 
         private SQLiteConnection OpenConnection()
         {
-            var connection = new SQLiteConnection(PathCombine);
+            var connection = new SQLiteConnection(DatabasePath);
             connection.CreateTable<LoginTb>();
             connection.CreateTable<SettingsTb>();
             return connection;

@@ -234,7 +234,7 @@ namespace PlayTubeTv.Widget
             /// Nothing is released on clear, so the backdrop keeps showing the last bitmap that was
             /// set.
             /// </summary>
-            public override void OnLoadCleared(Drawable p0)
+            public override void OnLoadCleared(Drawable placeholder)
             {
             }
         }
@@ -277,7 +277,7 @@ namespace PlayTubeTv.Widget
                 }
             }
 
-            public override void OnLoadCleared(Drawable p0)
+            public override void OnLoadCleared(Drawable placeholder)
             {
             }
         }
@@ -288,12 +288,12 @@ namespace PlayTubeTv.Widget
         /// </summary>
         public class GlideManagerDetailsTarget : CustomTarget
         {
-            private readonly DetailsOverviewRow ImageView;
+            private readonly DetailsOverviewRow Row;
             private readonly DetailsSupportFragmentBackgroundController BackgroundController;
 
-            public GlideManagerDetailsTarget(DetailsOverviewRow imageView)
+            public GlideManagerDetailsTarget(DetailsOverviewRow row)
             {
-                ImageView = imageView;
+                Row = row;
             }
 
             public GlideManagerDetailsTarget(DetailsSupportFragmentBackgroundController backgroundController)
@@ -309,7 +309,7 @@ namespace PlayTubeTv.Widget
                     {
                         // With the row constructor this sets the row image. With the controller
                         // constructor, only CoverBitmap is set on the next line.
-                        ImageView?.SetImageBitmap(global::Android.App.Application.Context, bitmap);
+                        Row?.SetImageBitmap(global::Android.App.Application.Context, bitmap);
                         if (BackgroundController != null) BackgroundController.CoverBitmap = bitmap;
                     }
                     else
@@ -318,7 +318,7 @@ namespace PlayTubeTv.Widget
                         {
                             // A drawable result updates only the row. The background controller
                             // receives nothing in this branch.
-                            if (ImageView != null) ImageView.ImageDrawable = drawable;
+                            if (Row != null) Row.ImageDrawable = drawable;
                         }
                     }
                 }
@@ -328,7 +328,7 @@ namespace PlayTubeTv.Widget
                 }
             }
 
-            public override void OnLoadCleared(Drawable p0)
+            public override void OnLoadCleared(Drawable placeholder)
             {
             }
         }

@@ -573,7 +573,7 @@ namespace PlayTubeTv.Widget
         /// The argument is a section name, not a number. Every label is cleared first, so an
         /// unknown name leaves all labels unselected. Icons are not recoloured here.
         /// </summary>
-        private void SelectItem(string index)
+        private void SelectItem(string sectionName)
         {
             try
             {
@@ -587,7 +587,7 @@ namespace PlayTubeTv.Widget
                 BtnHelp.SetTextColor(UnSelectColor);
                 BtnLogout.SetTextColor(UnSelectColor);
 
-                switch (index)
+                switch (sectionName)
                 {
                     case "Home":
                         BtnHome.SetTextColor(SelectColor);

@@ -72,12 +72,12 @@ namespace PlayTubeTv.Helpers.Ads
         /// Loads the layout's banner (its ad unit id is set on the AdView); the banner shows once an
         /// ad arrives and is hidden when none comes. The content view beside it is left as it is.
         /// </summary>
-        public static void InitAdView(AdView mAdView, View contentView)
+        public static void InitAdView(AdView adView, View contentView)
         {
             try
             {
-                mAdView.AdListener = new BannerAdListener(mAdView);
-                mAdView.LoadAd(new AdRequest.Builder().Build());
+                adView.AdListener = new BannerAdListener(adView);
+                adView.LoadAd(new AdRequest.Builder().Build());
             }
             catch (Exception e)
             {

@@ -26,7 +26,7 @@ namespace PlayTubeTv.Helpers.CacheLoaders
         /// Loads the image at url into the view through Glide. A null or empty url is handed to
         /// Glide as well, which then shows the error placeholder.
         /// </summary>
-        public static void LoadImage(Context activity, string url, ImageView image, ImageStyle style, ImagePlaceholders imagePlaceholders)
+        public static void LoadImage(Context context, string url, ImageView image, ImageStyle style, ImagePlaceholders imagePlaceholders)
         {
             try
             {
@@ -48,7 +48,7 @@ namespace PlayTubeTv.Helpers.CacheLoaders
                 var placeholder = imagePlaceholders == ImagePlaceholders.Color ? Resource.Color.default_background : Resource.Drawable.background_placeholder;
                 options = options.Placeholder(placeholder).Error(placeholder);
 
-                Glide.With(activity).Load(url).Apply(options).Into(image);
+                Glide.With(context).Load(url).Apply(options).Into(image);
             }
             catch (Exception e)
             {

@@ -10,7 +10,7 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor {
 
         private readonly string videoId;
         private readonly string title;
-        private readonly string ShortDescript;
+        private readonly string shortDescription;
         private readonly string author;
         private readonly string channelId;
         private readonly long videoLength;
@@ -21,7 +21,7 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor {
         /// <summary>
         /// Protected internal, so only this assembly or a subclass can create instances.
         /// </summary>
-        protected internal VideoMeta(string videoId, string title, string author, string channelId, long videoLength, long viewCount, bool isLiveStream, string shortDescript) {
+        protected internal VideoMeta(string videoId, string title, string author, string channelId, long videoLength, long viewCount, bool isLiveStream, string shortDescription) {
             this.videoId = videoId;
             this.title = title;
             this.author = author;
@@ -29,7 +29,7 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor {
             this.videoLength = videoLength;
             this.viewCount = viewCount;
             this.IsLiveStream = isLiveStream;
-            this.ShortDescript = shortDescript;
+            this.shortDescription = shortDescription;
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace PlayTubeTv.Library.Anjo.YoutubeExtractor {
 
         public virtual string ShortDescription {
 			get {
-				return ShortDescript;
+				return shortDescription;
 			}
 		}
 
