@@ -50,7 +50,7 @@ namespace PlayTubeTv.Widget
 
                 // If any step here throws, the remaining fields stay null. Later updates then fail
                 // inside their own try blocks and are reported rather than crashing.
-                MDefaultBackground = activity.GetDrawable(2131230922);
+                MDefaultBackground = activity.GetDrawable(Resource.Drawable.background_default);
                 MBackgroundManager = BackgroundManager.GetInstance(activity);
                 // The manager must be attached to the window before its Drawable or bitmap can be
                 // set.
@@ -142,8 +142,8 @@ namespace PlayTubeTv.Widget
                         .Load(uri)
                         .Apply(new RequestOptions()
                             .Override(Metrics.WidthPixels, Metrics.HeightPixels)
-                            .Placeholder(2131231204)
-                            .Error(2131231204)
+                            .Placeholder(Resource.Drawable.background_placeholder)
+                            .Error(Resource.Drawable.background_placeholder)
                         )
                         .Into(new GlideBackgroundManagerTarget(this, MBackgroundManager));
             }
@@ -234,7 +234,7 @@ namespace PlayTubeTv.Widget
             /// Nothing is released on clear, so the backdrop keeps showing the last bitmap that was
             /// set.
             /// </summary>
-            public override void OnLoadCleared(Drawable p0)
+            public override void OnLoadCleared(Drawable placeholder)
             {
             }
         }
@@ -277,7 +277,7 @@ namespace PlayTubeTv.Widget
                 }
             }
 
-            public override void OnLoadCleared(Drawable p0)
+            public override void OnLoadCleared(Drawable placeholder)
             {
             }
         }
@@ -288,12 +288,12 @@ namespace PlayTubeTv.Widget
         /// </summary>
         public class GlideManagerDetailsTarget : CustomTarget
         {
-            private readonly DetailsOverviewRow ImageView;
+            private readonly DetailsOverviewRow Row;
             private readonly DetailsSupportFragmentBackgroundController BackgroundController;
 
-            public GlideManagerDetailsTarget(DetailsOverviewRow imageView)
+            public GlideManagerDetailsTarget(DetailsOverviewRow row)
             {
-                ImageView = imageView;
+                Row = row;
             }
 
             public GlideManagerDetailsTarget(DetailsSupportFragmentBackgroundController backgroundController)
@@ -309,7 +309,7 @@ namespace PlayTubeTv.Widget
                     {
                         // With the row constructor this sets the row image. With the controller
                         // constructor, only CoverBitmap is set on the next line.
-                        ImageView?.SetImageBitmap(global::Android.App.Application.Context, bitmap);
+                        Row?.SetImageBitmap(global::Android.App.Application.Context, bitmap);
                         if (BackgroundController != null) BackgroundController.CoverBitmap = bitmap;
                     }
                     else
@@ -318,7 +318,7 @@ namespace PlayTubeTv.Widget
                         {
                             // A drawable result updates only the row. The background controller
                             // receives nothing in this branch.
-                            if (ImageView != null) ImageView.ImageDrawable = drawable;
+                            if (Row != null) Row.ImageDrawable = drawable;
                         }
                     }
                 }
@@ -328,7 +328,7 @@ namespace PlayTubeTv.Widget
                 }
             }
 
-            public override void OnLoadCleared(Drawable p0)
+            public override void OnLoadCleared(Drawable placeholder)
             {
             }
         }

@@ -56,8 +56,7 @@ namespace PlayTubeTv.Widget
                 // On failure null is returned. The fragment then has no view, and OnViewCreated
                 // and Initialize do not run.
                 base.OnCreateView(inflater, container, savedInstanceState);
-                View view = inflater.Inflate(Resource.Layout.Layout_NavigationMenu, container, false);
-                return view;
+                return inflater.Inflate(Resource.Layout.Layout_NavigationMenu, container, false);
             }
             catch (Exception exception)
             {
@@ -574,7 +573,7 @@ namespace PlayTubeTv.Widget
         /// The argument is a section name, not a number. Every label is cleared first, so an
         /// unknown name leaves all labels unselected. Icons are not recoloured here.
         /// </summary>
-        private void SelectItem(string index)
+        private void SelectItem(string sectionName)
         {
             try
             {
@@ -588,7 +587,7 @@ namespace PlayTubeTv.Widget
                 BtnHelp.SetTextColor(UnSelectColor);
                 BtnLogout.SetTextColor(UnSelectColor);
 
-                switch (index)
+                switch (sectionName)
                 {
                     case "Home":
                         BtnHome.SetTextColor(SelectColor);
