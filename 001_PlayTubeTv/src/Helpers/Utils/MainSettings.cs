@@ -9,7 +9,7 @@ namespace PlayTubeTv.Helpers.Utils
         public static Context ApplicationContext => Application.Context;
 
         /// <summary>A view count for display, e.g. "12345" reads "12.3K"; text that is not a number stays as it is.</summary>
-        public static string DtatAsFormat(string views)
+        public static string FormatViewCount(string views)
         {
             return int.TryParse(views, out var count) ? Methods.FunString.FormatPriceValue(count) : views;
         }

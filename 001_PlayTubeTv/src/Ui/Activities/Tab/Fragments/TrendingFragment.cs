@@ -170,7 +170,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                     // The header line reads as formatted views, the views label, the category name
                     // and the relative age, joined by bullets, for example "1.2K Views • Music • 2
                     // days ago".
-                    var body = $"{MainSettings.DtatAsFormat(video.Views)} {GetText(Resource.String.Lbl_Views)}  • {CategoriesController.GetCategoryName(video)}  •  {video.TimeAgo}";
+                    var body = $"{MainSettings.FormatViewCount(video.Views)} {GetText(Resource.String.Lbl_Views)}  • {CategoriesController.GetCategoryName(video)}  •  {video.TimeAgo}";
                     // The header lives in the tab activity's static instance, so this fragment
                     // assumes that activity is running.
                     TabbedMainActivity.Instance.MainTitleFragment.SetData(video.Title, video.Description, body, video.Thumbnail);
