@@ -11,7 +11,7 @@ namespace PlayTubeTv.Helpers.Utils
         /// <summary>A view count for display, e.g. "12345" reads "12.3K"; text that is not a number stays as it is.</summary>
         public static string FormatViewCount(string views)
         {
-            return int.TryParse(views, out var count) ? Methods.FunString.FormatPriceValue(count) : views;
+            return int.TryParse(views, out var count) ? Methods.FunString.FormatCount(count) : views;
         }
     }
 }

@@ -118,7 +118,7 @@ namespace PlayTubeTv.Helpers.Utils
             }
 
             /// <summary>A count for display: 950, 1.2K, 3.4M, 1.1B.</summary>
-            public static string FormatPriceValue(int num)
+            public static string FormatCount(int num)
             {
                 if (num >= 1000000000)
                     return (num / 1000000000D).ToString("0.#", CultureInfo.InvariantCulture) + "B";

@@ -58,7 +58,7 @@ namespace PlayTubeTv.Ui.Presenters
                             // Convert.ToInt32 throws on a non-numeric or out-of-range view count;
                             // the catch below then leaves the title set but the content line
                             // unchanged from the recycled card.
-                            holder.ContentText.Text = Methods.FunString.FormatPriceValue(Convert.ToInt32(video.Views)) + " " + ActivityContext.GetText(Resource.String.Lbl_Views) + "  • " + video.TimeAgo;
+                            holder.ContentText.Text = Methods.FunString.FormatCount(Convert.ToInt32(video.Views)) + " " + ActivityContext.GetText(Resource.String.Lbl_Views) + "  • " + video.TimeAgo;
                             break;
                         case PlayTubeClient.Classes.Video.DataWatchLaterVideos videoWhere:
                             // Every link in this chain may be null, so thumbnail, title and age
@@ -68,7 +68,7 @@ namespace PlayTubeTv.Ui.Presenters
                             // A null view count converts to 0, so a missing ad video shows "0
                             // Views". The label here is fixed English text, not the string
                             // resource used for normal videos.
-                            holder.ContentText.Text = Methods.FunString.FormatPriceValue(Convert.ToInt32(videoWhere.Videos?.VideoAdClass?.Views)) + " Views" + "  • " + videoWhere.Videos?.VideoAdClass?.TimeAgo;
+                            holder.ContentText.Text = Methods.FunString.FormatCount(Convert.ToInt32(videoWhere.Videos?.VideoAdClass?.Views)) + " Views" + "  • " + videoWhere.Videos?.VideoAdClass?.TimeAgo;
                             break;
                     }
                 }

@@ -57,12 +57,12 @@ namespace PlayTubeTv.Ui.Presenters
                         if (users.SubscribeCount != null)
                         {
                             // Thousands separators are stripped before conversion, for example
-                            // "1,250" becomes "1250" and shows through FormatPriceValue. The
+                            // "1,250" becomes "1250" and shows through FormatCount. The
                             // stripped value is written back onto the item itself.
                             users.SubscribeCount = users.SubscribeCount.Replace(",", "");
                             // A value that is still non-numeric or too large for Int32 throws, and
                             // the subscriber line keeps whatever the recycled cell showed.
-                            holder.ChannelViews.Text = Methods.FunString.FormatPriceValue(Convert.ToInt32(users.SubscribeCount)) + " " + ActivityContext.GetString(Resource.String.Lbl_Subscribers);
+                            holder.ChannelViews.Text = Methods.FunString.FormatCount(Convert.ToInt32(users.SubscribeCount)) + " " + ActivityContext.GetString(Resource.String.Lbl_Subscribers);
                         }
                         else holder.ChannelViews.Text = "0 " + ActivityContext.GetString(Resource.String.Lbl_Subscribers);
 

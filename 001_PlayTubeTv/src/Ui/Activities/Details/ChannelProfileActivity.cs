@@ -371,7 +371,7 @@ namespace PlayTubeTv.Ui.Activities.Details
                     // non-numeric text falls back to the literal "0" label.
                     bool isParsed = int.TryParse(UserData.SubscribeCount.Replace(",", ""), out var number);
 
-                    TxtSubscribersCount.Text = isParsed ? Methods.FunString.FormatPriceValue(number) + " " + GetString(Resource.String.Lbl_Subscribers) : "0 " + GetString(Resource.String.Lbl_Subscribers);
+                    TxtSubscribersCount.Text = isParsed ? Methods.FunString.FormatCount(number) + " " + GetString(Resource.String.Lbl_Subscribers) : "0 " + GetString(Resource.String.Lbl_Subscribers);
 
                     GlideImageLoader.LoadImage(this, UserData.Avatar, ImageAvatar, ImageStyle.CircleCrop, ImagePlaceholders.Drawable);
 

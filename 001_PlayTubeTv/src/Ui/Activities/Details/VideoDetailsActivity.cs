@@ -447,7 +447,7 @@ namespace PlayTubeTv.Ui.Activities.Details
                 // Views are parsed as a 32-bit integer. A value that is not numeric, or is above
                 // int.MaxValue, throws. The catch below then stops the play check from running for
                 // this call.
-                InfoViews.Text = Methods.FunString.FormatPriceValue(Convert.ToInt32(VideoData.Views)) + " " +
+                InfoViews.Text = Methods.FunString.FormatCount(Convert.ToInt32(VideoData.Views)) + " " +
                                  GetString(Resource.String.Lbl_Views);
 
                 // Descriptions longer than 350 characters are collapsed behind the read-more label

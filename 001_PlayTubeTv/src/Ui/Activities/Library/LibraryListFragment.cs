@@ -249,7 +249,7 @@ namespace PlayTubeTv.Ui.Activities.Library
 
                 // Views is converted with Convert.ToInt32, so a value that is not numeric or is
                 // too large throws, and the catch below reports it, leaving the header unchanged.
-                string text = Methods.FunString.FormatPriceValue(Convert.ToInt32(videoItem.Views)) + " " + GetText(Resource.String.Lbl_Views)
+                string text = Methods.FunString.FormatCount(Convert.ToInt32(videoItem.Views)) + " " + GetText(Resource.String.Lbl_Views)
                     + "  • " + CategoriesController.GetCategoryName(videoItem) + "  •  " + videoItem.TimeAgo;
                 // The header shows the focused video's title, description, view count, category
                 // and age.

@@ -161,7 +161,7 @@ namespace PlayTubeTv.Ui.Activities.Video
                     var categoryName = CategoriesController.GetCategoryName(item);
                     // Views is converted to int, so a count above int.MaxValue throws and is only
                     // reported by the catch below.
-                    var text = Methods.FunString.FormatPriceValue(Convert.ToInt32(item.Views)) + " " + GetText(Resource.String.Lbl_Views) + "  • " + categoryName + "  •  " + item.TimeAgo;
+                    var text = Methods.FunString.FormatCount(Convert.ToInt32(item.Views)) + " " + GetText(Resource.String.Lbl_Views) + "  • " + categoryName + "  •  " + item.TimeAgo;
 
                     MainTitleFragment.SetData(item.Title, item.Description, text, item.Thumbnail);
                 }

@@ -52,7 +52,7 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
                 var breadcrumb = GetText(Resource.String.Lbl_AddTo);
                 // If Views cannot be converted to an int, the catch returns the base guidance
                 // instead.
-                var description = Methods.FunString.FormatPriceValue(Convert.ToInt32(DataObject.Views)) + " " + GetText(Resource.String.Lbl_Watching);
+                var description = Methods.FunString.FormatCount(Convert.ToInt32(DataObject.Views)) + " " + GetText(Resource.String.Lbl_Watching);
                 var icon = Activity!.GetDrawable(Resource.Drawable.icon);
                 icon?.SetTint(Color.White);
                 return new GuidanceStylist.Guidance(title, description, breadcrumb, icon);

@@ -39,7 +39,7 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
                 string breadcrumb = Activity.GetText(Resource.String.Lbl_Speed);
                 // Views is converted with Convert.ToInt32, so a value that is not numeric or
                 // exceeds Int32 throws and falls back to the default guidance.
-                string description = Methods.FunString.FormatPriceValue(Convert.ToInt32(DataObject.Views)) + " " + Activity.GetText(Resource.String.Lbl_Views);
+                string description = Methods.FunString.FormatCount(Convert.ToInt32(DataObject.Views)) + " " + Activity.GetText(Resource.String.Lbl_Views);
                 var icon = Context.GetDrawable(Resource.Drawable.icon_speed);
                 icon?.SetTint(Android.Graphics.Color.White);
                 var guidance = new GuidanceStylist.Guidance(title, description, breadcrumb, icon);

@@ -196,7 +196,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                     // Builds "<views> <watch label>  • <category>  •  <time ago>". Convert.ToInt32
                     // throws for a view count that is not numeric or does not fit an int. The
                     // catch below then leaves the title area unchanged.
-                    string infoText = Methods.FunString.FormatPriceValue(Convert.ToInt32(information.Views)) + " " + GetText(Resource.String.video_watch) + "  • " + CategoriesController.GetCategoryName(information) + "  •  " + information.TimeAgo;
+                    string infoText = Methods.FunString.FormatCount(Convert.ToInt32(information.Views)) + " " + GetText(Resource.String.video_watch) + "  • " + CategoriesController.GetCategoryName(information) + "  •  " + information.TimeAgo;
                     // Shows the focused card's details in the shared title fragment owned by
                     // TabbedMainActivity.Instance.
                     TabbedMainActivity.Instance.MainTitleFragment.SetData(information.Title, information.Description, infoText, information.Thumbnail);

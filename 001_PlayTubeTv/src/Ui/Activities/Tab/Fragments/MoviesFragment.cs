@@ -197,7 +197,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
                     }
 
                     //Main >> Set data
-                    string infoText = Methods.FunString.FormatPriceValue(Convert.ToInt32(video.Views)) + " " + GetText(Resource.String.Lbl_Views) + "  • " + CategoriesController.GetCategoryName(video) + "  •  " + video.TimeAgo;
+                    string infoText = Methods.FunString.FormatCount(Convert.ToInt32(video.Views)) + " " + GetText(Resource.String.Lbl_Views) + "  • " + CategoriesController.GetCategoryName(video) + "  •  " + video.TimeAgo;
                     // Reaches the header through the activity's static instance, so the activity
                     // must exist and have created its header first.
                     TabbedMainActivity.Instance.MainTitleFragment.SetData(video.Title, video.Description, infoText, video.Thumbnail);

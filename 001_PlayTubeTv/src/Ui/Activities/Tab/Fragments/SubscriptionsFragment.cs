@@ -204,7 +204,7 @@ namespace PlayTubeTv.Ui.Activities.Tab.Fragments
 
                 // The header line is built as views, category and age, separated by bullets. Views
                 // goes through Convert.ToInt32 before formatting.
-                var multiValue = Methods.FunString.FormatPriceValue(Convert.ToInt32(item.Views)) + " Views  • " + CategoriesController.GetCategoryName(item) + "  •  " + item.TimeAgo;
+                var multiValue = Methods.FunString.FormatCount(Convert.ToInt32(item.Views)) + " Views  • " + CategoriesController.GetCategoryName(item) + "  •  " + item.TimeAgo;
                 MainTitleFragment.SetData(item.Title, item.Description, multiValue, item.Thumbnail);
             }
             catch (Exception exception)

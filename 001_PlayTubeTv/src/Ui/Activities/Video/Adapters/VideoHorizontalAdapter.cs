@@ -86,7 +86,7 @@ namespace PlayTubeTv.Ui.Activities.Video.Adapters
 
                         holder.TitleText.Text = item.Title;
                         // Unlike the focus title, the card line leaves out the category name.
-                        holder.ContentText.Text = Methods.FunString.FormatPriceValue(Convert.ToInt32(item.Views)) + " " + ActivityContext.GetText(Resource.String.Lbl_Views) + "  • " + item.TimeAgo;
+                        holder.ContentText.Text = Methods.FunString.FormatCount(Convert.ToInt32(item.Views)) + " " + ActivityContext.GetText(Resource.String.Lbl_Views) + "  • " + item.TimeAgo;
                     }
                 }
             }
