@@ -55,7 +55,7 @@ namespace PlayTubeTv
         /// the cached site settings (the main screen puts the settings themselves in ListUtils),
         /// so the screens have them before the site answers.
         /// </summary>
-        public void SecondRunExcite()
+        public void SecondRunExecute()
         {
             try
             {

@@ -26,7 +26,7 @@ namespace PlayTubeTv.Ui.Activities
 
                 // The routing runs on a background task once the layout is set; StartActivity and
                 // Finish are made from that worker thread.
-                Task task = new Task(FirstRunExcite); task.Start();
+                Task task = new Task(FirstRunExecute); task.Start();
             }
             catch (Exception exception)
             {
@@ -34,7 +34,7 @@ namespace PlayTubeTv.Ui.Activities
             }
         }
 
-        private void FirstRunExcite()
+        private void FirstRunExecute()
         {
             try
             {

@@ -56,10 +56,10 @@ namespace PlayTubeTv.Ui.Activities.Tab
             {
                 base.OnCreate(savedInstanceState);
                 // Runs on a thread-pool thread at the same time as the layout setup below, so
-                // SecondRunExcite must not depend on views of this activity.
+                // SecondRunExecute must not depend on views of this activity.
                 Task.Factory.StartNew(() =>
                 {
-                    MainApplication.GetInstance()?.SecondRunExcite();
+                    MainApplication.GetInstance()?.SecondRunExecute();
                 });
                 SetContentView(Resource.Layout.TabbedMainLayout);
                 // Other classes reach this screen through the static Instance, so it is assigned
