@@ -23,7 +23,7 @@ namespace Tests.Tv
         public void PlaybackPlaysTheVideoAndItsControlsMuteLikeAndGoBackAndOnThroughTheHistoryAndQueue()
         {
             using var app = new TvApp("Active");
-            ListUtils.LessonList.Add(new VideoDataObject { Id = "0", VideoId = "v0", Title = "Earlier", VideoLocation = "https://media.invalid/v0.mp4" });
+            ListUtils.PlayHistoryList.Add(new VideoDataObject { Id = "0", VideoId = "v0", Title = "Earlier", VideoLocation = "https://media.invalid/v0.mp4" });
             ListUtils.ArrayListPlay.Add(new VideoDataObject { Id = "2", VideoId = "v2", Title = "Second", VideoLocation = "https://media.invalid/v2.m3u8" });
             var player = Play(app).VideoActionsController;
             Assert.Equal(IPlayer.StateReady, player.VideoPlayer.PlaybackState);

@@ -13,7 +13,7 @@ namespace PlayTubeTv.Helpers.Models
     public static class ListUtils
     {
         public static ObservableCollection<VideoDataObject> ArrayListPlay = new ObservableCollection<VideoDataObject>();
-        public static ObservableCollection<VideoDataObject> LessonList = new ObservableCollection<VideoDataObject>();
+        public static ObservableCollection<VideoDataObject> PlayHistoryList = new ObservableCollection<VideoDataObject>();
         public static ObservableCollection<VideoAdDataObject> AdsVideoList = new ObservableCollection<VideoAdDataObject>();
         public static ObservableCollection<LoginTb> DataUserLoginList = new ObservableCollection<LoginTb>();
         public static ObservableCollection<UserDataObject> MyChannelList = new ObservableCollection<UserDataObject>();
@@ -25,7 +25,7 @@ namespace PlayTubeTv.Helpers.Models
         public static void ClearAllList()
         {
             ArrayListPlay.Clear();
-            LessonList.Clear();
+            PlayHistoryList.Clear();
             AdsVideoList.Clear();
             DataUserLoginList.Clear();
             MyChannelList.Clear();

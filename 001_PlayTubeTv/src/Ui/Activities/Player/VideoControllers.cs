@@ -312,12 +312,12 @@ namespace PlayTubeTv.Ui.Activities.Player
                     BtnDislike.Tag = "0";
                 }
 
-                // Prev stays enabled while LessonList holds played history. Next stays enabled
+                // Prev stays enabled while PlayHistoryList holds played history. Next stays enabled
                 // while ArrayListPlay holds queued items. Disabled buttons are dimmed to 30%
                 // alpha.
-                var lesson = ListUtils.LessonList.Count > 0;
-                BtnPrev.Enabled = lesson;
-                BtnPrev.Alpha = lesson ? 1f : 0.3f;
+                var hasHistory = ListUtils.PlayHistoryList.Count > 0;
+                BtnPrev.Enabled = hasHistory;
+                BtnPrev.Alpha = hasHistory ? 1f : 0.3f;
 
                 var next = ListUtils.ArrayListPlay.Count > 0;
                 BtnNext.Enabled = next;
@@ -742,15 +742,15 @@ namespace PlayTubeTv.Ui.Activities.Player
         {
             try
             {
-                if (ListUtils.LessonList.Count > 0)
+                if (ListUtils.PlayHistoryList.Count > 0)
                 {
-                    var data = ListUtils.LessonList.LastOrDefault();
+                    var data = ListUtils.PlayHistoryList.LastOrDefault();
                     if (data != null)
                     {
                         // The previous video is the most recent history entry, and it is removed
                         // after playback starts.
                         PlaybackActivity.GetInstance()?.StartPlayVideo(data); 
-                        ListUtils.LessonList.Remove(data);
+                        ListUtils.PlayHistoryList.Remove(data);
                     }
                 }
             }
@@ -771,7 +771,7 @@ namespace PlayTubeTv.Ui.Activities.Player
                     {
                         // The played item moves from the queue to the history, so Prev can go back
                         // to it.
-                        ListUtils.LessonList.Add(data);
+                        ListUtils.PlayHistoryList.Add(data);
                         ListUtils.ArrayListPlay.Remove(data);
                         PlaybackActivity.GetInstance()?.StartPlayVideo(data);
                     }

@@ -236,10 +236,10 @@ namespace PlayTubeTv.Ui.Activities.Player.MediaPlayers
                         var nextVideo = ListUtils.ArrayListPlay.FirstOrDefault();
                         if (nextVideo != null)
                         {
-                            // The item is added to LessonList before playback is requested.
-                            ListUtils.LessonList!.Add(nextVideo);
+                            // The item is added to PlayHistoryList before playback is requested.
+                            ListUtils.PlayHistoryList!.Add(nextVideo);
                             // If no playback activity instance exists, nothing plays, but the item
-                            // has already been added to LessonList.
+                            // has already been added to PlayHistoryList.
                             PlaybackActivity.GetInstance()?.StartPlayVideo(nextVideo);
                         }
                     }
