@@ -63,12 +63,12 @@ namespace PlayTubeTv.Ui.Presenters
                         case PlayTubeClient.Classes.Video.DataWatchLaterVideos videoWhere:
                             // Every link in this chain may be null, so thumbnail, title and age
                             // can come through as null while the card still binds.
-                            GlideImageLoader.LoadImage(holder.MainView.Context, videoWhere.Videos?.VideoAdClass?.Thumbnail, holder.CardView.MainImageView, ImageStyle.CenterCrop, ImagePlaceholders.Drawable);
-                            holder.TitleText.Text = videoWhere.Videos?.VideoAdClass?.Title;
+                            GlideImageLoader.LoadImage(holder.MainView.Context, videoWhere.Videos?.VideoClass?.Thumbnail, holder.CardView.MainImageView, ImageStyle.CenterCrop, ImagePlaceholders.Drawable);
+                            holder.TitleText.Text = videoWhere.Videos?.VideoClass?.Title;
                             // A null view count converts to 0, so a missing ad video shows "0
                             // Views". The label here is fixed English text, not the string
                             // resource used for normal videos.
-                            holder.ContentText.Text = Methods.FunString.FormatCount(Convert.ToInt32(videoWhere.Videos?.VideoAdClass?.Views)) + " Views" + "  • " + videoWhere.Videos?.VideoAdClass?.TimeAgo;
+                            holder.ContentText.Text = Methods.FunString.FormatCount(Convert.ToInt32(videoWhere.Videos?.VideoClass?.Views)) + " Views" + "  • " + videoWhere.Videos?.VideoClass?.TimeAgo;
                             break;
                     }
                 }

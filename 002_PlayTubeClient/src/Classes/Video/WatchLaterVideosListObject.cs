@@ -27,7 +27,7 @@ namespace PlayTubeClient.Classes.Video
         [JsonConverter(typeof(VideoUnionConverter))]
         public struct VideoUnion
         {
-            public VideoDataObject VideoAdClass;
+            public VideoDataObject VideoClass;
         }
 
         private class VideoUnionConverter : JsonConverter
@@ -37,12 +37,12 @@ namespace PlayTubeClient.Classes.Video
             public override object ReadJson(JsonReader reader, System.Type t, object existingValue, JsonSerializer serializer)
             {
                 if (reader.TokenType == JsonToken.StartObject)
-                    return new VideoUnion { VideoAdClass = serializer.Deserialize<VideoDataObject>(reader) };
+                    return new VideoUnion { VideoClass = serializer.Deserialize<VideoDataObject>(reader) };
                 reader.Skip();
                 return new VideoUnion();
             }
 
-            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer) => serializer.Serialize(writer, ((VideoUnion)value).VideoAdClass);
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer) => serializer.Serialize(writer, ((VideoUnion)value).VideoClass);
         }
     }
 }

@@ -640,10 +640,10 @@ namespace PlayTubeTv.Ui.Activities.Library
                         if (respondList > 0)
                         {
                             // Watch later entries wrap the video. The card is built from
-                            // item.Videos?.VideoAdClass, so an entry without a video passes null
+                            // item.Videos?.VideoClass, so an entry without a video passes null
                             // to ItemFilter. This list is not run through ListFilter, unlike the
                             // other sections.
-                            foreach (var item in result.Data.Where(item => MVideoAdapter.VideoList.FirstOrDefault(a => a.VideoId == item.VideoId) == null).Select(item => AppTools.ItemFilter(item.Videos?.VideoAdClass)))
+                            foreach (var item in result.Data.Where(item => MVideoAdapter.VideoList.FirstOrDefault(a => a.VideoId == item.VideoId) == null).Select(item => AppTools.ItemFilter(item.Videos?.VideoClass)))
                             {
                                 MVideoAdapter.VideoList.Add(item);
                             }

@@ -72,7 +72,7 @@ namespace PlayTubeTv.Ui.Activities.Options.Fragments
                 
                 // The label reflects local state: it offers removal if the video is already in the
                 // watch-later list. The server request toggles either way.
-                var checkWatchLater = ListUtils.WatchLaterVideosList!.FirstOrDefault(q => q.Videos?.VideoAdClass.Id == VideoId);
+                var checkWatchLater = ListUtils.WatchLaterVideosList!.FirstOrDefault(q => q.Videos?.VideoClass.Id == VideoId);
                 var textWatch = checkWatchLater == null ? GetString(Resource.String.Lbl_WatchLater) : GetString(Resource.String.Lbl_RemoveFromWatchLater);
                 OptionsActivity.Instance.AddAction(Activity!, actions, ActionIdWatchLater, textWatch, "");
 
